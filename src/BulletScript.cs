@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Slot 0 carries the 50 damage sent with DamageGhost; slot 1 stays 0.
+/// </summary>
+public class BulletScript : MonoBehaviour
+{
+    public int bulletDamage = 50;
+
+    float[] ghostMessage = new float[2];
+
+    void Start()
+    {
+        ghostMessage[0] = 50f;
+    }
+
+    private void OnTriggerEnter(Collider col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            col.gameObject.GetComponent<PlayerNetwork>().DamageGhost(ghostMessage, gameObject.transform.position);
+            gameObject.SetActive(false);
+        }
+    }
+}
