@@ -34,6 +34,7 @@ public class ParticleManager : MonoBehaviour {
     }
 
     public void BloodParticle(Vector3 point, Vector3 rotation){
+		PlayFromPool(bloodParticles, ref bloodCounter, point, rotation);
 	}
 	
 	
@@ -41,18 +42,22 @@ public class ParticleManager : MonoBehaviour {
 	* Play Corresponding Dirt Particles
 	*/
 	public void ConcreteParticle(Vector3 point, Vector3 rotation){
+		PlayFromPool(concreteParticles, ref concreteCounter, point, rotation);
+	}
+
+	void PlayFromPool(ParticleSystem[] pool, ref int counter, Vector3 point, Vector3 rotation){
 		// Wraps the round-robin index so each impact reuses the oldest system in the pool.
-		if(concreteCounter == concreteParticles.Length){
-			concreteCounter = 0;
+		if(counter == pool.Length){
+			counter = 0;
 		}
-		concreteParticles[concreteCounter].transform.position = point;
-		concreteParticles[concreteCounter].transform.rotation = Quaternion.LookRotation(rotation);
+		pool[counter].transform.position = point;
+		pool[counter].transform.rotation = Quaternion.LookRotation(rotation);
 		// Stop and Clear before Play restart a system that is still emitting, rather than adding
 		// to it.
-		concreteParticles[concreteCounter].Stop();
-		concreteParticles[concreteCounter].Clear();
-		concreteParticles[concreteCounter].Play();
-		concreteCounter++;
+		pool[counter].Stop();
+		pool[counter].Clear();
+		pool[counter].Play();
+		counter++;
 	}
 
     public void Cash()

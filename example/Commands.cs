@@ -1,0 +1,132 @@
+// The host's command reader: a player's clicks, typing and waits, and what the screen shows.
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Commands
+{
+	/// <summary>Runs one command line; returns false on "quit".</summary>
+	public static bool Run(string line, TextWriter output)
+	{
+		string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		string rest = words.Length > 1 ? line.Trim().Substring(words[0].Length).Trim() : "";
+		try
+		{
+			switch (words[0])
+			{
+				case "quit": return false;
+				case "wait": FrameLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
+				case "show": Show(output); break;
+				case "prefs":
+					foreach (var kv in PlayerPrefs.Entries)
+						if (words.Length == 1 || kv.Key == words[1]) output.WriteLine(kv.Key + " = " + kv.Value);
+					break;
+				case "click": Click(words.Skip(1).ToArray()); FrameLoop.Step(); break;
+				case "type": TypeText(words[1], rest.Substring(words[1].Length).Trim()); FrameLoop.Step(); break;
+				case "toggle": SetMember(Member(words[1]), "value", true); FrameLoop.Step(); break;
+				default: output.WriteLine("unknown command: " + words[0]); break;
+			}
+		}
+		catch (Exception e) when (!(e is OutOfMemoryException))
+		{
+			output.WriteLine("error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
+		}
+		return true;
+	}
+
+	static MonoBehaviour Live(string typeName)
+	{
+		MonoBehaviour mb = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(m => m.GetType().Name == typeName);
+		if (mb == null) throw new InvalidOperationException("no live " + typeName);
+		return mb;
+	}
+
+	// "Component.Method arg..." calls the public method, as an NGUI button's On Click does.
+	static void Click(string[] words)
+	{
+		string[] parts = words[0].Split('.');
+		MonoBehaviour target = Live(parts[0]);
+		string[] args = words.Skip(1).ToArray();
+		MethodInfo m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.Static)
+			.FirstOrDefault(x => x.Name == parts[1] && x.GetParameters().Length == args.Length);
+		if (m == null) throw new MissingMethodException(parts[0] + "." + parts[1] + " with " + args.Length + " arguments");
+		object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+		object result = m.Invoke(m.IsStatic ? null : target, values);
+		if (result is IEnumerator) target.StartCoroutine((IEnumerator)result);
+	}
+
+	static object Convert(string text, Type type)
+	{
+		if (type.IsEnum) return Enum.Parse(type, text);
+		return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+	}
+
+	// "Component.field" or "Component.field[i]": the object a field of a live component holds.
+	static object Member(string path)
+	{
+		string[] parts = path.Split('.');
+		object value = Live(parts[0]);
+		foreach (string part in parts.Skip(1))
+		{
+			string name = part; int index = -1;
+			if (name.EndsWith("]")) { index = int.Parse(name.Substring(name.IndexOf('[') + 1).TrimEnd(']')); name = name.Substring(0, name.IndexOf('[')); }
+			value = Get(value, name);
+			if (index >= 0) value = ((IList)value)[index];
+		}
+		return value;
+	}
+
+	static object Get(object target, string name)
+	{
+		const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		FieldInfo f = target.GetType().GetField(name, any);
+		if (f != null) return f.GetValue(target);
+		PropertyInfo p = target.GetType().GetProperty(name, any);
+		if (p != null) return p.GetValue(target);
+		throw new MissingMemberException(target.GetType().Name, name);
+	}
+
+	static void SetMember(object target, string name, object value)
+	{
+		PropertyInfo p = target.GetType().GetProperty(name);
+		if (p != null) { p.SetValue(target, value); return; }
+		FieldInfo f = target.GetType().GetField(name);
+		if (f == null) throw new MissingMemberException(target.GetType().Name, name);
+		f.SetValue(target, value);
+	}
+
+	// Types into a label or input field ("Component.field text").
+	static void TypeText(string path, string text)
+	{
+		int dot = path.LastIndexOf('.');
+		object owner = Member(path.Substring(0, dot));
+		string name = path.Substring(dot + 1);
+		object field = Get(owner, name);
+		if (field is string || field == null) SetMember(owner, name, text);
+		else SetMember(field, field.GetType().GetProperty("value") != null ? "value" : "text", text);
+	}
+
+	/// <summary>Prints the screen: the active objects as a tree, with the text of active labels.</summary>
+	public static void Show(TextWriter output)
+	{
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null))
+			Show(go.transform, "", output);
+	}
+
+	static void Show(Transform t, string indent, TextWriter output)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		string text = null;
+		foreach (Component c in t.GetComponents<Component>())
+		{
+			PropertyInfo p = c.GetType().GetProperty("text", typeof(string));
+			if (p != null && (!(c is Behaviour) || ((Behaviour)c).enabled)) text = (string)p.GetValue(c);
+		}
+		output.WriteLine(indent + t.gameObject.name + (text == null ? "" : ": \"" + text + "\""));
+		foreach (Transform child in t) Show(child, indent + "  ", output);
+	}
+}

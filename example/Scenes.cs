@@ -1,0 +1,88 @@
+// The host's scene and prefab registry: builds each scene as the Unity scene would hold it.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Scenes
+{
+	public const string Menu = "Menu";
+
+	/// <summary>Registers every scene of the build with its builder.</summary>
+	public static void RegisterAll()
+	{
+		Register(Menu, 0, BuildMenu);
+	}
+
+	static void Register(string name, int index, Action build)
+	{
+		SceneManager.Register(name, index, () =>
+		{
+			var before = new HashSet<GameObject>(UnityEngine.Object.FindObjectsOfType<GameObject>());
+			build();
+			Placeholders.Fill(UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => !before.Contains(g)).ToArray());
+		});
+	}
+
+	// The menu scene. Its objects come in with the menu's files.
+	static void BuildMenu()
+	{
+	}
+}
+
+/// <summary>What Unity's serialization gives a scene: no null string, array or list, and a
+/// blank placeholder for art or widgets that a field leaves unset (a GameObject named after the
+/// field, under the object that holds it).</summary>
+public static class Placeholders
+{
+	static readonly Assembly engine = typeof(GameObject).Assembly;
+
+	public static void Fill(IEnumerable<GameObject> objects)
+	{
+		foreach (GameObject go in objects.ToArray())
+			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+				if (mb.GetType().Assembly != engine) FillFields(mb, go.transform);
+	}
+
+	static void FillFields(object target, Transform owner)
+	{
+		for (Type t = target.GetType(); t != null && t.Assembly != engine; t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
+				if (typeof(Delegate).IsAssignableFrom(f.FieldType) || f.GetValue(target) != null) continue;
+				object value = Blank(f.FieldType, f.Name, owner);
+				if (value != null) f.SetValue(target, value);
+			}
+	}
+
+	static object Blank(Type type, string name, Transform owner)
+	{
+		if (type == typeof(string)) return "";
+		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+		if (type.IsGenericType && typeof(IList).IsAssignableFrom(type)) return Activator.CreateInstance(type);
+		if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Transform)))
+		{
+			GameObject go = new GameObject(name);
+			go.transform.SetParent(owner, false);
+			return type == typeof(GameObject) ? go : (object)go.AddComponent(type);
+		}
+		if (type == typeof(Transform)) { GameObject go = new GameObject(name); go.transform.SetParent(owner, false); return go.transform; }
+		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && !typeof(Component).IsAssignableFrom(type))
+		{
+			UnityEngine.Object asset = (UnityEngine.Object)Activator.CreateInstance(type, true);
+			asset.name = name;
+			return asset;
+		}
+		if (type.IsClass && type.IsSerializable && type.Assembly != engine)
+		{
+			object data = Activator.CreateInstance(type, true);
+			FillFields(data, owner);
+			return data;
+		}
+		return null;
+	}
+}

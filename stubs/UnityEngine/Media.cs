@@ -1,0 +1,54 @@
+// Stand-in for Unity's rendering, sound and animation components: they keep their state and
+// draw or play nothing.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+		public float length { get; set; }
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float pitch = 1f;
+		public float volume = 1f;
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+	}
+
+	public class Animator : Behaviour
+	{
+		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		public float speed = 1f;
+		public void SetFloat(string name, float value) { parameters[name] = value; }
+		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
+	}
+
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void Clear() { }
+	}
+
+	public class Texture : Object { }
+
+	public class Material : Object
+	{
+		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		public void SetTextureOffset(string name, Vector2 offset) { offsets[name] = offset; }
+		public Vector2 GetTextureOffset(string name) { Vector2 v; return offsets.TryGetValue(name, out v) ? v : Vector2.zero; }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material material;
+	}
+
+	public class MeshRenderer : Renderer { }
+}
