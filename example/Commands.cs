@@ -38,10 +38,13 @@ public static class Commands
 		return true;
 	}
 
-	static MonoBehaviour Live(string typeName)
+	// A live component by its type name, or the one on the live object of that name (for one of
+	// several alike, e.g. "TimedVideo0").
+	static MonoBehaviour Live(string name)
 	{
-		MonoBehaviour mb = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(m => m.GetType().Name == typeName);
-		if (mb == null) throw new InvalidOperationException("no live " + typeName);
+		MonoBehaviour[] all = UnityEngine.Object.FindObjectsOfType<MonoBehaviour>();
+		MonoBehaviour mb = all.FirstOrDefault(m => m.GetType().Name == name) ?? all.FirstOrDefault(m => m.gameObject.name == name);
+		if (mb == null) throw new InvalidOperationException("no live " + name);
 		return mb;
 	}
 

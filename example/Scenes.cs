@@ -14,7 +14,7 @@ public static class Scenes
 	/// <summary>Registers every scene of the build with its builder.</summary>
 	public static void RegisterAll()
 	{
-		Register(Menu, 0, BuildMenu);
+		Register(Menu, 0, MenuScene.Build);
 	}
 
 	static void Register(string name, int index, Action build)
@@ -25,11 +25,6 @@ public static class Scenes
 			build();
 			Placeholders.Fill(UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => !before.Contains(g)).ToArray());
 		});
-	}
-
-	// The menu scene. Its objects come in with the menu's files.
-	static void BuildMenu()
-	{
 	}
 }
 
@@ -64,7 +59,7 @@ public static class Placeholders
 		if (type == typeof(string)) return "";
 		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
 		if (type.IsGenericType && typeof(IList).IsAssignableFrom(type)) return Activator.CreateInstance(type);
-		if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Transform)))
+		if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && type.Assembly == engine && !type.IsAbstract && type != typeof(Transform)))
 		{
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(owner, false);

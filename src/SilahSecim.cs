@@ -235,9 +235,9 @@ public class SilahSecim : MonoBehaviour {
     {
         buy_30_ButtonGO.SetActive(false);
 
-        // The price is read only when IsInitialized returns false. m_StoreController must still be
-        // usable in that state, or this throws.
-        if (!Purchaser.Instance.IsInitialized())
+        // The price is read only once the store is initialized, when m_StoreController holds the
+        // products.
+        if (Purchaser.Instance.IsInitialized())
         {
             switch(gunIndex)
             {

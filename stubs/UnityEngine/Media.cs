@@ -15,8 +15,10 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public float volume = 1f;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
+		public AudioClip lastPlayed { get; private set; }
+		public void Play() { isPlaying = true; lastPlayed = clip; }
 		public void Stop() { isPlaying = false; }
+		public void PlayOneShot(AudioClip oneShot) { lastPlayed = oneShot; }
 	}
 
 	public class Animator : Behaviour
@@ -36,9 +38,11 @@ namespace UnityEngine
 	}
 
 	public class Texture : Object { }
+	public class Texture2D : Texture { }
 
 	public class Material : Object
 	{
+		public Texture mainTexture;
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		public void SetTextureOffset(string name, Vector2 offset) { offsets[name] = offset; }
 		public Vector2 GetTextureOffset(string name) { Vector2 v; return offsets.TryGetValue(name, out v) ? v : Vector2.zero; }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// The ranked-play progress.
+/// </summary>
+public class RankCounter : MonoBehaviour {
+
+	public static int rankPrize;
+}

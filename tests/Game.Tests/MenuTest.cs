@@ -1,0 +1,31 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>Starts the example's menu scene and drives it with the player's commands.</summary>
+public abstract class MenuTest : EngineTest
+{
+	protected readonly StringWriter output = new StringWriter();
+
+	protected void StartMenu()
+	{
+		Scenes.RegisterAll();
+		SceneManager.LoadScene(0);
+		FrameLoop.Run(1.5f);
+	}
+
+	protected void Do(params string[] lines)
+	{
+		foreach (string line in lines) Assert.True(Commands.Run(line, output));
+		Assert.DoesNotContain("error:", output.ToString());
+	}
+
+	protected static T Live<T>(string objectName = null) where T : Component
+	{
+		return Object.FindObjectsOfType<T>().First(c => objectName == null || c.gameObject.name == objectName);
+	}
+
+	protected static bool Shown(GameObject go) { return go.activeInHierarchy; }
+}
