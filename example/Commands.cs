@@ -123,13 +123,15 @@ public static class Commands
 	static void Show(Transform t, string indent, TextWriter output)
 	{
 		if (!t.gameObject.activeInHierarchy) return;
-		string text = null;
+		string text = null, state = "";
 		foreach (Component c in t.GetComponents<Component>())
 		{
 			PropertyInfo p = c.GetType().GetProperty("text", typeof(string));
 			if (p != null && (!(c is Behaviour) || ((Behaviour)c).enabled)) text = (string)p.GetValue(c);
+			if (c is UIButton && !((UIButton)c).isEnabled) state += " (disabled)";
+			if (c is UIToggle && ((UIToggle)c).value) state += " [x]";
 		}
-		output.WriteLine(indent + t.gameObject.name + (text == null ? "" : ": \"" + text + "\""));
+		output.WriteLine(indent + t.gameObject.name + state + (text == null ? "" : ": \"" + text + "\""));
 		foreach (Transform child in t) Show(child, indent + "  ", output);
 	}
 }

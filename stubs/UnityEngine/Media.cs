@@ -15,10 +15,9 @@ namespace UnityEngine
 		public float pitch = 1f;
 		public float volume = 1f;
 		public bool isPlaying { get; private set; }
-		public AudioClip lastPlayed { get; private set; }
-		public void Play() { isPlaying = true; lastPlayed = clip; }
+		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip oneShot) { lastPlayed = oneShot; }
+		public void PlayOneShot(AudioClip oneShot) { }
 	}
 
 	public class Animator : Behaviour

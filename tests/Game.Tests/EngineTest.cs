@@ -13,6 +13,7 @@ public abstract class EngineTest : IDisposable
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt"));
 		FrameLoop.Reset();
 		PlayerPrefs.DeleteAll();
+		Facebook.Unity.FB.LogOut();
 	}
 
 	public void Dispose() { FrameLoop.Reset(); }
