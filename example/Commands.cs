@@ -130,6 +130,7 @@ public static class Commands
 			if (p != null && (!(c is Behaviour) || ((Behaviour)c).enabled)) text = (string)p.GetValue(c);
 			if (c is UIButton && !((UIButton)c).isEnabled) state += " (disabled)";
 			if (c is UIToggle && ((UIToggle)c).value) state += " [x]";
+			if (c is UISprite && ((UISprite)c).spriteName != "") state += " [sprite " + ((UISprite)c).spriteName + "]";
 		}
 		output.WriteLine(indent + t.gameObject.name + state + (text == null ? "" : ": \"" + text + "\""));
 		foreach (Transform child in t) Show(child, indent + "  ", output);

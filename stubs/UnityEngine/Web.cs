@@ -36,7 +36,9 @@ namespace UnityEngine
 
 		public string url { get; private set; }
 		public bool isDone { get { return request.IsCompleted; } }
-		public override bool keepWaiting { get { return !isDone; } }
+		// The frame that waits on a request lets the real request finish first (up to 10 s), so
+		// simulated time does not outrun it.
+		public override bool keepWaiting { get { return !((System.IAsyncResult)request).AsyncWaitHandle.WaitOne(10000); } }
 		public string text { get { return request.Status == TaskStatus.RanToCompletion ? request.Result : ""; } }
 		public string error { get { return request.IsFaulted ? request.Exception.GetBaseException().Message : null; } }
 	}

@@ -16,7 +16,7 @@ public abstract class EngineTest : IDisposable
 		Facebook.Unity.FB.LogOut();
 	}
 
-	public void Dispose() { FrameLoop.Reset(); }
+	public virtual void Dispose() { FrameLoop.Reset(); }
 
 	protected static T Make<T>(string name) where T : Component { return new GameObject(name).AddComponent<T>(); }
 }
