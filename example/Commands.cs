@@ -28,6 +28,7 @@ public static class Commands
 				case "click": Click(words.Skip(1).ToArray()); FrameLoop.Step(); break;
 				case "type": TypeText(words[1], rest.Substring(words[1].Length).Trim()); FrameLoop.Step(); break;
 				case "toggle": SetMember(Member(words[1]), "value", true); FrameLoop.Step(); break;
+				case "room": AddRoom(words.Skip(1).ToList()); break;
 				default: output.WriteLine("unknown command: " + words[0]); break;
 			}
 		}
@@ -36,6 +37,20 @@ public static class Commands
 			output.WriteLine("error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
 		}
 		return true;
+	}
+
+	// "room NAME MAP MODE [PLAYERS]": another player's room in the lobby (4 places; MAP may have spaces).
+	static void AddRoom(System.Collections.Generic.List<string> args)
+	{
+		int players = 1, n;
+		if (int.TryParse(args[args.Count - 1], out n)) { players = n; args.RemoveAt(args.Count - 1); }
+		string mode = args[args.Count - 1];
+		var props = new ExitGames.Client.Photon.Hashtable();
+		props["MapName"] = string.Join(" ", args.Skip(1).Take(args.Count - 2));
+		props["GameMode"] = mode;
+		props["RoundDuration"] = 270f;
+		if (mode == "FFA") props["KillLimit"] = 50;
+		PhotonStandIn.AddRoom(args[0], props, 4, players);
 	}
 
 	// A live component by its type name, or the one on the live object of that name (for one of

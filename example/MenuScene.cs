@@ -42,6 +42,8 @@ public static class MenuScene
 		managers.gameObject.AddComponent<Purchaser>();
 		managers.gameObject.AddComponent<FacebookManager>();
 		managers.gameObject.AddComponent<IntegrationTimedRewards>();
+		managers.gameObject.AddComponent<QuestController>();
+		managers.gameObject.AddComponent<GPS_AKI>();
 		ObnozoDataBase db = managers.gameObject.AddComponent<ObnozoDataBase>();
 		db.PHP_path = Environment.GetEnvironmentVariable("WEBDB_URL") ?? "http://127.0.0.1:8080/";
 		Add<AdmobManager>("AdmobManager", null);
@@ -49,8 +51,14 @@ public static class MenuScene
 		Transform ui = Go("UI Root", null).transform;
 		GameObject giris = Screen("Giris", ui, true);
 		GameObject perde = Go("HangarPerde", ui, false);
-		Armory(ui);
-		Quests(ui, giris, perde);
+		ConnectMenu cm = Menu(ui, giris, perde);
+		StatisticManager stats = managers.GetComponent<StatisticManager>();
+		stats.playerNameUI = Add<UILabel>("playerNameUI", giris.transform);
+		stats.playerNameUIStats = Add<UILabel>("playerNameUIStats", cm.profileEkrani.transform);
+		SilahSecim armory = Armory(ui, cm.silahSecimEkrani, cm.silahSecimSahnesi);
+		armory.yetersizParaEkrani = cm.yetersizParaEkrani;
+		armory.yetersizGoldEkrani = cm.yetersizGoldEkrani;
+		cm.quest_Ekrani = Quests(ui, giris, perde).questEkrani;
 
 		UI_Tutorial tutor = Add<UI_Tutorial>("Tutorial", ui);
 		tutor.weaponUpgradeIdentificator = Gos("weaponUpgradeHint", 1, tutor.transform, false);
@@ -58,30 +66,125 @@ public static class MenuScene
 		tutor.freeCoinIdentificator = Gos("freeCoinHint", 1, tutor.transform, false);
 		tutor.singlePlayerIdentificator = Gos("singlePlayerHint", 1, tutor.transform, false);
 
-		Transform videos = Go("FreeCoins", giris.transform).transform;
 		TimedVideo next = null;
 		for (int id = 2; id >= 0; id--)
 		{
-			TimedVideo video = Add<TimedVideo>("TimedVideo" + id, videos);
+			TimedVideo video = Add<TimedVideo>("TimedVideo" + id, cm.freeMoneyPanel.transform);
 			video.id = id;
 			video.sonrakiTimedVideo = next;
+			video.videoButton = Add<UIButton>("videoButton", video.transform);
+			video.videoButton.isEnabled = false;
 			next = video;
 		}
 
 		ObnozoLeaderboard board = Add<ObnozoLeaderboard>("Leaderboard", ui);
-		board.playerInfos = Many<PlayerInfo>("Row", 10, board.transform);
+		board.playerInfos = Many<PlayerInfo>("Row", 10, cm.scoreboardEkrani.transform);
 
 		GiftFromDeveloper gift = Add<GiftFromDeveloper>("DevGift", ui);
 		gift.devGiftEkrani = Go("devGiftEkrani", gift.transform, false);
 		gift.devGiftButton = Go("devGiftButton", gift.transform, false);
 		CheatControl cheat = Add<CheatControl>("Cheat", ui);
 		cheat.cheaterEkrani = Go("cheaterEkrani", cheat.transform, false);
+		LigSistemi lig = Add<LigSistemi>("LigSistemi", ui);
+		lig.aramaPaneli = Go("aramaPaneli", lig.transform, false);
+		lig.rakipBulundu = Go("rakipBulundu", lig.transform, false);
 	}
 
-	static void Armory(Transform ui)
+	public static readonly string[] MapNames = { "Ice Town", "Dust Town", "Harbor" };
+	public const string PackageId = "com.example.shooter";
+
+	// The menu object: ConnectMenu and the screens it switches between.
+	static ConnectMenu Menu(Transform ui, GameObject giris, GameObject perde)
+	{
+		GameObject menu = Go("Menu", null);
+		menu.AddComponent<OptionsSettings>();
+		ConnectMenu cm = menu.AddComponent<ConnectMenu>();
+		Placeholders.ParentFor[cm] = ui;
+		cm.girisEkrani = giris;
+		cm.hangarPerde = perde;
+		cm.gamePackageID = PackageId;
+		cm.mapsNames = (string[])MapNames.Clone();
+		cm.availableMaps = Table(MapNames.Length, i => new ConnectMenu.AvailableMaps { mapName = MapNames[i] });
+		cm.dostRakipUlkeIsimleri = Table(14, c => new Names { names = new[] { "Oyuncu" + c + "a", "Oyuncu" + c + "b", "Oyuncu" + c + "c" } });
+		cm.roomControllerPrefab = (GameObject)Resources.Load("_RoomController");
+		cm.roomObje = FrameLoop.BuildAsset(() =>
+		{
+			GameObject row = Go("RoomRow", null);
+			row.AddComponent<UIWidget>();
+			row.AddComponent<UIToggle>().group = 9;
+			foreach (string label in new[] { "RoomNameText", "GameModeText", "PlayersText", "Map" }) Add<UILabel>(label, row.transform);
+			return row;
+		});
+
+		cm.main_Scenes = Go("main_Scenes", ui);
+		cm.gold_money_buttons = Go("gold_money_buttons", ui);
+		cm.IAP_Scenes = Go("IAP_Scenes", ui, false);
+		cm.IAP_Ekrani = Go("IAP_Ekrani", cm.IAP_Scenes.transform, false);
+		cm.coin_IAP_Ekrani = Go("coin_IAP_Ekrani", cm.IAP_Scenes.transform, false);
+		foreach (string screen in new[] { "scoreboardEkrani", "modeSelectEkrani", "rateEkrani", "rateEkraniPopUp", "rateButonu", "tesekkurEkrani",
+			"freeMoneyPanel", "videolarEkrani", "ourTeamEkrani", "spinEkrani", "anaSettingEkrani", "tutorPerdesi", "gunBildirim" })
+			typeof(ConnectMenu).GetField(screen).SetValue(cm, Go(screen, ui, false));
+		foreach (string screen in new[] { "yetersizParaEkrani", "yetersizGoldEkrani", "profileIsimGirGo", "profileEkrani", "kontrolSettingEkrani",
+			"graphicSettingEkrani", "selectServerEkrani", "silahSecimEkrani", "silahSecimSahnesi" })
+			typeof(ConnectMenu).GetField(screen).SetValue(cm, Screen(screen, ui, false));
+		cm.inputLabel = Add<UILabel>("inputLabel", cm.profileIsimGirGo.transform);
+		cm.inputLabel.text = "...";
+
+		cm.gameSelectEkrani = Go("gameSelectEkrani", ui, false);
+		Transform select = cm.gameSelectEkrani.transform;
+		cm.gameSelectPanelleri = Go("gameSelectPanelleri", select);
+		cm.vsPaneli = Go("vsPaneli", select, false);
+		cm.randomMapShowCase = Go("randomMapShowCase", select, false);
+		cm.secilenMapShowCase = Go("secilenMapShowCase", select, false);
+		Transform panels = cm.gameSelectPanelleri.transform;
+		cm.quickDeathMatchPanel = Go("quickDeathMatchPanel", panels, false);
+		cm.quickTeamFightPanel = Go("quickTeamFightPanel", panels);
+		cm.quickNationPanel = Go("quickNationPanel", panels, false);
+		cm.vsPanel = Go("vsPanel", panels, false);
+		cm.quickDeathMatchSeciliEffect = Go("quickDeathMatchSeciliEffect", panels, false);
+		cm.quickTeamFightSeciliEffect = Go("quickTeamFightSeciliEffect", panels);
+		cm.quickNationSeciliEffect = Go("quickNationSeciliEffect", panels, false);
+		cm.vsSeciliEffect = Go("vsSeciliEffect", panels, false);
+		cm.quickMapsDM = Toggles("dmMap", MapNames.Length, 11, cm.quickDeathMatchPanel.transform);
+		cm.quickMapsTM = Toggles("tdmMap", MapNames.Length + 1, 12, cm.quickTeamFightPanel.transform);
+		cm.quickMapsNation = Toggles("nation", 11, 13, cm.quickNationPanel.transform);
+		cm.SecilenMap = Gos("SecilenMap", MapNames.Length, cm.secilenMapShowCase.transform, false);
+		cm.quickMapsTM[0].value = cm.quickMapsDM[0].value = cm.quickMapsNation[0].value = true;
+		cm.quickBattleDM = Go("quickBattleDM", select, false);
+		cm.quickBattleTDM = Go("quickBattleTDM", select, false);
+		cm.quickBattleNation = Go("quickBattleNation", select, false);
+		cm.quick1vs1 = Go("quick1vs1", select, false);
+		cm.customButtonGO = Go("customButtonGO", select);
+		cm.gameSelectBackButtonGO = Go("gameSelectBackButtonGO", select);
+		cm.gameSelectInfo = Add<UILabel>("gameSelectInfo", select);
+		cm.loadingBarGO = Go("loadingBarGO", ui, false);
+		cm.loadingBarUISlider = Add<UISlider>("loadingBarUISlider", cm.loadingBarGO.transform);
+		cm.loadingText = Add<UILabel>("loadingText", cm.loadingBarGO.transform);
+		cm.loadingSayacText = Add<UILabel>("loadingSayacText", cm.loadingBarGO.transform);
+
+		cm.lobbyEkrani = Go("lobbyEkrani", ui, false);
+		cm.roomObjeParent = Add<UIGrid>("roomObjeParent", cm.lobbyEkrani.transform).gameObject;
+		cm.loobyButtonsGO = Go("loobyButtonsGO", cm.lobbyEkrani.transform);
+		cm.joinButton = Add<UIButton>("joinButton", cm.loobyButtonsGO.transform);
+		cm.refreshingCustomTextGO = Go("refreshingCustomTextGO", cm.lobbyEkrani.transform, false);
+		cm.refreshingTextGO = Go("refreshingTextGO", cm.lobbyEkrani.transform, false);
+		cm.createEkrani = Go("createEkrani", ui, false);
+		Transform create = cm.createEkrani.transform;
+		cm.customMaps = Toggles("customMap", MapNames.Length, 14, create);
+		cm.customMaps[0].value = true;
+		cm.killLimitGO = Go("killLimitGO", create);
+		cm.killLimitText = Add<UILabel>("killLimitText", cm.killLimitGO.transform);
+		cm.createButton = Go("createButton", create);
+		cm.roomNameLabel = Add<UILabel>("roomNameLabel", create);
+		cm.roomNameLabel.text = "Press here to type";
+		return cm;
+	}
+
+	static SilahSecim Armory(Transform ui, GameObject screen, GameObject scene)
 	{
 		SilahSecim s = Add<SilahSecim>("Armory", ui);
-		Transform t = s.transform;
+		Placeholders.ParentFor[s] = screen.transform;
+		Transform t = screen.transform;
 		s.weaopanStats = Table(GunNames.Length, Gun);
 		s.armorStat = new WeaponStats { name = "Armor", upgradeDamage = Table(Levels, j => 10f), upgradeCost = Table(Levels, UpgradeCost), upgradeChance = new[] { 1 } };
 		s.gunPrices = (int[])GunPrices.Clone();
@@ -91,8 +194,6 @@ public static class MenuScene
 		s.satisEkraniUpgrade = Screen("satisEkraniUpgrade", t, false);
 		s.upgradeSuccessEkrani = Screen("upgradeSuccessEkrani", t, false);
 		s.upgradeFailedEkrani = Screen("upgradeFailedEkrani", t, false);
-		s.yetersizParaEkrani = Screen("yetersizParaEkrani", t, false);
-		s.yetersizGoldEkrani = Screen("yetersizGoldEkrani", t, false);
 		s.videoYokEkrani = Go("videoYokEkrani", t, false);
 		s.odulAldinEkrani = Go("odulAldinEkrani", t, false);
 		s.equipBildirimGo = Go("equipBildirimGo", t, false);
@@ -121,7 +222,7 @@ public static class MenuScene
 		s.sniperToggles = Toggles("sniper", 3, 5, s.sniperTable.transform);
 		s.gunLevelText = Many<UILabel>("gunLevelText", GunNames.Length, Go("gunLevels", t).transform);
 
-		Transform models = Go("Models", t).transform;
+		Transform models = Go("Models", scene.transform).transform;
 		s.pistolModels = Go("pistolModels", models); s.pistols = Gos("pistol", 5, s.pistolModels.transform);
 		s.smgModels = Go("smgModels", models); s.smgs = Gos("smg", 5, s.smgModels.transform);
 		s.rifleModels = Go("rifleModels", models); s.rifles = Gos("rifle", 5, s.rifleModels.transform);
@@ -132,6 +233,7 @@ public static class MenuScene
 		Transform inventory = Go("Inventory", t).transform;
 		s.invertoryPistol = Gos("pistol", 5, inventory, false);
 		s.invertoryPrimary = Gos("primary", GunNames.Length - 5, inventory, false);
+		return s;
 	}
 
 	static UIToggle[] Toggles(string name, int count, int group, Transform parent)
@@ -141,7 +243,7 @@ public static class MenuScene
 		return toggles;
 	}
 
-	static void Quests(Transform ui, GameObject giris, GameObject perde)
+	static QuestManager Quests(Transform ui, GameObject giris, GameObject perde)
 	{
 		QuestManager q = Add<QuestManager>("Quests", ui);
 		q.girisEkrani = giris;
@@ -160,5 +262,7 @@ public static class MenuScene
 		Transform screen = q.questEkrani.transform;
 		q.getButton0 = Go("getButton0", screen, false); q.getButton1 = Go("getButton1", screen, false); q.getButton2 = Go("getButton2", screen, false);
 		q.questProgress0 = Go("questProgress0", screen); q.questProgress1 = Go("questProgress1", screen); q.questProgress2 = Go("questProgress2", screen);
+		Placeholders.ParentFor[q] = screen;
+		return q;
 	}
 }

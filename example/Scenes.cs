@@ -10,20 +10,27 @@ using UnityEngine.SceneManagement;
 public static class Scenes
 {
 	public const string Menu = "Menu";
+	public static readonly string[] Maps = { "Tutor", "Single0", "Ice Town", "Dust Town", "Harbor" };
 
-	/// <summary>Registers every scene of the build with its builder.</summary>
+	/// <summary>Registers every scene of the build with its builder, and the prefabs.</summary>
 	public static void RegisterAll()
 	{
+		MatchScenes.RegisterPrefabs();
 		Register(Menu, 0, MenuScene.Build);
+		for (int i = 0; i < Maps.Length; i++)
+		{
+			string map = Maps[i];
+			Register(map, 2 + i, () => MatchScenes.Build(map));
+		}
 	}
 
 	static void Register(string name, int index, Action build)
 	{
 		SceneManager.Register(name, index, () =>
 		{
-			var before = new HashSet<GameObject>(UnityEngine.Object.FindObjectsOfType<GameObject>());
+			var before = new HashSet<GameObject>(Resources.FindObjectsOfTypeAll<GameObject>());
 			build();
-			Placeholders.Fill(UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => !before.Contains(g)).ToArray());
+			Placeholders.Fill(Resources.FindObjectsOfTypeAll<GameObject>().Where(g => !before.Contains(g)).ToArray());
 		});
 	}
 }
@@ -35,11 +42,19 @@ public static class Placeholders
 {
 	static readonly Assembly engine = typeof(GameObject).Assembly;
 
+	/// <summary>Where a component's placeholders go when not under its own object (a builder
+	/// puts a screen's widgets inside that screen).</summary>
+	public static readonly Dictionary<Component, Transform> ParentFor = new Dictionary<Component, Transform>();
+
 	public static void Fill(IEnumerable<GameObject> objects)
 	{
 		foreach (GameObject go in objects.ToArray())
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
-				if (mb.GetType().Assembly != engine) FillFields(mb, go.transform);
+			{
+				Transform parent;
+				if (mb.GetType().Assembly != engine) FillFields(mb, ParentFor.TryGetValue(mb, out parent) ? parent : go.transform);
+			}
+		ParentFor.Clear();
 	}
 
 	static void FillFields(object target, Transform owner)

@@ -665,7 +665,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		PhotonNetwork.Disconnect();
 		yield return new WaitForEndOfFrame();
 		PhotonNetwork.offlineMode = true;
-		PhotonNetwork.CreateRoom("Oda" + UnityEngine.Random.Range(0, 1000000));
+		PhotonNetwork.CreateRoom("Oda" + UnityEngine.Random.Range(0, 1000000), tr1, TypedLobby.Default);
 	}
 	
 	public void YoutubeVideoAc()
@@ -1507,7 +1507,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 							string newGameMode = (string)game.CustomProperties["GameMode"];
 							float roundDuration = (float)game.CustomProperties["RoundDuration"];
 							int newKillLimit = game.CustomProperties["KillLimit"] != null
-								? (int)availableRooms[i].CustomProperties["KillLimit"]
+								? (int)game.CustomProperties["KillLimit"]
 									:
 									-1;
 							StartCoroutine(JoinCreateRoom(

@@ -14,6 +14,8 @@ public class SoundController : MonoBehaviour {
 	public AudioClip upgrade;
 	public AudioClip upgradeFailed;
 	public AudioClip equip;
+	public AudioClip armory;
+	public AudioClip casino;
 
 	void Awake()
 	{
@@ -26,4 +28,6 @@ public class SoundController : MonoBehaviour {
 	public void PlayUpgrade() { audioSource.PlayOneShot(upgrade); }
 	public void PlayUpgradeFailed() { audioSource.PlayOneShot(upgradeFailed); }
 	public void PlayEquip() { audioSource.PlayOneShot(equip); }
+	public void PlayArmory() { audioSource.PlayOneShot(armory); }
+	public void PlayCasino() { audioSource.PlayOneShot(casino); }
 }

@@ -7,6 +7,9 @@ public class StatisticManager : MonoBehaviour {
 
 	public static StatisticManager Static;
 
+	public UILabel playerNameUI;
+	public UILabel playerNameUIStats;
+
 	void Awake()
 	{
 		Static = this;

@@ -5,6 +5,15 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
+	public int depth;
+}
+
+public static class NGUITools
+{
+	public static void DestroyChildren(Transform t)
+	{
+		foreach (Transform child in t) Object.Destroy(child.gameObject);
+	}
 }
 
 public class UILabel : UIWidget

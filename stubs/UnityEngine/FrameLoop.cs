@@ -34,6 +34,7 @@ namespace UnityEngine
 			Time.Advance(FrameTime);
 			RunStarts();
 			Physics.Step();
+			PhotonNetwork.Tick();
 			Send("Update");
 			foreach (Component c in tickers.ToArray())
 				if (!c.destroyed && c.gameObject.activeInHierarchy && (!(c is Behaviour) || ((Behaviour)c).enabled)) c.EngineTick();
@@ -65,6 +66,7 @@ namespace UnityEngine
 			Time.ResetClock();
 			Physics.ResetState();
 			SceneManagement.SceneManager.ResetState();
+			PhotonNetwork.ResetState();
 			Application.quitRequested = false;
 		}
 

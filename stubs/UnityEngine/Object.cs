@@ -65,6 +65,13 @@ namespace UnityEngine
 			if (t != null) { t.position = position; t.rotation = rotation; }
 			return clone;
 		}
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
+		{
+			Object clone = Instantiate(original, parent);
+			Transform t = (clone as GameObject)?.transform ?? (clone as Component)?.transform;
+			t.position = position; t.rotation = rotation;
+			return clone;
+		}
 		public static Object Instantiate(Object original, Transform parent)
 		{
 			Object clone = Instantiate(original);

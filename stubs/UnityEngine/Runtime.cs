@@ -57,6 +57,7 @@ namespace UnityEngine
 
 		/// <summary>Set by Quit; the host ends its run when it sees it.</summary>
 		public static bool quitRequested { get; internal set; }
+		public static int targetFrameRate = -1;
 		public static void Quit() { Console.WriteLine("Application.Quit"); quitRequested = true; }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }

@@ -26,6 +26,12 @@ namespace UnityEngine
 			return go;
 		}
 
+		/// <summary>Every object of the type, inactive ones too (scene objects; assets are not listed here).</summary>
+		public static T[] FindObjectsOfTypeAll<T>() where T : Object
+		{
+			return FrameLoop.gameObjects.Where(g => !g.destroyed).SelectMany(g => new Object[] { g }.Concat(g.components)).OfType<T>().ToArray();
+		}
+
 		public static Object Load(string path) { Object o; return assets.TryGetValue(path, out o) ? o : null; }
 		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 	}

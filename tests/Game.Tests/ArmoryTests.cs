@@ -7,10 +7,16 @@ public class ArmoryTests : MenuTest
 {
 	SilahSecim Armory { get { return SilahSecim.Static; } }
 
+	void OpenArmory()
+	{
+		StartMenu();
+		Do("click ConnectMenu.SilahSecimEkraninaGit");
+	}
+
 	[Fact]
 	public void BrowsingACategoryShowsTheGunsStatsLevelAndPrice()
 	{
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.RiflePanel", "click SilahSecim.AK47");
 		Assert.Equal("AK47", Armory.gunName.text);
 		Assert.Equal("56", Armory.damageText.text);
@@ -25,7 +31,7 @@ public class ArmoryTests : MenuTest
 	public void TheLevelNeededGatesBuyingAGun()
 	{
 		PlayerPrefs.SetInt("PlayerLVL", 14);
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.AK47");
 		Assert.True(Armory.buyButtonGO.GetComponent<UIButton>().isEnabled);
 		Assert.False(Shown(Armory.yetersizGunLvl));
@@ -38,7 +44,7 @@ public class ArmoryTests : MenuTest
 	public void BuyingAGunAsksFirstThenChargesItsPrice()
 	{
 		PlayerPrefs.SetInt("TotalCoin", 2000);
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.PistolPanel", "click SilahSecim.USP", "click SilahSecim.SatisEkraniAcBuy");
 		Assert.True(Shown(Armory.satisEkrani));
 		Assert.Contains("1,500", Armory.odemeText.text);
@@ -52,7 +58,7 @@ public class ArmoryTests : MenuTest
 	public void BuyingWithTooFewCoinsShowsTheNotEnoughCashPopup()
 	{
 		PlayerPrefs.SetInt("TotalCoin", 1000);
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.USP", "click SilahSecim.SatisEkraniAcBuy");
 		Assert.True(Shown(Armory.yetersizParaEkrani));
 		Assert.False(Shown(Armory.satisEkrani));
@@ -62,7 +68,7 @@ public class ArmoryTests : MenuTest
 	[Fact]
 	public void RentingByVideoGivesTheGunsRentCount()
 	{
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.SmgPanel", "click SilahSecim.TMP", "click SilahSecim.VideoIzle_Rent");
 		Assert.Equal(3, PlayerPrefs.GetInt("SilahKiralandi1"));
 		Assert.Contains("3", Armory.rentedText.text);
@@ -73,7 +79,7 @@ public class ArmoryTests : MenuTest
 	public void AnUpgradeWithAFullChanceRaisesTheLevelAndChargesCoins()
 	{
 		PlayerPrefs.SetInt("TotalCoin", 600);
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.Mac10", "click SilahSecim.UpgradeEkraniAc");
 		Assert.True(Shown(Armory.satisEkraniUpgrade));
 		Assert.Equal("[7AE52CFF]90[-]%", Armory.upgradeOdemeText_Chance.text);
@@ -93,7 +99,7 @@ public class ArmoryTests : MenuTest
 	{
 		PlayerPrefs.SetInt("SilahSeviye5", 40);
 		PlayerPrefs.SetInt("TotalGold", 100);
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.Mac10", "click SilahSecim.UpgradeEkraniAc");
 		Assert.Equal("[7AE52CFF]10[-]%", Armory.upgradeOdemeText_Chance.text);
 		Random.InitState(7);      // a roll above 10
@@ -108,7 +114,7 @@ public class ArmoryTests : MenuTest
 	{
 		PlayerPrefs.SetInt("SilahSeviye5", 30);
 		PlayerPrefs.SetInt("TotalCoin", 1000000);
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.Mac10");
 		Assert.True(Shown(Armory.upgradeIconAltin) && !Shown(Armory.upgradeIconPara));
 		Do("click SilahSecim.UpgradeEkraniAc");
@@ -121,7 +127,7 @@ public class ArmoryTests : MenuTest
 	{
 		PlayerPrefs.SetInt("TotalGold", 60);
 		PlayerPrefs.SetInt("TotalCoin", 600);
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.Mac10", "click SilahSecim.IncreaseChance_2_GOLD");
 		Assert.Equal(10, PlayerPrefs.GetInt("TotalGold"));
 		Assert.True(Shown(Armory.chanceActiveGO_2));
@@ -132,7 +138,7 @@ public class ArmoryTests : MenuTest
 	public void UpgradingArmourRaisesItsLevelAndValue()
 	{
 		PlayerPrefs.SetInt("TotalCoin", 600);
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.ArmorPanel", "click SilahSecim.ArmorUpgradeEkraniAc");
 		Assert.Equal(1, PlayerPrefs.GetInt("ArmorSeviye"));
 		Assert.Equal(160, PlayerPrefs.GetInt("ArmorValue"));
@@ -145,7 +151,7 @@ public class ArmoryTests : MenuTest
 	{
 		PlayerPrefs.SetInt("SilahAlindi12", 1);
 		PlayerPrefs.SetInt("SilahAlindi1", 1);
-		StartMenu();
+		OpenArmory();
 		Assert.Equal(1, PlayerPrefs.GetInt("speedMoveSkill"));
 		Do("click SilahSecim.RiflePanel", "click SilahSecim.AK47", "click SilahSecim.Equip");
 		Assert.Equal(12, PlayerPrefs.GetInt("EquipPrimary"));
@@ -162,7 +168,7 @@ public class ArmoryTests : MenuTest
 	[Fact]
 	public void TheFullUpgradePurchaseIsDeclinedByTheStoreAndGrantsNothing()
 	{
-		StartMenu();
+		OpenArmory();
 		Do("click SilahSecim.UMP");
 		Assert.True(Shown(Armory.buy_30_ButtonGO));
 		Assert.Equal("0.99USD", Armory.upgrade30_text.text);
@@ -174,7 +180,7 @@ public class ArmoryTests : MenuTest
 	[Fact]
 	public void ACompletedFullUpgradePurchaseGrantsTheGunAtLevelThirty()
 	{
-		StartMenu();
+		OpenArmory();
 		UnityPurchasing.ApproveNextPurchaseForTest();
 		Do("click SilahSecim.UMP", "click SilahSecim.Buy_Full_Upgrade");
 		Assert.Equal(30, PlayerPrefs.GetInt("SilahSeviye8"));
@@ -187,7 +193,7 @@ public class ArmoryTests : MenuTest
 	[Fact]
 	public void TheInterstitialCallsTheAndroidPluginAndChangesNothing()
 	{
-		StartMenu();
+		OpenArmory();
 		Do("click AdmobManager.Showinterstitial");
 		Assert.NotNull(AdmobManager.Instance);
 	}

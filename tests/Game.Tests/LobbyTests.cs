@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class LobbyTests : MenuTest
@@ -9,6 +8,7 @@ public class LobbyTests : MenuTest
 	public void TimedVideosPayCoinsThenWaitTheirCooldownAndPassTheTurn()
 	{
 		StartMenu();
+		Do("click ConnectMenu.FreeMoneyAC");
 		TimedVideo first = Live<TimedVideo>("TimedVideo0"), second = Live<TimedVideo>("TimedVideo1"), third = Live<TimedVideo>("TimedVideo2");
 		Assert.True(first.videoButton.isEnabled);
 		Assert.False(third.videoButton.isEnabled);
@@ -26,9 +26,10 @@ public class LobbyTests : MenuTest
 	public void TheCooldownIsKeptAcrossARestart()
 	{
 		StartMenu();
-		Do("click TimedVideo0.WatchVideo");
+		Do("click ConnectMenu.FreeMoneyAC", "click TimedVideo0.WatchVideo");
 		FrameLoop.Reset();
 		StartMenu();
+		Do("click ConnectMenu.FreeMoneyAC");
 		Assert.False(Live<TimedVideo>("TimedVideo0").videoButton.isEnabled);
 		Assert.False(Live<TimedVideo>("TimedVideo0").IsChestReady());
 	}
@@ -65,8 +66,8 @@ public class LobbyTests : MenuTest
 		PlayerPrefs.SetInt(counters[type], goal);
 		int[] others = { PlayerPrefs.GetInt("QuestType1"), PlayerPrefs.GetInt("QuestType2") };
 
-		SceneManager.LoadScene(0);
-		FrameLoop.Run(1.5f);
+		FrameLoop.Reset();          // the next start of the game
+		StartMenu();
 		QuestManager q = Live<QuestManager>();
 		Assert.True(Shown(q.questEkrani) && !Shown(q.girisEkrani));
 		Assert.True(Shown(q.getButton0));
@@ -100,16 +101,16 @@ public class LobbyTests : MenuTest
 		Assert.True(Shown(tutor.weaponUpgradeIdentificator[0]));
 		Assert.False(Shown(tutor.freeCoinIdentificator[0]));
 
-		Do("click SilahSecim.Mac10", "click SilahSecim.UpgradeEkraniAc", "click SilahSecim.Upgrade", "wait 2");
+		Do("click ConnectMenu.SilahSecimEkraninaGit", "click SilahSecim.Mac10", "click SilahSecim.UpgradeEkraniAc", "click SilahSecim.Upgrade", "wait 2");
 		Assert.False(Shown(tutor.weaponUpgradeIdentificator[0]));
 		Assert.Equal(1, PlayerPrefs.GetInt("weaponTutor"));
 
-		SceneManager.LoadScene(0);
-		FrameLoop.Run(1.5f);
+		FrameLoop.Reset();
+		StartMenu();
 		tutor = Live<UI_Tutorial>();
 		Assert.False(Shown(tutor.weaponUpgradeIdentificator[0]));
 		Assert.True(Shown(tutor.freeCoinIdentificator[0]));
-		Do("click TimedVideo0.WatchVideo");
+		Do("click ConnectMenu.FreeMoneyAC", "click TimedVideo0.WatchVideo");
 		Assert.False(Shown(tutor.freeCoinIdentificator[0]));
 		Assert.Equal(1, PlayerPrefs.GetInt("freeCoinTutor"));
 	}

@@ -9,8 +9,12 @@ public abstract class MenuTest : EngineTest
 {
 	protected readonly StringWriter output = new StringWriter();
 
+	/// <summary>Starts the menu as a returning player (named, tutorial done) unless the test set
+	/// those keys itself.</summary>
 	protected void StartMenu()
 	{
+		if (!PlayerPrefs.HasKey("PlayerName")) PlayerPrefs.SetString("PlayerName", "Tester");
+		if (!PlayerPrefs.HasKey("Tutor")) PlayerPrefs.SetInt("Tutor", 1);
 		Scenes.RegisterAll();
 		SceneManager.LoadScene(0);
 		FrameLoop.Run(1.5f);

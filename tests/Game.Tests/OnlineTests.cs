@@ -75,7 +75,7 @@ public class OnlineTests : MenuTest
 
 		SignIn("fb-7");
 		PlayerPrefs.SetInt("Win_Stat", 4);
-		Do("click SilahSecim.Mac10", "click SilahSecim.UpgradeEkraniAc", "click SilahSecim.VideoIzle_Chance", "click SilahSecim.Upgrade", "wait 3");
+		Do("click ConnectMenu.SilahSecimEkraninaGit", "click SilahSecim.Mac10", "click SilahSecim.UpgradeEkraniAc", "click SilahSecim.VideoIzle_Chance", "click SilahSecim.Upgrade", "wait 3");
 		PlayerRow row = server.Player("fb-7");
 		Assert.Equal(100, row.score);
 		Assert.Equal("100001000000000000000", row.inventory);
