@@ -27,7 +27,7 @@ public static class Commands
 					break;
 				case "click": Click(words.Skip(1).ToArray()); FrameLoop.Step(); break;
 				case "type": TypeText(words[1], rest.Substring(words[1].Length).Trim()); FrameLoop.Step(); break;
-				case "toggle": SetMember(Member(words[1]), "value", true); FrameLoop.Step(); break;
+				case "toggle": SetMember(Toggle(Member(words[1])), "value", true); FrameLoop.Step(); break;
 				case "room": AddRoom(words.Skip(1).ToList()); break;
 				default: output.WriteLine("unknown command: " + words[0]); break;
 			}
@@ -37,6 +37,13 @@ public static class Commands
 			output.WriteLine("error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
 		}
 		return true;
+	}
+
+	// A toggle field, or the toggle on the object a field holds (a room row).
+	static object Toggle(object member)
+	{
+		GameObject go = member as GameObject ?? (member is UIToggle ? null : (member as Component)?.gameObject);
+		return go == null ? member : go.GetComponent<UIToggle>();
 	}
 
 	// "room NAME MAP MODE [PLAYERS]": another player's room in the lobby (4 places; MAP may have spaces).

@@ -320,6 +320,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		currentWindow = ConnectMenu.CurrentWindow.Main;
 		os = GetComponent<OptionsSettings>();
 		os.cm = this;
+		ServerSettingLoad();
 		
 		// A leftover error from a previous session marks the menu as loading a map.
 		if (GameSettings.errorText != string.Empty)

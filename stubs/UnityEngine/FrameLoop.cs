@@ -44,8 +44,8 @@ namespace UnityEngine
 			inEndOfFrame = true;
 			RunCoroutines(true);
 			inEndOfFrame = false;
-			RunDestroys();
 			SceneManagement.SceneManager.EndOfFrame();
+			RunDestroys();
 		}
 
 		/// <summary>Runs frames until the given game seconds have passed.</summary>

@@ -11,13 +11,13 @@ public abstract class MenuTest : EngineTest
 
 	/// <summary>Starts the menu as a returning player (named, tutorial done) unless the test set
 	/// those keys itself.</summary>
-	protected void StartMenu()
+	protected void StartMenu(bool returningPlayer = true, float seconds = 1.5f)
 	{
-		if (!PlayerPrefs.HasKey("PlayerName")) PlayerPrefs.SetString("PlayerName", "Tester");
-		if (!PlayerPrefs.HasKey("Tutor")) PlayerPrefs.SetInt("Tutor", 1);
+		if (returningPlayer && !PlayerPrefs.HasKey("PlayerName")) PlayerPrefs.SetString("PlayerName", "Tester");
+		if (returningPlayer && !PlayerPrefs.HasKey("Tutor")) PlayerPrefs.SetInt("Tutor", 1);
 		Scenes.RegisterAll();
 		SceneManager.LoadScene(0);
-		FrameLoop.Run(1.5f);
+		FrameLoop.Run(seconds);
 	}
 
 	protected void Do(params string[] lines)
@@ -32,4 +32,15 @@ public abstract class MenuTest : EngineTest
 	}
 
 	protected static bool Shown(GameObject go) { return go.activeInHierarchy; }
+
+	/// <summary>What the commands print to the console (URLs opened, logs).</summary>
+	protected static string Printed(params string[] lines)
+	{
+		TextWriter console = System.Console.Out;
+		StringWriter printed = new StringWriter();
+		System.Console.SetOut(printed);
+		try { foreach (string line in lines) Commands.Run(line, printed); }
+		finally { System.Console.SetOut(console); }
+		return printed.ToString();
+	}
 }
