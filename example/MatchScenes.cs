@@ -1,5 +1,9 @@
 // The map scenes (build index 2 and up) and the prefabs the game instantiates.
+using System.Linq;
+using DranoVel;
 using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
 using static Build;
 
 public static class MatchScenes
@@ -8,23 +12,151 @@ public static class MatchScenes
 
 	public static void RegisterPrefabs()
 	{
-		Resources.Register("_RoomController", () =>
+		Prefab("_RoomController", () =>
 		{
 			RoomController rc = Add<RoomController>("_RoomController", null);
 			rc.teamASpawnPoints = new Transform[SpawnPoints];
 			rc.teamBSpawnPoints = new Transform[SpawnPoints];
 			return rc.gameObject;
 		});
+		Prefab("SoldierA", () => Soldier(1));
+		Prefab("SoldierB", () => Soldier(2));
+		Prefab("Physics Box", () =>
+		{
+			GameObject box = Go("Physics Box", null);
+			box.AddComponent<BoxCollider>();
+			box.AddComponent<Rigidbody>();
+			return box;
+		});
+	}
+
+	// A prefab asset under its Resources name, with the placeholders its fields leave unset.
+	static void Prefab(string name, System.Func<GameObject> build)
+	{
+		Resources.Register(name, () =>
+		{
+			GameObject go = build();
+			Placeholders.Fill(go.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject));
+			return go;
+		});
+	}
+
+	public const int BotWeapons = 10;
+	public static int BotWeaponDamage(int i) { return 20 + 5 * i; }
+
+	/// <summary>An enemy body: the AI parts that Enemy_Master ties together, a hit box and three
+	/// looks. Networked bots (the match's soldiers) shoot; pooled enemies fight up close.</summary>
+	static GameObject Enemy(string name, bool networked, bool ranged)
+	{
+		GameObject go = Go(name, null);
+		if (networked) go.AddComponent<PhotonView>();
+		go.AddComponent<Enemy_Master>().networked = networked;
+		if (networked) go.AddComponent<PlayerNetworkInfo>();
+		go.AddComponent<NavMeshAgent>().speed = 4f;
+		go.AddComponent<Animator>();
+		Go("Spine", go.transform).transform.localPosition = new Vector3(0, 1.2f, 0);
+		Enemy_Sounds sounds = go.AddComponent<Enemy_Sounds>();
+		sounds._audioSource = go.AddComponent<AudioSource>();
+		go.AddComponent<Enemy_Health>();
+		Enemy_Attack attack = go.AddComponent<Enemy_Attack>();
+		attack.rangerClass = ranged;
+		attack.attackRegularRange = ranged ? 30f : 2.5f;
+		attack.bulletEmitter = Go("BulletEmitter", go.transform).transform;
+		attack.bulletEmitter.localPosition = new Vector3(0, 1.5f, 0.8f);
+		Enemy_Reset reset = go.AddComponent<Enemy_Reset>();
+		BoxCollider body = Add<BoxCollider>("HitBox", go.transform);
+		body.size = new Vector3(0.8f, 2f, 0.8f);
+		body.center = new Vector3(0, 1f, 0);
+		body.tag = "HitBox";
+		body.gameObject.AddComponent<Enemy_TakeDamage>().shouldRemoveCollider = true;
+		reset.hitBox = new Collider[] { body };
+		reset.characterMeshesGO = Enumerable.Range(0, 3).Select(i => Add<SkinnedMeshRenderer>("Look" + i, go.transform).gameObject).ToArray();
+		go.AddComponent<Enemy_Detection>().enabled = false;
+		go.AddComponent<Enemy_NavPursue>().enabled = false;
+		go.AddComponent<Enemy_NavWander>().enabled = false;
+		go.AddComponent<Enemy_DestinationReached>().enabled = false;
+		go.AddComponent<Enemy_NavPause>().enabled = false;
+		go.AddComponent<Enemy_Dismemberment>();
+		return go;
+	}
+
+	static GameObject Soldier(int team)
+	{
+		GameObject go = Enemy(team == 1 ? "SoldierA" : "SoldierB", true, true);
+		go.GetComponent<PlayerNetworkInfo>().teamID = team;
+		Mob mob = go.AddComponent<Mob>();
+		mob.weapons = Enumerable.Range(0, BotWeapons).Select(i =>
+		{
+			Enemy_Weapon w = Add<Enemy_Weapon>("Weapon" + i, go.transform, false);
+			w.damage = BotWeaponDamage(i);
+			w.bulletClip = 30;
+			w.attackRate = 0.5f;
+			w.muzzleFlash = Add<MeshRenderer>("Muzzle", w.transform);
+			return w.gameObject;
+		}).ToArray();
+		mob.nameLabelTransform = Go("NameLabel", go.transform, false);
+		mob.nameLabel = mob.nameLabelTransform.AddComponent<Text>();
+		mob.playerFlagMeshRenderer = Add<MeshRenderer>("Flag", mob.nameLabelTransform.transform);
+		mob.dostFlagMaterial = Table(6, i => new Material());
+		mob.bayrakTextures = Table(14, i => (Texture)new Texture2D());
+		return go;
 	}
 
 	public static void Build(string map)
 	{
+		ParticleManager particles = Add<ParticleManager>("Particles", null);
+		particles.bloodParticles = Many<ParticleSystem>("blood", 5, particles.transform);
+		particles.concreteParticles = Many<ParticleSystem>("concrete", 5, particles.transform);
+		if (map == "Single0") SinglePlayerMap();
+		else
+		{
+			Transform bots = Go("BotSystem", Go("GameManager", null).transform).transform;
+			Go("Spawner", bots).AddComponent<PhotonView>().gameObject.AddComponent<Networked_Spawner>();
+		}
 		SpawnManager spawns = Add<SpawnManager>("SpawnManager", null);
 		spawns.WelcomeCamera = Go("WelcomeCamera", spawns.transform).transform;
 		spawns.WelcomeCamera.position = new Vector3(0, 10, -20);
 		spawns.Ladders = Go("Ladders", spawns.transform).transform;
 		spawns.SpawnPointsA = Points("SpawnA", new Vector3(-30, 0, 0), spawns.transform);
 		spawns.SpawnPointsB = Points("SpawnB", new Vector3(30, 0, 0), spawns.transform);
+	}
+
+	public const int PoolSize = 3;
+
+	// The campaign map: pooled enemies waiting inactive, and a monster roaming near the player.
+	static void SinglePlayerMap()
+	{
+		Enemy_Pooling pool = Add<Enemy_Pooling>("EnemyPool", null);
+		pool.skeleton0 = Enumerable.Range(0, PoolSize).Select(i => Pooled("Skeleton" + i, pool.transform)).ToArray();
+		pool.wolf_0 = Enumerable.Range(0, PoolSize).Select(i => Pooled("Wolf" + i, pool.transform)).ToArray();
+
+		GameObject player = Go("Player", null);
+		player.tag = "Player";
+		player.AddComponent<SphereCollider>();
+		player.AddComponent<PlayerForAI>();
+		player.transform.position = new Vector3(0, 1, 60);
+		GameObject beast = Go("Monster", null);
+		beast.AddComponent<NavMeshAgent>();
+		beast.AddComponent<AudioSource>();
+		beast.AddComponent<Animator>();
+		Monster monster = beast.AddComponent<Monster>();
+		SphereCollider eyes = Add<SphereCollider>("eyes", beast.transform);
+		eyes.isTrigger = true;
+		eyes.radius = 8f;
+		eyes.transform.localPosition = new Vector3(0, 1.5f, 0);
+		monster.eyes = eyes.transform;
+		monster.growl = Add<AudioSource>("growl", beast.transform);
+		monster.player = player;
+		monster.regularSpeed = 2f; monster.runSpeed = 6f; monster.maxNavDistance = 10f;
+		monster.regularAnimSpeed = 1f; monster.runAnimSpeed = 1.6f;
+	}
+
+	static GameObject Pooled(string name, Transform parent)
+	{
+		GameObject enemy = Enemy(name, false, false);
+		enemy.transform.SetParent(parent, false);
+		enemy.SetActive(false);
+		return enemy;
 	}
 
 	static Transform[] Points(string name, Vector3 around, Transform parent)

@@ -37,7 +37,8 @@ public static class Scenes
 
 /// <summary>What Unity's serialization gives a scene: no null string, array or list, and a
 /// blank placeholder for art or widgets that a field leaves unset (a GameObject named after the
-/// field, under the object that holds it).</summary>
+/// field, under the object that holds it). References the code sets itself (transforms, views,
+/// hidden fields) stay null.</summary>
 public static class Placeholders
 {
 	static readonly Assembly engine = typeof(GameObject).Assembly;
@@ -62,7 +63,7 @@ public static class Placeholders
 		for (Type t = target.GetType(); t != null && t.Assembly != engine; t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
-				if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
+				if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(HideInInspector), false)) continue;
 				if (typeof(Delegate).IsAssignableFrom(f.FieldType) || f.GetValue(target) != null) continue;
 				object value = Blank(f.FieldType, f.Name, owner);
 				if (value != null) f.SetValue(target, value);
@@ -74,13 +75,12 @@ public static class Placeholders
 		if (type == typeof(string)) return "";
 		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
 		if (type.IsGenericType && typeof(IList).IsAssignableFrom(type)) return Activator.CreateInstance(type);
-		if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && type.Assembly == engine && !type.IsAbstract && type != typeof(Transform)))
+		if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && type.Assembly == engine && !type.IsAbstract && type != typeof(Transform) && type != typeof(PhotonView)))
 		{
 			GameObject go = new GameObject(name);
 			go.transform.SetParent(owner, false);
 			return type == typeof(GameObject) ? go : (object)go.AddComponent(type);
 		}
-		if (type == typeof(Transform)) { GameObject go = new GameObject(name); go.transform.SetParent(owner, false); return go.transform; }
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && !typeof(Component).IsAssignableFrom(type))
 		{
 			UnityEngine.Object asset = (UnityEngine.Object)Activator.CreateInstance(type, true);

@@ -261,14 +261,14 @@ else //ONLINE MOBU YARATMA TEAMB
     {
         gelenPos = Random.Range(0, RoomController.Static.teamASpawnPoints.Length);
         // Reactivated before the reset so the reset runs on an active object.
-        playersCurrent[ID].SetActive(true);
-        playersCurrent[ID].GetComponent<DranoVel.Enemy_Reset>().EnemyReset(RoomController.Static.teamASpawnPoints[gelenPos].position);
+        playersCurrent[ID - 500000].SetActive(true);
+        playersCurrent[ID - 500000].GetComponent<DranoVel.Enemy_Reset>().EnemyReset(RoomController.Static.teamASpawnPoints[gelenPos].position);
      }
     else //ONLINE MOBU YARATMA TEAMB
     {
         gelenPos = Random.Range(0, RoomController.Static.teamBSpawnPoints.Length);
-        playersCurrent[ID].SetActive(true);
-        playersCurrent[ID].GetComponent<DranoVel.Enemy_Reset>().EnemyReset(RoomController.Static.teamBSpawnPoints[gelenPos].position);
+        playersCurrent[ID - 500000].SetActive(true);
+        playersCurrent[ID - 500000].GetComponent<DranoVel.Enemy_Reset>().EnemyReset(RoomController.Static.teamBSpawnPoints[gelenPos].position);
     }
     }
 }

@@ -518,7 +518,7 @@ namespace DranoVel
 
                 if (PhotonNetwork.isMasterClient)
                 {
-                    fireDirection_AutoFire = bulletEmitter.localPosition + bulletEmitter.forward * 100f;
+                    fireDirection_AutoFire = bulletEmitter.forward * 100f;
                     firePoint_AutoFire = bulletEmitter.position + fireDirection_AutoFire * 0.001f;
 
                     if (Physics.Raycast(firePoint_AutoFire, fireDirection_AutoFire, out hit_AutoFire, 120f))

@@ -94,6 +94,16 @@ public static class PhotonNetwork
 	public static string playerName { get { return player.NickName; } set { player.NickName = value; } }
 	public static int countOfPlayers { get { return connected && !offline ? 1 + lobby.Sum(r => r.ownedHere ? 0 : r.PlayerCount) : 0; } }
 	public static int GetPing() { return 0; }
+	public static bool isMasterClient { get { return offline || room != null; } }
+	public static double time { get { return Time.time; } }
+
+	/// <summary>A room object from the prefab registered under that Resources name.</summary>
+	public static GameObject InstantiateSceneObject(string prefabName, Vector3 position, Quaternion rotation, byte group, object[] data)
+	{
+		GameObject prefab = Resources.Load<GameObject>(prefabName);
+		if (prefab == null) { Debug.LogError("Failed to Instantiate prefab: " + prefabName + ". Verify the Prefab is in a Resources folder."); return null; }
+		return (GameObject)UnityEngine.Object.Instantiate(prefab, position, rotation);
+	}
 
 	public static RoomInfo[] GetRoomList()
 	{
@@ -271,5 +281,5 @@ namespace ExitGames.Client.Photon
 
 namespace Photon
 {
-	public class MonoBehaviour : UnityEngine.MonoBehaviour { }
+	public partial class MonoBehaviour : UnityEngine.MonoBehaviour { }
 }

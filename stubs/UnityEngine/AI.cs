@@ -29,11 +29,13 @@ namespace UnityEngine.AI
 		public float remainingDistance { get { return hasTarget ? Vector3.Distance(transform.position, target) : 0f; } }
 		public Vector3 velocity { get; private set; }
 
+		public bool isStopped;
 		public bool SetDestination(Vector3 point) { target = point; hasTarget = true; return true; }
+		public bool Warp(Vector3 position) { transform.position = position; hasTarget = false; return true; }
 
 		internal override void EngineTick()
 		{
-			if (!hasTarget) { velocity = Vector3.zero; return; }
+			if (!hasTarget || isStopped) { velocity = Vector3.zero; return; }
 			Vector3 to = target - transform.position;
 			if (to.magnitude <= stoppingDistance || to.magnitude < 1e-4f) { velocity = Vector3.zero; return; }
 			Vector3 step = Vector3.MoveTowards(transform.position, target, speed * Time.deltaTime) - transform.position;

@@ -140,6 +140,7 @@ namespace UnityEngine
 				if (c is Transform) continue;
 				Component copy = go.AddComponentRaw(c.GetType());
 				if (c is Behaviour) ((Behaviour)copy).enabledValue = ((Behaviour)c).enabledValue;
+				FrameLoop.ComponentAdded(copy);
 				map[c] = copy;
 				pairs.Add(new KeyValuePair<Component, Component>(c, copy));
 			}

@@ -37,10 +37,21 @@ namespace UnityEngine
 		internal override float Radius { get { return HalfSize.magnitude; } }
 	}
 
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		bool sleeping;
+		public bool IsSleeping() { return sleeping; }
+		public void Sleep() { sleeping = true; velocity = Vector3.zero; }
+		public void WakeUp() { sleeping = false; }
+		public void AddForce(Vector3 force) { sleeping = false; velocity += force; }
+	}
+
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
+		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
@@ -70,7 +81,7 @@ namespace UnityEngine
 				float t;
 				if (!Intersect(c, origin, dir, out t) || t > maxDistance || t >= best) continue;
 				best = t;
-				hit = new RaycastHit { collider = c, point = origin + dir * t, distance = t };
+				hit = new RaycastHit { collider = c, point = origin + dir * t, distance = t, normal = (origin + dir * t - c.Center).normalized };
 			}
 			return hit.collider != null;
 		}

@@ -1,0 +1,96 @@
+using System.Collections;
+using UnityEngine;
+
+namespace DranoVel
+{
+    /// <summary>
+    /// Takes the damage the hit boxes report. At zero the enemy dies: a networked bot is credited
+    /// to its killer and comes back at a team point after respawnDelay; a pooled enemy goes
+    /// inactive for the pool to reuse.
+    /// </summary>
+    public class Enemy_Health : MonoBehaviour
+    {
+        public int enemyHealth = 100;
+        public int maxHealth = 100;
+        public float respawnDelay = 3f;
+
+        private Enemy_Master enemyMaster;
+        private Enemy_Reset enemyReset;
+        private Enemy_Sounds enemySounds;
+        private PlayerNetworkInfo playerNetworkInfo;
+        private bool dead;
+
+        void OnEnable()
+        {
+            enemyMaster = GetComponent<Enemy_Master>();
+            enemyReset = GetComponent<Enemy_Reset>();
+            enemySounds = GetComponent<Enemy_Sounds>();
+            playerNetworkInfo = GetComponent<PlayerNetworkInfo>();
+            Refill();
+            enemyMaster.EventEnemyDeductHealth += DeductHealth;
+            enemyMaster.EventEnemyReset += Refill;
+        }
+
+        void OnDisable()
+        {
+            enemyMaster.EventEnemyDeductHealth -= DeductHealth;
+            enemyMaster.EventEnemyReset -= Refill;
+        }
+
+        void Refill()
+        {
+            enemyHealth = maxHealth;
+            dead = false;
+        }
+
+        void DeductHealth(int damage, int killerID, int killerTeamID, int weaponIndex, int multiplier)
+        {
+            if (dead)
+                return;
+            enemyHealth -= damage * multiplier;
+            if (enemyHealth > 0)
+                return;
+            enemyHealth = 0;
+            dead = true;
+            if (enemyMaster.networked)
+            {
+                enemyMaster.pv.RPC("RemoteEnemyDie", PhotonTargets.All, killerID);
+            }
+            else
+            {
+                enemyMaster.CallEventEnemyDie();
+                StartCoroutine(BackToPool());
+            }
+        }
+
+        [PunRPC]
+        public void RemoteEnemyDie(int killerID)
+        {
+            dead = true;
+            enemyHealth = 0;
+            enemyMaster.CallEventEnemyDie();
+            enemySounds._audioSource.PlayOneShot(enemySounds.death);
+            if (PhotonNetwork.isMasterClient)
+            {
+                RoomController.Static.AddAIKillDeath(playerNetworkInfo.playerID, killerID);
+                StartCoroutine(Respawn());
+            }
+        }
+
+        // Off and on again, so the parts restart as when the bot was made (its hit boxes come
+        // back after the blinking protection), then reset at a team point.
+        IEnumerator Respawn()
+        {
+            yield return new WaitForSeconds(respawnDelay);
+            gameObject.SetActive(false);
+            gameObject.SetActive(true);
+            enemyReset.CallEnemyReset();
+        }
+
+        IEnumerator BackToPool()
+        {
+            yield return new WaitForSeconds(respawnDelay);
+            gameObject.SetActive(false);
+        }
+    }
+}

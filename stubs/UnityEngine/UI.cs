@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.UI's widgets: they keep their values and draw nothing.
+namespace UnityEngine.UI
+{
+	public class Text : MonoBehaviour
+	{
+		string value = "";
+		public string text { get { return value; } set { this.value = value ?? ""; } }
+		public Color color = Color.white;
+	}
+}
