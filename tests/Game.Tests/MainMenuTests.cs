@@ -9,13 +9,6 @@ public class MainMenuTests : MenuTest
 
 	void Room(string name, string map, string mode, int players = 1) { Do("room " + name + " " + map + " " + mode + " " + players); }
 
-	// Runs frames until the player is in a room whose map has loaded.
-	void UntilMapLoaded(float seconds = 12f)
-	{
-		for (float t = 0; t < seconds && SceneManager.GetActiveScene().buildIndex < 2; t += FrameLoop.FrameTime) FrameLoop.Step();
-		FrameLoop.Step();
-	}
-
 	[Fact]
 	public void AFirstStartAsksForANameAndStartsTheTutorialOffline()
 	{

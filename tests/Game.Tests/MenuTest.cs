@@ -33,6 +33,13 @@ public abstract class MenuTest : EngineTest
 
 	protected static bool Shown(GameObject go) { return go.activeInHierarchy; }
 
+	/// <summary>Runs frames until the player is in a room whose map has loaded.</summary>
+	protected static void UntilMapLoaded(float seconds = 12f)
+	{
+		for (float t = 0; t < seconds && SceneManager.GetActiveScene().buildIndex < 2; t += FrameLoop.FrameTime) FrameLoop.Step();
+		FrameLoop.Step();
+	}
+
 	/// <summary>What the commands print to the console (URLs opened, logs).</summary>
 	protected static string Printed(params string[] lines)
 	{

@@ -1,0 +1,234 @@
+using System.Linq;
+using System.Reflection;
+using DranoVel;
+using UnityEngine;
+using Xunit;
+
+public class BotTests : MenuTest
+{
+	void JoinMatch()
+	{
+		StartMenu();
+		Do("click ConnectMenu.GameSelectEkraniAc", "click ConnectMenu.QuickJoinTDM");
+		UntilMapLoaded();
+	}
+
+	// A human player of the given team: its body and a hit box tagged "Body".
+	static PlayerNetwork Player(int team, Vector3 at)
+	{
+		GameObject go = new GameObject("Player");
+		go.AddComponent<PhotonView>();
+		go.AddComponent<PlayerNetworkInfo>().teamID = team;
+		PlayerNetwork player = go.AddComponent<PlayerNetwork>();
+		BoxCollider body = new GameObject("Body").AddComponent<BoxCollider>();
+		body.tag = "Body";
+		body.size = new Vector3(0.8f, 2f, 0.8f);
+		body.center = new Vector3(0, 1f, 0);
+		body.gameObject.AddComponent<HitBox>();
+		body.transform.SetParent(go.transform, false);
+		go.transform.position = at;
+		return player;
+	}
+
+	// One bot made the way the spawner makes each of its six.
+	static Mob Bot(int team, int id, Vector3 at)
+	{
+		GameObject go = PhotonNetwork.InstantiateSceneObject(team == 1 ? "SoldierA" : "SoldierB", at, Quaternion.identity, 0, null);
+		RoomController.Static.AddBotsInfoToRoom(500000 + id, "Bot" + id, 3, team, 4);
+		Mob mob = go.GetComponent<Mob>();
+		mob.SendInfoToOthers(500000 + id);
+		mob.GetWeaponIndex();
+		go.GetComponent<Enemy_Reset>().SetColliderTags();
+		return mob;
+	}
+
+	[Fact]
+	public void SixBotsSpawnOnAlternatingTeamsWithTheMenusNamesAndARandomWeapon()
+	{
+		JoinMatch();
+		GameSettings.ourTeam = 1;
+		Networked_Spawner spawner = Networked_Spawner.Static;
+		Do("click Networked_Spawner.SpawnMobs 1", "wait 13");
+		Assert.Equal(new[] { 2, 1, 2, 1, 2, 1 }, new[] { 3, 0, 4, 1, 5, 2 }.Select(i => spawner.playersCurrent[i].GetComponent<PlayerNetworkInfo>().teamID));
+		for (int i = 0; i < 6; i++)
+		{
+			PlayerNetworkInfo info = spawner.playersCurrent[i].GetComponent<PlayerNetworkInfo>();
+			Mob mob = info.GetComponent<Mob>();
+			Assert.Equal(500000 + i, info.playerID);
+			if (i < 4) Assert.Equal(PlayerPrefs.GetString("rakipName" + i), info.playerName);
+			Assert.Equal(PlayerPrefs.GetInt("rakipUlke" + i), info.countryID);
+			Assert.Equal(RoomController.Static.GetAIName(info.playerID), info.playerName);
+			Assert.Same(mob.weapons[info.weaponIndex], mob.selectedWeapon);
+			Assert.True(mob.selectedWeapon.activeSelf);
+			Assert.Equal(MatchScenes.BotWeaponDamage(info.weaponIndex), info.GetComponent<Enemy_Attack>().AttackDamage);
+			bool friend = info.teamID == 1;
+			if (info.GetComponent<Enemy_Health>().enemyHealth > 0) Assert.Equal(friend, mob.nameLabelTransform.activeSelf);
+			if (friend) Assert.Equal(Color.green, mob.nameLabel.color);
+		}
+		Assert.False(RoomController.Static.IsRespanwable());
+	}
+
+	[Fact]
+	public void ABotDetectsAnEnemyPlayerPursuesItAndShootsItsHealthDown()
+	{
+		JoinMatch();
+		Mob bot = Bot(1, 0, new Vector3(0, 0, 0));
+		PlayerNetwork player = Player(2, new Vector3(0, 0, 50));
+		Enemy_Master master = bot.GetComponent<Enemy_Master>();
+		Random.InitState(3);
+		Do("wait 1");
+		Assert.Same(player.transform, master.myTarget);
+		Do("wait 6");
+		Assert.InRange(Vector3.Distance(bot.transform.position, player.transform.position), 0f, 30f);
+		Assert.True(Vector3.Angle(bot.transform.forward, player.transform.position - bot.transform.position) < 20f);
+		Do("wait 5");
+		Assert.True(player.lb_health < 1000f);
+		Assert.True(bot.GetComponent<Enemy_Attack>().bulletClip < 30);
+	}
+
+	[Fact]
+	public void ABotLeavesItsOwnTeamAlone()
+	{
+		JoinMatch();
+		Mob bot = Bot(1, 0, Vector3.zero);
+		PlayerNetwork player = Player(1, new Vector3(0, 0, 10));
+		Do("wait 6");
+		Assert.Null(bot.GetComponent<Enemy_Master>().myTarget);
+		Assert.Equal(1000f, player.lb_health);
+	}
+
+	[Fact]
+	public void BotsOfOtherTeamsShootEachOtherThroughTheirHitBoxes()
+	{
+		JoinMatch();
+		Mob a = Bot(1, 0, Vector3.zero), b = Bot(2, 3, new Vector3(0, 0, 20));
+		Random.InitState(5);
+		Do("wait 6");
+		Assert.True(a.GetComponent<Enemy_Health>().enemyHealth < 100 || b.GetComponent<Enemy_Health>().enemyHealth < 100);
+	}
+
+	[Fact]
+	public void AfterAClipOfThirtyShotsTheBotReloadsForTwoAndAHalfSeconds()
+	{
+		JoinMatch();
+		Mob bot = Bot(1, 0, Vector3.zero);
+		Player(2, new Vector3(0, 0, 25)).lb_health = float.MaxValue;
+		Enemy_Attack attack = bot.GetComponent<Enemy_Attack>();
+		int lowest = 30;
+		for (int i = 0; i < 30 * 20 && lowest > 0; i++) { FrameLoop.Step(); lowest = System.Math.Min(lowest, attack.bulletClip); }
+		Assert.Equal(0, attack.bulletClip);
+		float emptied = Time.time;
+		while (attack.bulletClip == 0) FrameLoop.Step();
+		Assert.Equal(30, attack.bulletClip);
+		Assert.InRange(Time.time - emptied, 2.45f, 2.6f);
+	}
+
+	[Theory]
+	[InlineData(3f, 0, 100)]
+	[InlineData(30f, 10, 50)]
+	[InlineData(70f, 15, 20)]
+	[InlineData(150f, 15, 20)]
+	public void TheChanceToHitFallsWithDistanceAndTheBotsIq(float distance, int iq, int chance)
+	{
+		JoinMatch();
+		Enemy_Attack attack = Bot(1, 0, Vector3.zero).GetComponent<Enemy_Attack>();
+		attack.iqSeviye = iq;
+		typeof(Enemy_Attack).GetMethod("HitChanceHesapla", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(attack, new object[] { distance });
+		Assert.Equal(chance, typeof(Enemy_Attack).GetField("hitChance", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(attack));
+	}
+
+	[Fact]
+	public void AKilledBotIsCountedLosesItsHitBoxesAndRespawnsAtATeamPointWithProtection()
+	{
+		JoinMatch();
+		Mob bot = Bot(1, 0, new Vector3(7, 0, 7));
+		Do("wait 3");
+		Collider hitBox = bot.GetComponent<Enemy_Reset>().hitBox[0];
+		Assert.True(hitBox.enabled);
+		hitBox.GetComponent<Enemy_TakeDamage>().ProcessDamageAI(150, 500003, 2, 1);
+		Assert.Equal(0, bot.GetComponent<Enemy_Health>().enemyHealth);
+		Assert.False(hitBox.enabled);
+		Assert.False(bot.GetComponent<Enemy_Attack>().enabled);
+		Assert.Equal(1, RoomController.Static.GetAIDeathCount(500000));
+		Assert.Equal(1, RoomController.Static.GetAIKillCount(500003));
+		Assert.Equal(1, bot.GetComponent<PlayerNetworkInfo>().deathCount);
+
+		Do("wait 3.2");
+		Assert.Equal(100, bot.GetComponent<Enemy_Health>().enemyHealth);
+		Assert.Contains(RoomController.Static.teamASpawnPoints, p => Vector3.Distance(p.position, bot.transform.position) < 0.01f);
+		Assert.True(bot.GetComponent<Enemy_Attack>().enabled);
+		Assert.False(hitBox.enabled);
+		Do("wait 2.8");
+		Assert.True(hitBox.enabled);
+		Assert.True(bot.GetComponent<Enemy_Reset>().characterMesh.enabled);
+	}
+
+	void StartSinglePlayer()
+	{
+		StartMenu();
+		Do("click ConnectMenu.SinglePlayer");
+		UntilMapLoaded();
+	}
+
+	[Fact]
+	public void APooledEnemyWakesAtItsPointAndTheResetPutsAllAway()
+	{
+		StartSinglePlayer();
+		Enemy_Pooling pool = Enemy_Pooling.Instance;
+		Do("click Enemy_Pooling.ResetEnemyPooling");
+		pool.SpawnEnemy(new Vector3(5, 0, 5), 0);
+		Do("wait 0.5");
+		pool.SpawnEnemy(new Vector3(9, 0, 9), 0);
+		Do("wait 0.5");
+		Assert.True(pool.skeleton0[0].activeSelf && pool.skeleton0[1].activeSelf && !pool.skeleton0[2].activeSelf);
+		Assert.True(pool.skeleton0[0].GetComponent<Enemy_Detection>().enabled);
+		Assert.True(Vector3.Distance(new Vector3(9, 0, 9), pool.skeleton0[1].transform.position) < 1f);
+		Do("click Enemy_Pooling.ResetEnemyPooling");
+		Assert.True(pool.skeleton0.All(e => !e.activeSelf));
+	}
+
+	[Fact]
+	public void AKilledPooledEnemyGoesBackToThePool()
+	{
+		StartSinglePlayer();
+		Enemy_Pooling.Instance.SpawnEnemy(new Vector3(5, 0, 5), 13);
+		Do("wait 0.5");
+		GameObject wolf = Enemy_Pooling.Instance.wolf_0[0];
+		wolf.GetComponent<Enemy_Reset>().hitBox[0].GetComponent<Enemy_TakeDamage>().ProcessDamageAI(40, 1, 1, 0);
+		Assert.Equal(60, wolf.GetComponent<Enemy_Health>().enemyHealth);
+		wolf.GetComponent<Enemy_Reset>().hitBox[0].GetComponent<Enemy_TakeDamage>().ProcessDamageAI(60, 1, 1, 0);
+		Do("wait 3.5");
+		Assert.False(wolf.activeSelf);
+	}
+
+	[Fact]
+	public void TheMonsterOfTheCampaignMapChasesThePlayerItSees()
+	{
+		StartSinglePlayer();
+		Monster monster = Live<Monster>();
+		GameObject player = GameObject.Find("Player");
+		Do("wait 2");
+		player.transform.position = monster.eyes.position + new Vector3(0, 0, 6);
+		Do("wait 0.1");
+		Assert.Equal(6f, monster.GetComponent<UnityEngine.AI.NavMeshAgent>().speed);
+		Assert.True(monster.growl.isPlaying);
+	}
+
+	[Fact]
+	public void AnEnemyBulletHurtsThePlayerItReaches()
+	{
+		JoinMatch();
+		PlayerNetwork player = Player(2, new Vector3(0, 0, 10));
+		player.tag = "Player";
+		player.gameObject.AddComponent<SphereCollider>();
+		SphereCollider bullet = new GameObject("bullet").AddComponent<SphereCollider>();
+		bullet.isTrigger = true;
+		bullet.radius = 0.1f;
+		bullet.gameObject.AddComponent<BulletScript>();
+		Do("wait 0.1");
+		bullet.transform.position = player.transform.position;
+		Do("wait 0.1");
+		Assert.Equal(950f, player.lb_health);
+		Assert.False(bullet.gameObject.activeSelf);
+	}
+}
