@@ -70,6 +70,13 @@ public static class Commands
 		return mb;
 	}
 
+	// A live component, or a static class of the game (its static fields).
+	static object Owner(string name)
+	{
+		Type type = typeof(RoomController).Assembly.GetType(name);
+		return type != null && type.IsAbstract && type.IsSealed ? type : (object)Live(name);
+	}
+
 	// "Component.Method arg..." calls the public method, as an NGUI button's On Click does.
 	static void Click(string[] words)
 	{
@@ -94,7 +101,7 @@ public static class Commands
 	static object Member(string path)
 	{
 		string[] parts = path.Split('.');
-		object value = Live(parts[0]);
+		object value = Owner(parts[0]);
 		foreach (string part in parts.Skip(1))
 		{
 			string name = part; int index = -1;
@@ -105,23 +112,30 @@ public static class Commands
 		return value;
 	}
 
+	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
 	static object Get(object target, string name)
 	{
-		const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		FieldInfo f = target.GetType().GetField(name, any);
-		if (f != null) return f.GetValue(target);
-		PropertyInfo p = target.GetType().GetProperty(name, any);
-		if (p != null) return p.GetValue(target);
-		throw new MissingMemberException(target.GetType().Name, name);
+		Type type = target as Type ?? target.GetType();
+		object self = target is Type ? null : target;
+		FieldInfo f = type.GetField(name, Any);
+		if (f != null) return f.GetValue(self);
+		PropertyInfo p = type.GetProperty(name, Any);
+		if (p != null) return p.GetValue(self);
+		throw new MissingMemberException(type.Name, name);
 	}
 
+	// Text typed into a field of another type is converted to it.
 	static void SetMember(object target, string name, object value)
 	{
-		PropertyInfo p = target.GetType().GetProperty(name);
-		if (p != null) { p.SetValue(target, value); return; }
-		FieldInfo f = target.GetType().GetField(name);
-		if (f == null) throw new MissingMemberException(target.GetType().Name, name);
-		f.SetValue(target, value);
+		Type type = target as Type ?? target.GetType();
+		object self = target is Type ? null : target;
+		PropertyInfo p = type.GetProperty(name, Any);
+		FieldInfo f = p == null ? type.GetField(name, Any) : null;
+		if (p == null && f == null) throw new MissingMemberException(type.Name, name);
+		Type memberType = p != null ? p.PropertyType : f.FieldType;
+		if (value is string && memberType != typeof(string)) value = Convert((string)value, memberType);
+		if (p != null) p.SetValue(self, value); else f.SetValue(self, value);
 	}
 
 	// Types into a label or input field ("Component.field text").
@@ -131,7 +145,7 @@ public static class Commands
 		object owner = Member(path.Substring(0, dot));
 		string name = path.Substring(dot + 1);
 		object field = Get(owner, name);
-		if (field is string || field == null) SetMember(owner, name, text);
+		if (field == null || field.GetType().IsPrimitive || field is string) SetMember(owner, name, text);
 		else SetMember(field, field.GetType().GetProperty("value") != null ? "value" : "text", text);
 	}
 

@@ -14,11 +14,16 @@ public static class MatchScenes
 	{
 		Prefab("_RoomController", () =>
 		{
-			RoomController rc = Add<RoomController>("_RoomController", null);
+			GameObject go = Go("_RoomController", null);
+			go.AddComponent<PhotonView>();
+			go.AddComponent<MultiplayerChat>();
+			go.AddComponent<BuyMenu>();
+			RoomController rc = go.AddComponent<RoomController>();
 			rc.teamASpawnPoints = new Transform[SpawnPoints];
 			rc.teamBSpawnPoints = new Transform[SpawnPoints];
 			return rc.gameObject;
 		});
+		Prefab("Player", PlayerBody);
 		Prefab("SoldierA", () => Soldier(1));
 		Prefab("SoldierB", () => Soldier(2));
 		Prefab("Physics Box", () =>
@@ -39,6 +44,44 @@ public static class MatchScenes
 			Placeholders.Fill(go.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject));
 			return go;
 		});
+	}
+
+	public static float GunDamage(int gun) { return 25 + 2 * gun; }
+
+	/// <summary>The player's body: a hit box tagged "Body" that rays hit, a root collider on the
+	/// "Ignore Raycast" layer that pickups and bullets touch, the camera the guns fire along, and
+	/// all 21 guns of the armory (5 secondaries, 16 primaries), the equipped ones taken in hand.</summary>
+	static GameObject PlayerBody()
+	{
+		GameObject go = Go("Player", null);
+		go.tag = "Player";
+		go.layer = Physics.IgnoreRaycastLayer;
+		go.AddComponent<PhotonView>();
+		go.AddComponent<PlayerNetworkInfo>();
+		go.AddComponent<FPSController>();
+		PlayerWeapons weapons = go.AddComponent<PlayerWeapons>();
+		go.AddComponent<PlayerNetwork>();
+		go.AddComponent<SphereCollider>();
+		BoxCollider body = Add<BoxCollider>("Body", go.transform);
+		body.tag = "Body";
+		body.size = new Vector3(0.8f, 2f, 0.8f);
+		body.center = new Vector3(0, 1f, 0);
+		body.gameObject.AddComponent<HitBox>();
+		Camera camera = Add<Camera>("Camera", go.transform);
+		camera.tag = "MainCamera";
+		camera.transform.localPosition = new Vector3(0, 1.6f, 0);
+		WeaponSet[] guns = Enumerable.Range(0, MenuScene.GunNames.Length).Select(i =>
+		{
+			WeaponScript gun = Add<WeaponScript>(MenuScene.GunNames[i], camera.transform, false);
+			gun.weaponIndex = i;
+			gun.damage = GunDamage(i);
+			gun.firePoint = camera.transform;
+			gun.wSettings = new WeaponSettings { gunID = i };
+			return new WeaponSet { firstPersonWeapon = gun };
+		}).ToArray();
+		weapons.secondaryWeapons = guns.Take(5).ToArray();
+		weapons.primaryWeapons = guns.Skip(5).ToArray();
+		return go;
 	}
 
 	public const int BotWeapons = 10;

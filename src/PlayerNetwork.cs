@@ -1,21 +1,75 @@
 using UnityEngine;
+using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 /// <summary>
-/// The human player's body in the match.
+/// The human player's body in the match. Its health and armour (0-1000) are the "PlayerHP" and
+/// "PlayerArmor" properties of the player who owns it, the one value the HUD and every client
+/// read.
 /// </summary>
 public class PlayerNetwork : Photon.MonoBehaviour {
 
-	public float lb_health = 1000f;
 	public PlayerWeapons playerWeapons;
+	public FPSController fpsController;
+	public float originWalkSpeed;
+	public float originRunSpeed;
+	public bool playerKilled;
+
+	public float lb_health { get { return Property("PlayerHP"); } set { SetProperty("PlayerHP", value); } }
+	public float armor { get { return Property("PlayerArmor"); } set { SetProperty("PlayerArmor", value); } }
+	public bool ArmorAktif { get { return armor > 0; } }
+
+	float Property(string key)
+	{
+		object value = photonView.owner.CustomProperties[key];
+		return value == null ? 0 : (int)value;
+	}
+
+	void SetProperty(string key, float value)
+	{
+		Hashtable h = new Hashtable();
+		h[key] = Mathf.Clamp((int)value, 0, 1000);
+		photonView.owner.SetCustomProperties(h);
+	}
+
+	void Awake()
+	{
+		playerWeapons = GetComponent<PlayerWeapons>();
+		fpsController = GetComponent<FPSController>();
+		originWalkSpeed = fpsController.walkSpeed;
+		originRunSpeed = fpsController.runSpeed;
+	}
 
 	// msg[0] is the damage.
 	public void DamageGhost(float[] msg, Vector3 from)
 	{
-		lb_health = Mathf.Max(0f, lb_health - msg[0]);
+		TakeDamage(msg[0], -1);
 	}
 
 	public void DamageAI(float[] msg, int killerID, Vector3 from)
 	{
-		lb_health = Mathf.Max(0f, lb_health - msg[0]);
+		TakeDamage(msg[0], killerID);
+	}
+
+	// Armour takes the damage first, health the rest.
+	void TakeDamage(float damage, int killerID)
+	{
+		if (playerKilled)
+			return;
+		float absorbed = Mathf.Min(armor, damage);
+		armor -= absorbed;
+		lb_health -= damage - absorbed;
+		if (lb_health > 0)
+			return;
+		playerKilled = true;
+		PlayerNetworkInfo killer = null;
+		foreach (PlayerNetworkInfo info in FindObjectsOfType<PlayerNetworkInfo>())
+			if (info.playerID == killerID) killer = info;
+		// A bot's weapons come after the player's guns, as Enemy_TakeDamage numbers them.
+		RoomController.Static.Kill(killerID, PhotonNetwork.player.ID, killer == null ? -1 : 5 + killer.weaponIndex);
+	}
+
+	public void RecoveryParticleRemote()
+	{
+		ParticleManager.Static.PlayRecoveryParticles();
 	}
 }

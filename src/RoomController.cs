@@ -1,27 +1,262 @@
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 /// <summary>
-/// Runs the match in a room, created by the menu once the map has loaded.
+/// One kill feed line: killer, the weapon (its gun index), victim, and the killer's streak.
 /// </summary>
-public class RoomController : MonoBehaviour {
+public class ActionReport {
+
+	public string leftText;
+	public string leftTextColor;
+	public int middleText;
+	public string rightText;
+	public string rightTextColor;
+	public int strike;
+}
+
+/// <summary>
+/// Runs the match in a room, created by the menu once the map has loaded: the round and its end,
+/// the teams and their scores, spawning the player, kills and the kill feed. Bots (IDs from
+/// 500000) keep their details and counts in the room's properties.
+/// </summary>
+public class RoomController : Photon.MonoBehaviour {
 
 	public static RoomController Static;
 
+	public string playerPrefab = "Player";
 	public Transform[] teamASpawnPoints;
 	public Transform[] teamBSpawnPoints;
 	public Networked_Spawner networkedSpawner;
-	public bool showScoreBoard;
+	public MultiplayerChat mc;
+	public BuyMenu bm;
+
+	public string currentGameMode;
+	public float roundDuration;
+	public int killLimit;
+	public float currentRoundTime;
+	public string roundTimeString = "";
+	public int roundEndTime;
+	// 0 while the round runs; 1 or 2 for the winning team; 3 for a draw (and every FFA end).
+	public int currentGameStatus;
+	public int teamAScore;
+	public int teamBScore;
+	public bool nationFight;
+
+	public List<PhotonPlayer> teamAPlayers = new List<PhotonPlayer>();
+	public List<PhotonPlayer> teamBPlayers = new List<PhotonPlayer>();
+	public List<GameObject> teamAPlayersAll = new List<GameObject>();
+	public List<GameObject> teamBPlayersAll = new List<GameObject>();
+	public string spectatorNames = "";
+	public int ourTeam;
+
 	public PlayerNetwork ourPlayer;
+	public float waitBeforeRespawn = 2f;
+	public float currentRespawnTime = -1f;
+	private int respawnTeam;
+	public bool resetledi;
+	public bool showScoreBoard;
+	public bool showOptions;
+	public bool showBuyMenu;
+	public bool leavingRoom;
+
+	public List<ActionReport> actionReports = new List<ActionReport>();
+
+	public int currentHP { get { return ourPlayer != null ? (int)ourPlayer.lb_health : 0; } }
+	public int currentArmor { get { return ourPlayer != null ? (int)ourPlayer.armor : 0; } }
 
 	void Awake()
 	{
 		Static = this;
 		GameSettings.rc = this;
+		mc = GetComponent<MultiplayerChat>();
+		bm = GetComponent<BuyMenu>();
 		GameObject spawner = GameObject.Find("GameManager/BotSystem/Spawner");
 		if (spawner != null)
 			networkedSpawner = spawner.GetComponent<Networked_Spawner>();
 	}
+
+	void Start()
+	{
+		// The menu held the room's messages back while the map loaded.
+		PhotonNetwork.isMessageQueueRunning = true;
+		Hashtable room = PhotonNetwork.room.CustomProperties;
+		currentGameMode = (string)room["GameMode"];
+		roundDuration = (float)room["RoundDuration"];
+		killLimit = room["KillLimit"] == null ? -1 : (int)room["KillLimit"];
+		roundEndTime = (int)roundDuration;
+		nationFight = PlayerPrefs.GetInt("NationMatch", 0) == 1;
+		if (PhotonNetwork.isMasterClient && room["RoundStart"] == null)
+			SetRoom("RoundStart", PhotonNetwork.time);
+		Hashtable scores = new Hashtable();
+		scores["Kills"] = 0;
+		scores["Deaths"] = 0;
+		PhotonNetwork.player.SetCustomProperties(scores);
+	}
+
+	void Update()
+	{
+		Hashtable room = PhotonNetwork.room == null ? new Hashtable() : PhotonNetwork.room.CustomProperties;
+		teamAScore = room["TeamAScore"] == null ? 0 : (int)room["TeamAScore"];
+		teamBScore = room["TeamBScore"] == null ? 0 : (int)room["TeamBScore"];
+		if (room["RoundStart"] != null)
+			currentRoundTime = Mathf.Max(0f, roundDuration - (float)(PhotonNetwork.time - (double)room["RoundStart"]));
+		roundTimeString = string.Format("{0:00}:{1:00}", (int)currentRoundTime / 60, (int)currentRoundTime % 60);
+		if (currentGameStatus == 0 && room["RoundStart"] != null && (currentRoundTime <= 0f || KillLimitReached()))
+			EndRound();
+		if (currentRespawnTime >= 0f)
+		{
+			currentRespawnTime -= Time.deltaTime;
+			if (currentRespawnTime < 0f)
+			{
+				currentRespawnTime = -1f;
+				MakePlayer(respawnTeam);
+			}
+		}
+	}
+
+	bool KillLimitReached()
+	{
+		if (killLimit <= 0)
+			return false;
+		if (currentGameMode == "TDM")
+			return teamAScore >= killLimit || teamBScore >= killLimit;
+		foreach (PlayerNetworkInfo info in FindObjectsOfType<PlayerNetworkInfo>())
+			if (info.killCount >= killLimit)
+				return true;
+		return false;
+	}
+
+	// The team with more kills wins; an FFA round just ends.
+	void EndRound()
+	{
+		currentGameStatus = currentGameMode == "TDM" && teamAScore != teamBScore ? (teamAScore > teamBScore ? 1 : 2) : 3;
+		foreach (DranoVel.Enemy_Master bot in FindObjectsOfType<DranoVel.Enemy_Master>())
+			bot.stopAI = true;
+	}
+
+	/// <summary>Joins the team and spawns the player there.</summary>
+	public void PrepareRespawn(int team, bool spawn)
+	{
+		ourTeam = team;
+		GameSettings.ourTeam = team;
+		Hashtable setTeam = new Hashtable();
+		setTeam["Team"] = team;
+		PhotonNetwork.player.SetCustomProperties(setTeam);
+		RefreshPlayerList_AI();
+		if (spawn)
+			SpawnPlayer(team);
+	}
+
+	/// <summary>The player comes in on the team after waitBeforeRespawn seconds.</summary>
+	public void SpawnPlayer(int team)
+	{
+		respawnTeam = team;
+		currentRespawnTime = waitBeforeRespawn;
+	}
+
+	void MakePlayer(int team)
+	{
+		if (ourPlayer != null)
+			Destroy(ourPlayer.gameObject);
+		Transform[] points = team == 2 ? teamBSpawnPoints : teamASpawnPoints;
+		Transform point = points[Random.Range(0, points.Length)];
+		Hashtable life = new Hashtable();
+		life["PlayerHP"] = 1000;
+		life["PlayerArmor"] = PlayerPrefs.GetInt("ArmorValue", 150);
+		PhotonNetwork.player.SetCustomProperties(life);
+		GameObject body = PhotonNetwork.Instantiate(playerPrefab, point.position, point.rotation, 0);
+		PlayerNetworkInfo info = body.GetComponent<PlayerNetworkInfo>();
+		info.teamID = team;
+		info.playerID = PhotonNetwork.player.ID;
+		info.playerName = PhotonNetwork.player.NickName;
+		info.countryID = PlayerPrefs.GetInt("UlkeInt", 0);
+		ourPlayer = body.GetComponent<PlayerNetwork>();
+		RefreshPlayerList_AI();
+	}
+
+	/// <summary>Rebuilds the team lists from the players and bots in the match.</summary>
+	public void RefreshPlayerList_AI()
+	{
+		teamAPlayers.Clear(); teamBPlayers.Clear(); teamAPlayersAll.Clear(); teamBPlayersAll.Clear();
+		object team = PhotonNetwork.player.CustomProperties["Team"];
+		if (team != null && (int)team == 1) teamAPlayers.Add(PhotonNetwork.player);
+		if (team != null && (int)team == 2) teamBPlayers.Add(PhotonNetwork.player);
+		foreach (PlayerNetworkInfo info in FindObjectsOfType<PlayerNetworkInfo>())
+		{
+			if (info.teamID == 1) teamAPlayersAll.Add(info.gameObject);
+			if (info.teamID == 2) teamBPlayersAll.Add(info.gameObject);
+		}
+	}
+
+	void SetRoom(string key, object value)
+	{
+		Hashtable h = new Hashtable();
+		h[key] = value;
+		PhotonNetwork.room.SetCustomProperties(h);
+	}
+
+	// The bot or the player with that ID (bots from 500000), if it is in the match.
+	PlayerNetworkInfo Info(int id)
+	{
+		foreach (PlayerNetworkInfo info in FindObjectsOfType<PlayerNetworkInfo>())
+			if (info.playerID == id)
+				return info;
+		return null;
+	}
+
+	string Name(int id) { return id >= 500000 ? GetAIName(id) : PhotonNetwork.player.NickName; }
+
+	int Team(int id)
+	{
+		object team = id >= 500000 ? PhotonNetwork.room.CustomProperties["AITeam" + id] : PhotonNetwork.player.CustomProperties["Team"];
+		return team == null ? 0 : (int)team;
+	}
+
+	/// <summary>A kill: the victim's death and the killer's kill are counted (bots in the room,
+	/// the player in its properties and career stats), the killer's team scores, and the kill
+	/// feed gets the line. A killer ID below 0 is no one (a stray bullet).</summary>
+	public void Kill(int killerID, int victimID, int weaponIndex)
+	{
+		PlayerNetworkInfo killer = Info(killerID), victim = Info(victimID);
+		Count(victimID, "AIDeath", "Deaths");
+		if (victim != null) { victim.deathCount++; victim.strike = 0; }
+		if (victimID == PhotonNetwork.player.ID)
+			StatisticManager.Static.SetDeathCount(StatisticManager.Static.GetDeathCount() + 1);
+		if (killerID < 0)
+			return;
+		Count(killerID, "AIKill", "Kills");
+		if (killer != null) { killer.killCount++; killer.strike++; }
+		if (killerID == PhotonNetwork.player.ID)
+			StatisticManager.Static.SetKillCount(StatisticManager.Static.GetKillCount() + 1);
+		int killerTeam = Team(killerID), victimTeam = Team(victimID);
+		if (killerTeam != victimTeam)
+			SetRoom(killerTeam == 2 ? "TeamBScore" : "TeamAScore", (killerTeam == 2 ? teamBScore : teamAScore) + 1);
+		actionReports.Insert(0, new ActionReport {
+			leftText = Name(killerID), leftTextColor = TeamColor(killerTeam), middleText = weaponIndex,
+			rightText = Name(victimID), rightTextColor = TeamColor(victimTeam), strike = killer == null ? 1 : killer.strike });
+		if (actionReports.Count > GameSettings.actionReportsLimit)
+			actionReports.RemoveAt(actionReports.Count - 1);
+		GameSettings.updateActionReports = true;
+		Update();
+	}
+
+	void Count(int id, string botKey, string playerKey)
+	{
+		if (id >= 500000)
+		{
+			SetRoom(botKey + id, AIProperty(botKey, id) + 1);
+			return;
+		}
+		Hashtable h = new Hashtable();
+		object count = PhotonNetwork.player.CustomProperties[playerKey];
+		h[playerKey] = (count == null ? 0 : (int)count) + 1;
+		PhotonNetwork.player.SetCustomProperties(h);
+	}
+
+	// NGUI colour codes: own team green, the other red.
+	static string TeamColor(int team) { return team == GameSettings.ourTeam ? "[00FF00]" : "[FF0000]"; }
 
 	// The bots' details live in the room's properties, so every client reads the same.
 	public void AddBotsInfoToRoom(int botID, string name, int countryID, int teamID, int weaponIndex)
@@ -48,22 +283,6 @@ public class RoomController : MonoBehaviour {
 	public int GetAIDeathCount(int botID) { return AIProperty("AIDeath", botID); }
 	public int GetAIWeaponIndex(int botID) { return AIProperty("AIWeapon", botID); }
 
-	/// <summary>A bot died: its death, and the kill of a bot that killed it, are counted in the room
-	/// and on the bots.</summary>
-	public void AddAIKillDeath(int deadBotID, int killerID)
-	{
-		Hashtable counts = new Hashtable();
-		counts["AIDeath" + deadBotID] = GetAIDeathCount(deadBotID) + 1;
-		if (killerID >= 500000)
-			counts["AIKill" + killerID] = GetAIKillCount(killerID) + 1;
-		PhotonNetwork.room.SetCustomProperties(counts);
-		foreach (PlayerNetworkInfo bot in FindObjectsOfType<PlayerNetworkInfo>())
-		{
-			if (bot.playerID == deadBotID) bot.deathCount = GetAIDeathCount(deadBotID);
-			if (bot.playerID == killerID) bot.killCount = GetAIKillCount(killerID);
-		}
-	}
-
 	// Bots are made once per room; a later call (a new master) only collects them.
 	public bool IsRespanwable()
 	{
@@ -72,13 +291,18 @@ public class RoomController : MonoBehaviour {
 
 	public void AIRespawn()
 	{
-		Hashtable spawned = new Hashtable();
-		spawned["AISpawned"] = true;
-		PhotonNetwork.room.SetCustomProperties(spawned);
+		SetRoom("AISpawned", true);
 	}
 
 	public void ShowScoreboard()
 	{
 		showScoreBoard = true;
+	}
+
+	// Leaving the room takes the player back to the menu.
+	void OnLeftRoom()
+	{
+		PhotonNetwork.offlineMode = false;
+		SceneManager.LoadScene(0);
 	}
 }

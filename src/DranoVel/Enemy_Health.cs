@@ -19,6 +19,7 @@ namespace DranoVel
         private Enemy_Sounds enemySounds;
         private PlayerNetworkInfo playerNetworkInfo;
         private bool dead;
+        private int lastWeaponIndex;
 
         void OnEnable()
         {
@@ -48,13 +49,14 @@ namespace DranoVel
             if (dead)
                 return;
             enemyHealth -= damage * multiplier;
+            lastWeaponIndex = weaponIndex;
             if (enemyHealth > 0)
                 return;
             enemyHealth = 0;
             dead = true;
             if (enemyMaster.networked)
             {
-                enemyMaster.pv.RPC("RemoteEnemyDie", PhotonTargets.All, killerID);
+                enemyMaster.pv.RPC("RemoteEnemyDie", PhotonTargets.All, killerID, lastWeaponIndex);
             }
             else
             {
@@ -64,7 +66,7 @@ namespace DranoVel
         }
 
         [PunRPC]
-        public void RemoteEnemyDie(int killerID)
+        public void RemoteEnemyDie(int killerID, int weaponIndex)
         {
             dead = true;
             enemyHealth = 0;
@@ -72,7 +74,7 @@ namespace DranoVel
             enemySounds._audioSource.PlayOneShot(enemySounds.death);
             if (PhotonNetwork.isMasterClient)
             {
-                RoomController.Static.AddAIKillDeath(playerNetworkInfo.playerID, killerID);
+                RoomController.Static.Kill(killerID, playerNetworkInfo.playerID, weaponIndex);
                 StartCoroutine(Respawn());
             }
         }

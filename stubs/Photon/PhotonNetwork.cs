@@ -97,6 +97,12 @@ public static class PhotonNetwork
 	public static bool isMasterClient { get { return offline || room != null; } }
 	public static double time { get { return Time.time; } }
 
+	/// <summary>This player's object from the prefab registered under that Resources name.</summary>
+	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, byte group)
+	{
+		return InstantiateSceneObject(prefabName, position, rotation, group, null);
+	}
+
 	/// <summary>A room object from the prefab registered under that Resources name.</summary>
 	public static GameObject InstantiateSceneObject(string prefabName, Vector3 position, Quaternion rotation, byte group, object[] data)
 	{

@@ -71,6 +71,9 @@ namespace UnityEngine
 			return Raycast(start, d, out hit, d.magnitude);
 		}
 
+		public const int IgnoreRaycastLayer = 2;
+
+		// Like Unity's default mask, rays pass through the "Ignore Raycast" layer.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
 		{
 			hit = new RaycastHit();
@@ -78,6 +81,7 @@ namespace UnityEngine
 			float best = float.MaxValue;
 			foreach (Collider c in All())
 			{
+				if (c.gameObject.layer == IgnoreRaycastLayer) continue;
 				float t;
 				if (!Intersect(c, origin, dir, out t) || t > maxDistance || t >= best) continue;
 				best = t;

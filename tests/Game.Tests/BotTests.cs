@@ -4,44 +4,8 @@ using DranoVel;
 using UnityEngine;
 using Xunit;
 
-public class BotTests : MenuTest
+public class BotTests : MatchTest
 {
-	void JoinMatch()
-	{
-		StartMenu();
-		Do("click ConnectMenu.GameSelectEkraniAc", "click ConnectMenu.QuickJoinTDM");
-		UntilMapLoaded();
-	}
-
-	// A human player of the given team: its body and a hit box tagged "Body".
-	static PlayerNetwork Player(int team, Vector3 at)
-	{
-		GameObject go = new GameObject("Player");
-		go.AddComponent<PhotonView>();
-		go.AddComponent<PlayerNetworkInfo>().teamID = team;
-		PlayerNetwork player = go.AddComponent<PlayerNetwork>();
-		BoxCollider body = new GameObject("Body").AddComponent<BoxCollider>();
-		body.tag = "Body";
-		body.size = new Vector3(0.8f, 2f, 0.8f);
-		body.center = new Vector3(0, 1f, 0);
-		body.gameObject.AddComponent<HitBox>();
-		body.transform.SetParent(go.transform, false);
-		go.transform.position = at;
-		return player;
-	}
-
-	// One bot made the way the spawner makes each of its six.
-	static Mob Bot(int team, int id, Vector3 at)
-	{
-		GameObject go = PhotonNetwork.InstantiateSceneObject(team == 1 ? "SoldierA" : "SoldierB", at, Quaternion.identity, 0, null);
-		RoomController.Static.AddBotsInfoToRoom(500000 + id, "Bot" + id, 3, team, 4);
-		Mob mob = go.GetComponent<Mob>();
-		mob.SendInfoToOthers(500000 + id);
-		mob.GetWeaponIndex();
-		go.GetComponent<Enemy_Reset>().SetColliderTags();
-		return mob;
-	}
-
 	[Fact]
 	public void SixBotsSpawnOnAlternatingTeamsWithTheMenusNamesAndARandomWeapon()
 	{
@@ -112,10 +76,10 @@ public class BotTests : MenuTest
 	{
 		JoinMatch();
 		Mob bot = Bot(1, 0, Vector3.zero);
-		Player(2, new Vector3(0, 0, 25)).lb_health = float.MaxValue;
+		PlayerNetwork target = Player(2, new Vector3(0, 0, 25));
 		Enemy_Attack attack = bot.GetComponent<Enemy_Attack>();
 		int lowest = 30;
-		for (int i = 0; i < 30 * 20 && lowest > 0; i++) { FrameLoop.Step(); lowest = System.Math.Min(lowest, attack.bulletClip); }
+		for (int i = 0; i < 30 * 60 && lowest > 0; i++) { target.armor = 1000; FrameLoop.Step(); lowest = System.Math.Min(lowest, attack.bulletClip); }
 		Assert.Equal(0, attack.bulletClip);
 		float emptied = Time.time;
 		while (attack.bulletClip == 0) FrameLoop.Step();
@@ -161,13 +125,6 @@ public class BotTests : MenuTest
 		Do("wait 2.8");
 		Assert.True(hitBox.enabled);
 		Assert.True(bot.GetComponent<Enemy_Reset>().characterMesh.enabled);
-	}
-
-	void StartSinglePlayer()
-	{
-		StartMenu();
-		Do("click ConnectMenu.SinglePlayer");
-		UntilMapLoaded();
 	}
 
 	[Fact]
@@ -219,8 +176,6 @@ public class BotTests : MenuTest
 	{
 		JoinMatch();
 		PlayerNetwork player = Player(2, new Vector3(0, 0, 10));
-		player.tag = "Player";
-		player.gameObject.AddComponent<SphereCollider>();
 		SphereCollider bullet = new GameObject("bullet").AddComponent<SphereCollider>();
 		bullet.isTrigger = true;
 		bullet.radius = 0.1f;

@@ -250,7 +250,7 @@ public class MainMenuTests : MenuTest
 		Assert.Equal(SpawnManager.Static.WelcomeCamera.position, rc.transform.position);
 		Assert.Same(SpawnManager.Static.SpawnPointsB[3], rc.teamBSpawnPoints[3]);
 		Assert.Empty(Object.FindObjectsOfType<ConnectMenu>());
-		Assert.False(PhotonNetwork.isMessageQueueRunning);
+		Assert.True(PhotonNetwork.isMessageQueueRunning);
 	}
 
 	[Fact]
