@@ -502,64 +502,6 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		PlayerPrefs.SetInt("ToplananEXP", 0);
 	}
 
-	/// <summary>
-	/// Multiplayer counterpart of StartLevelBarSingle, which also plays the level-up effect. It
-	/// also never ends, so every call to ResetLevelBar adds another running copy that shares the
-	/// same timer fields.
-	/// </summary>
-	private IEnumerator StartLevelBar()
-	{
-		for (;;)
-		{
-			if (this.resetBar)
-			{
-				this.timer += Time.deltaTime;
-				this.progress = this.timer / this.lerpTime;
-				this.progress = Mathf.Clamp(this.progress, 0f, 1f);
-				this.currentXP = Mathf.Lerp(this.baslangic, this.bitis, this.progress);
-				this.barValue = this.currentXP / (float)(this.playerLevel * this.xpArtis + this.originXp);
-				if (this.barValue < 1f)
-				{
-					this.expLevel.text = string.Concat(new object[]
-					{
-						(int)this.currentXP,
-						" / ",
-						this.playerLevel * this.xpArtis + this.originXp
-					});
-					this.levelSlider.value = this.barValue;
-				}
-				if (this.barValue == 1f)
-				{
-					this.levelSlider.value = 0f;
-					this.playerLevel++;
-					this.LvlUP();
-				}
-				if (this.progress >= 1f)
-				{
-					if (this.playerLevel >= 50)
-					{
-						PlayerPrefs.SetInt("PlayerLVL", 50);
-						this.playerLevelText.text = "等级 50";
-						this.expLevel.text = "MAX";
-						this.levelSlider.value = 1f;
-					}
-					else
-					{
-						this.playerLevelText.text = string.Concat(new object[]
-						{
-							"等级 ",
-							this.playerLevel,
-							" / 50"
-						});
-						PlayerPrefs.SetInt("PlayerLVL", this.playerLevel);
-					}
-				}
-			}
-			yield return new WaitForSeconds(0.005f);
-		}
-		yield break;
-	}
-
 	private void LvlUP()
 	{
 		ParticleManager.Static.PlayLevelUpParticles();
@@ -869,12 +811,6 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		SoundController.Static.PlayClickSound();
 	}
 
-	private IEnumerator QuestUpdate()
-	{
-		yield return new WaitForSeconds(2f);
-		yield break;
-	}
-
 	public void StartAimHitEffect(bool head)
 	{
 		base.StartCoroutine(this.AimHit(head));
@@ -910,29 +846,6 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	{
 		yield return new WaitForSeconds(6f);
 		this.ReloadTutorBitir();
-		yield break;
-	}
-
-	/// <summary>
-	/// If a reload has already happened, the step ends immediately. Even then, the 3 s wait still
-	/// runs, but the hint is skipped because reloadStart is set.
-	/// </summary>
-	private IEnumerator ReloadTutorBaslat()
-	{
-		if (this.reloadStart)
-		{
-			this.ReloadTutorBitir();
-			this.fireTutorEnded = true;
-		}
-		yield return new WaitForSeconds(3f);
-		if (!this.reloadStart)
-		{
-			this.reloadTutorFinger.transform.localScale = new Vector3(1f, 1f, 1f);
-			this.reloadTutorFinger.SetActive(true);
-			this.reloadTutorInfo.SetActive(true);
-			yield return new WaitForSeconds(6f);
-			this.ReloadTutorBitir();
-		}
 		yield break;
 	}
 
@@ -1115,18 +1028,6 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this._zorunluSpawn = base.StartCoroutine(this.ZorunluSpawn(5));
 	}
 
-	private IEnumerator ZorunluSpawn(int time)
-	{
-		yield return new WaitForSeconds((float)time);
-		this.nextToNativeButton.isEnabled = false;
-		this.spawnButtonTDMscoreboard.SetActive(false);
-		this.PanelTDM.SetActive(true);
-		this.inGamePanel.SetActive(true);
-		this.zorunluSpawnAktif = false;
-		this.canvasObje.SetActive(true);
-		yield break;
-	}
-
 	public void SingleplayerFinish()
 	{
 		base.StartCoroutine(this.SingleFinish());
@@ -1219,20 +1120,6 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		yield break;
 	}
 
-	private IEnumerator SingleStarUpdate(int gelenStar)
-	{
-		this.starSayi = 0;
-		while (this.starSayi < gelenStar)
-		{
-			this.sp_EarnedStars[this.starSayi].SetActive(true);
-			SoundController.Static.PlayStarFinish();
-			yield return new WaitForSeconds(0.75f);
-			int num = this.starSayi;
-			this.starSayi = num + 1;
-		}
-		yield break;
-	}
-
 	private void NonSkipableVideo()
 	{
 		if (UnityAds.Static.gostermeyeHazir)
@@ -1267,18 +1154,6 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.NativeEkraninaGec();
 		this.PanelTDM.SetActive(true);
 		Debug.Log("SinglePlayerReklamGoster");
-	}
-
-	private IEnumerator ZorunluSpawnSkip(int time)
-	{
-		yield return new WaitForSeconds((float)time);
-		this.nextToNativeButton.isEnabled = false;
-		this.spawnButtonTDMscoreboard.SetActive(false);
-		this.PanelTDM.SetActive(true);
-		this.inGamePanel.SetActive(true);
-		this.skip = false;
-		this.canvasObje.SetActive(true);
-		yield break;
 	}
 
 	public void SkipScoreBoard()
@@ -1472,87 +1347,6 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	public void DoubleOdulVer()
 	{
 		base.StartCoroutine(this.DoubleOdul(this.toplananCoinDouble, this.toplananXpDouble));
-	}
-
-	/// <summary>
-	/// Adds the stored coins again and puts the stored XP back into ToplananEXP, then replays the
-	/// bar. Because of this, the second payout matches the first. The button is hidden at the end
-	/// so it can only be used once.
-	/// </summary>
-	private IEnumerator DoubleOdul(int kazanilanOdul, int kazanilanXP)
-	{
-		SoundController.Static.PlayClickSound();
-		SoundController.Static.PlayRegisterCash();
-		yield return new WaitForSeconds(0.25f);
-		this.toplamRewardCoin.SetActive(false);
-		SoundController.Static.PlayRegisterCash();
-		this.toplamCoin = PlayerPrefs.GetInt("TotalCoin", 0);
-		this.toplamCoin += kazanilanOdul;
-		this.toplamCoinText.text = string.Empty + this.toplamCoin;
-		PlayerPrefs.SetInt("TotalCoin", this.toplamCoin);
-		int toplamXp = PlayerPrefs.GetInt("ToplananEXP", 0);
-		toplamXp += kazanilanXP;
-		PlayerPrefs.SetInt("ToplananEXP", toplamXp);
-		this.ResetLevelBar();
-		yield return new WaitForSeconds(0.05f);
-		this.TweenAc(2);
-		yield return new WaitForSeconds(0.1f);
-		this.TweenAc(1);
-		yield return new WaitForSeconds(0.1f);
-		this.TweenAc(0);
-		yield return new WaitForSeconds(0.05f);
-		this.doubleButton.SetActive(false);
-		yield break;
-	}
-
-	private IEnumerator StartLevelBarDouble()
-	{
-		while (this.resetBar)
-		{
-			this.timer += Time.deltaTime;
-			this.progress = this.timer / this.lerpTime;
-			this.progress = Mathf.Clamp(this.progress, 0f, 1f);
-			this.currentXP = Mathf.Lerp(this.baslangic, this.bitis, this.progress);
-			this.barValue = this.currentXP / (float)(this.playerLevel * this.xpArtis + this.originXp);
-			if (this.barValue < 1f)
-			{
-				this.expLevel.text = string.Concat(new object[]
-				{
-					(int)this.currentXP,
-					" / ",
-					this.playerLevel * this.xpArtis + this.originXp
-				});
-				this.levelSlider.value = this.barValue;
-			}
-			if (this.barValue == 1f)
-			{
-				this.levelSlider.value = 0f;
-				this.playerLevel++;
-				this.LvlUP();
-			}
-			if (this.progress >= 1f)
-			{
-				if (this.playerLevel >= 50)
-				{
-					PlayerPrefs.SetInt("PlayerLVL", 50);
-					this.playerLevelText.text = "等级 50";
-					this.expLevel.text = "MAX";
-					this.levelSlider.value = 1f;
-				}
-				else
-				{
-					this.playerLevelText.text = string.Concat(new object[]
-					{
-						"等级 ",
-						this.playerLevel,
-						" / 50"
-					});
-					PlayerPrefs.SetInt("PlayerLVL", this.playerLevel);
-				}
-			}
-			yield return new WaitForSeconds(0.005f);
-		}
-		yield break;
 	}
 
 	/// <summary>

@@ -207,48 +207,6 @@ public partial class NGUI_Control : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// i is never incremented, so this loop shows storedRowsAct[0] again every 4 seconds for as
-    /// long as the list is not empty.
-    /// </summary>
-    private IEnumerator ActionUpdate()
-    {
-        int i = 0;
-        while (i < storedRowsAct.Count)
-        {
-            yield return null;
-            actionLabelTopLeft.text = storedRowsAct[i];
-            actionRowGO.gameObject.SetActive(true);
-            actionRowGO.GetComponent<TweenScale>().ResetToBeginning();
-            actionRowGO.GetComponent<TweenAlpha>().ResetToBeginning();
-            actionRowGO.GetComponent<TweenScale>().enabled = true;
-            actionRowGO.GetComponent<TweenAlpha>().enabled = true;
-            yield return new WaitForSeconds(4f);
-        }
-        yield break;
-    }
-
-    /// <summary>
-    /// As with ActionUpdate, the index stays at 0, so the first chat row is replayed every 4
-    /// seconds while the list has any entries.
-    /// </summary>
-    private IEnumerator ChatUpdate()
-    {
-        int i = 0;
-        while (i < chatRowsInstance.Count)
-        {
-            yield return null;
-            scoreboardChatLabel.text = chatRowsInstance[i];
-            scoreboardChatGO.SetActive(true);
-            scoreboardChatGO.GetComponent<TweenScale>().ResetToBeginning();
-            scoreboardChatGO.GetComponent<TweenAlpha>().ResetToBeginning();
-            scoreboardChatGO.GetComponent<TweenScale>().enabled = true;
-            scoreboardChatGO.GetComponent<TweenAlpha>().enabled = true;
-            yield return new WaitForSeconds(4f);
-        }
-        yield break;
-    }
-
     private IEnumerator ClearChat()
     {
         yield return new WaitForSeconds(4f);
@@ -286,24 +244,6 @@ public partial class NGUI_Control : MonoBehaviour
         // WinDetector is called on every client whose countdown reaches zero, not only on the
         // master.
         Static.WinDetector();
-        yield break;
-    }
-
-    /// <summary>
-    /// After 4 seconds, hide the nation/FFA result objects, bring back the main spawn and menu
-    /// buttons, and clear the announcer flag so a new result can be announced.
-    /// </summary>
-    private IEnumerator UIRESET()
-    {
-        yield return new WaitForSeconds(4f);
-        foreach (GameObject i in nationFFAObjs)
-        {
-            i.SetActive(false);
-        }
-        SpawnAndMenuButtons_MAIN.SetActive(true);
-        fireDuyarliliginiKapat();
-        sonucAnnouncerAktif = false;
-        capturePointDisplayGO.SetActive(false);
         yield break;
     }
 
@@ -576,45 +516,6 @@ public partial class NGUI_Control : MonoBehaviour
         yield break;
     }
 
-    /// <summary>
-    /// Adds 1 health per second while jetpackAmmoLeft is above zero and stops at 100. If the ammo
-    /// is already 0 nothing is added.
-    /// </summary>
-    private IEnumerator HealthRegeneretion()
-    {
-        while (jetpackAmmoLeft > 0)
-        {
-            yield return new WaitForSeconds(1f);
-            rc.ourPlayer.lb_health += 1;
-            if (rc.ourPlayer.lb_health >= 100)
-            {
-                rc.ourPlayer.lb_health = 100;
-                yield break;
-            }
-        }
-        yield break;
-    }
-
-    /// <summary>
-    /// Adds 1 armor per second for at most 7 seconds, and stops early once armor reaches 25 or
-    /// more.
-    /// </summary>
-    private IEnumerator ArmorRegeneretion()
-    {
-        int i = 0;
-        while (i < 7)
-        {
-            yield return new WaitForSeconds(1f);
-            rc.ourPlayer.armor += 1;
-            if (rc.ourPlayer.armor >= 25)
-            {
-                break;
-            }
-            i++;
-        }
-        yield break;
-    }
-
     public void AteseBasla()
     {
         GameSettings.mobileFiring = true;
@@ -855,34 +756,6 @@ public partial class NGUI_Control : MonoBehaviour
     public void StartKanEfectCheck()
     {
         StartCoroutine(EkranKanEffectCheck());
-    }
-
-    /// <summary>
-    /// The screen blood and low-health alarm turn on only when health is between 1 and 25, and off
-    /// above 25. Dead players, at 0 or below, are left unchanged so the death screen keeps its
-    /// state.
-    /// </summary>
-    private IEnumerator EkranKanEffectCheck()
-    {
-        yield return new WaitForSeconds(2f);
-        if (rc.ourPlayer.lb_health <= 0)
-        {
-            yield break;
-        }
-        if (rc.ourPlayer.lb_health > 25)
-        {
-            healthAlarm.SetActive(false);
-            kanEffectEkranGo.SetActive(false);
-        }
-        else
-        {
-            if (rc.ourPlayer.lb_health > 0)
-            {
-                healthAlarm.SetActive(true);
-                kanEffectEkranGo.SetActive(true);
-            }
-        }
-        yield break;
     }
 
     public void KanEffectGoster()

@@ -214,59 +214,6 @@ public partial class NGUI_Control : MonoBehaviour
 		}
 	}
 
-	public IEnumerator StartLevelBar()
-	{
-		if (this.resetBar)
-		{
-			yield return new WaitForSeconds(1f);
-			this.resetBar = false;
-			this.xpGidenGo.SetActive(true);
-			this.xpGidenGo.GetComponent<TweenPosition>().ResetToBeginning();
-			this.xpGidenGo.GetComponent<TweenPosition>().enabled = true;
-		}
-		this.timer += Time.deltaTime;
-		// Mathf.Lerp clamps t to [0,1] and timer only grows, so the step toward bitis widens each
-		// tick. Once timer reaches 1, baslangic equals bitis exactly and the bar stops on the next
-		// check.
-		this.baslangic = Mathf.Lerp(this.baslangic, this.bitis, this.timer);
-		this.levelSliderSingle.value = this.baslangic / this.maxlvlEXP;
-		// Toggling the effect on every tick makes it blink while the bar fills.
-		this.expEffect.SetActive(!this.expEffect.activeInHierarchy);
-		this.expLevelSingle.text = (int)this.baslangic + "/" + this.maxlvlEXP;
-		// The level-up triggers at 0.99 rather than 1 because the Lerp only nears its target
-		// slowly. This test runs before the equality check below, so a bar that lands on the cap
-		// still levels up.
-		if (this.levelSliderSingle.value >= 0.99f)
-		{
-			this.playerLevel++;
-			PlayerPrefs.SetInt("PlayerLVL", this.playerLevel);
-			// Any XP past the level cap carries into the new level. Example: bitis 130 with
-			// maxlvlEXP 100 leaves gelenXp 30, so the bar restarts at 0 and heads for 30.
-			this.gelenXp = this.bitis % this.maxlvlEXP;
-			PlayerPrefs.SetFloat("PlayerXP", this.gelenXp);
-			this.playerLevelTextSingle.text = "LEVEL " + PlayerPrefs.GetInt("PlayerLVL", 1);
-			this.baslangic = 0f;
-			this.bitis = this.gelenXp;
-			// The cap grows linearly with level. For example, with xpArtis 50 and originXp 100,
-			// level 3 needs 3*50+100 = 250.
-			this.maxlvlEXP = this.playerLevel * this.xpArtis + this.originXp;
-			this.LvlUP();
-		}
-		// Exact float equality is reliable here only because Lerp returns its end value once timer
-		// is at least 1. Until then the coroutine keeps rescheduling itself.
-		if (this.baslangic == this.bitis)
-		{
-			this.xpGidenGo.SetActive(false);
-			this.expEffect.SetActive(false);
-			yield break;
-		}
-		yield return new WaitForSeconds(0.05f);
-		// The coroutine continues by starting a fresh copy of itself every 0.05 s instead of
-		// looping. resetBar has already been cleared, so the 1 s lead-in runs only on the first
-		// pass.
-		base.StartCoroutine(this.StartLevelBar());
-	}
-
 	public IEnumerator StartXPAnimIE()
 	{
 		if (this.resetBar)
@@ -409,67 +356,6 @@ public partial class NGUI_Control : MonoBehaviour
 		base.StartCoroutine(this.EnergyBarUpdate());
 	}
 
-	public IEnumerator QuestUpdate()
-	{
-		// Quest titles are read only once. QuestTypeReset runs before them, so the titles reflect
-		// the reset state.
-		if (!this.questTitleBelirle)
-		{
-			QuestController.instance.QuestTypeReset();
-			this.questTitleBelirle = true;
-			this.questLabelTitle_0.text = string.Empty + QuestController.instance.questTitle_0;
-			this.questLabelTitle_1.text = string.Empty + QuestController.instance.questTitle_1;
-			this.questLabelTitle_2.text = string.Empty + QuestController.instance.questTitle_2;
-		}
-		// If goalInt0 is 0, this gives infinity or NaN. Infinity displays as completed, while NaN
-		// fails both tests and is written to the slider.
-		this.questSliderValue_0 = (float)QuestController.instance.currentInt0 / (float)QuestController.instance.goalInt0;
-		if (this.questSliderValue_0 >= 1f)
-		{
-			this.questLabelSlider_0.text = "COMPLETED !";
-		}
-		else
-		{
-			this.questSlider_0.value = this.questSliderValue_0;
-			this.questLabelSlider_0.text = QuestController.instance.currentInt0 + "/" + QuestController.instance.goalInt0;
-		}
-		this.questSliderValue_1 = (float)QuestController.instance.currentInt1 / (float)QuestController.instance.goalInt1;
-		if (this.questSliderValue_1 >= 1f)
-		{
-			this.questLabelSlider_1.text = "COMPLETED !";
-		}
-		else
-		{
-			this.questSlider_1.value = this.questSliderValue_1;
-			this.questLabelSlider_1.text = QuestController.instance.currentInt1 + "/" + QuestController.instance.goalInt1;
-		}
-		this.questSliderValue_2 = (float)QuestController.instance.currentInt2 / (float)QuestController.instance.goalInt2;
-		if (this.questSliderValue_2 >= 1f)
-		{
-			this.questLabelSlider_2.text = "COMPLETED !";
-		}
-		else
-		{
-			this.questSlider_2.value = this.questSliderValue_2;
-			this.questLabelSlider_2.text = QuestController.instance.currentInt2 + "/" + QuestController.instance.goalInt2;
-		}
-		// The active quest icon shows when at least one of the three quests is complete.
-		if (this.questSliderValue_0 >= 1f || this.questSliderValue_1 >= 1f || this.questSliderValue_2 >= 1f)
-		{
-			this.questIcon_Aktif.SetActive(true);
-			this.questIcon_Pasif.SetActive(false);
-		}
-		else
-		{
-			this.questIcon_Aktif.SetActive(false);
-			this.questIcon_Pasif.SetActive(true);
-		}
-		yield return new WaitForSeconds(1f);
-		// Refreshes about once a second for as long as the object stays active. Each OnEnable
-		// starts another chain of refreshes.
-		base.StartCoroutine(this.QuestUpdate());
-	}
-
 	public IEnumerator PopUpGoster(bool head)
 	{
 		this.aimHitGO.SetActive(true);
@@ -580,8 +466,6 @@ public partial class NGUI_Control : MonoBehaviour
 
 	private bool isGUI_InGame;
 
-	private float energyBarSayac;
-
 	public bool debugBuild;
 
 	public bool dontDestroyCore;
@@ -629,8 +513,6 @@ public partial class NGUI_Control : MonoBehaviour
 	public GameObject providerPopUpInfoNickGir_NativeCanvas;
 
 	public GameObject clickMouseButGO;
-
-	public GameObject aimHitGO;
 
 	public Animator goldGainedAnim;
 
@@ -694,57 +576,19 @@ public partial class NGUI_Control : MonoBehaviour
 
 	public string BestStatScoreGM;
 
-	public GameObject aimTutorInfo;
-
-	public GameObject aimTutorFinger;
-
-	public GameObject aimButtonGO;
-
-	public GameObject healthTutorInfo;
-
-	public GameObject healthTutorFinger;
-
-	public GameObject healthButtonGO;
-
-	public GameObject changeTutorInfo;
-
 	public Text changeTutorInfoLabel;
 
-	public GameObject changeTutorFinger;
-
-	public GameObject changeButtonGO;
-
-	public GameObject reloadTutorInfo;
-
-	public GameObject reloadTutorFinger;
-
-	public GameObject reloadButtonGO;
-
-	public bool aimTutorEnded;
-
 	public bool aimTutorActive;
-
-	public bool changeTutorEnded;
-
-	public bool healthTutorEnded;
-
-	public bool reloadTutorEnded;
 
 	public bool moveTutorEnded;
 
 	public bool rotateTutorEnded;
 
-	public bool tutorActive;
-
 	public bool tutorWaiting;
-
-	public GameObject tutorEndedGO;
 
 	public GameObject _mobileKeys;
 
 	public GameObject _tutorialText;
-
-	public GameObject canvasObje;
 
 	public GameObject panelObje;
 
@@ -774,13 +618,9 @@ public partial class NGUI_Control : MonoBehaviour
 
 	public GameObject versionText;
 
-	public Text respawnTimeText_Native;
-
 	public GameObject NativeEnergy;
 
 	public GameObject NativeEnergySpent;
-
-	public GameObject energyBarGo;
 
 	public Text energyBarText;
 
@@ -788,29 +628,15 @@ public partial class NGUI_Control : MonoBehaviour
 
 	public GameObject honorBarResetGO;
 
-	public GameObject xpGidenGo;
-
 	public bool happyHour;
 
 	public GameObject experienceMultiplier;
-
-	public GameObject expEffect;
-
-	public Text expLevel;
 
 	public GameObject expLevelNGUI;
 
 	public GameObject NGUILevelBar;
 
-	public UISlider levelSlider;
-
-	public UISlider levelSliderSingle;
-
 	public Text expLevelGained;
-
-	public Text playerLevelText;
-
-	public Text playerLevelTextSingle;
 
 	public GameObject levelUPGO;
 
@@ -978,8 +804,6 @@ public partial class NGUI_Control : MonoBehaviour
 
 	public GameObject native_respawnButton;
 
-	public GameObject native_SpawnButton;
-
 	public GameObject spectateActiveButton;
 
 	public GameObject AimSwitchScrol;
@@ -988,13 +812,7 @@ public partial class NGUI_Control : MonoBehaviour
 
 	public GameObject native_spawnStick;
 
-	public GameObject nativeSliderGO;
-
-	public UISlider nativeSlider;
-
 	public Text nativeAimButtonText;
-
-	public bool nativeCoroutineActive;
 
 	public bool ArmorIsActive;
 
@@ -1030,35 +848,11 @@ public partial class NGUI_Control : MonoBehaviour
 
 	public Slider questSliderGR;
 
-	public Text questLabelSlider_0;
-
-	public Text questLabelSlider_1;
-
-	public Text questLabelSlider_2;
-
 	public Text questCharCount;
 
 	public Text questUsernameLenght;
 
-	public GameObject questCompletedGO;
-
-	public GameObject questIcon_Aktif;
-
-	public GameObject questIcon_Pasif;
-
 	public GameObject questUsernameINPUT;
-
-	public Text questLabelTitle_0;
-
-	public Text questLabelTitle_1;
-
-	public Text questLabelTitle_2;
-
-	public UISlider questSlider_0;
-
-	public UISlider questSlider_1;
-
-	public UISlider questSlider_2;
 
 	public Scrollbar scroll_0;
 
@@ -1160,8 +954,6 @@ public partial class NGUI_Control : MonoBehaviour
 
 	public GameObject respawnButton;
 
-	public GameObject respawnTimeText;
-
 	public GameObject pauseMenu;
 
 	public GameObject hitImage;
@@ -1192,25 +984,11 @@ public partial class NGUI_Control : MonoBehaviour
 
 	public Text notEnoughText;
 
-	public Text hpText;
-
 	public Text bonusXP;
-
-	public Text armorText;
 
 	public Text healerText;
 
 	public Text SPowerText;
-
-	/// <summary>
-	/// baslangic and bitis are the values shown on the XP bar and the target it moves toward, both
-	/// in XP within the current level.
-	/// </summary>
-	public float baslangic;
-
-	public float bitis;
-
-	public float gelenXp;
 
 	public bool sGeldi;
 
@@ -1765,10 +1543,6 @@ public partial class NGUI_Control : MonoBehaviour
 	public Text droneTime;
 
 	public GameObject droneIcon;
-
-	public GameObject moveButton;
-
-	public GameObject rotateButton;
 
 	public Text tutorialText;
 

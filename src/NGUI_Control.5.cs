@@ -233,57 +233,6 @@ public partial class NGUI_Control : MonoBehaviour
         yield return new WaitForSeconds(1.5f);
     }
 
-    IEnumerator StartLevelBarDouble()
-    {
-        // ResetBar makes only the first step wait a second and restart the XP tween; later
-        // recursive steps skip this.
-        if (resetBar)
-        {
-            yield return new WaitForSeconds(1f);
-            resetBar = false;
-            doubleXpGidenGo.SetActive(true);
-            doubleXpGidenGo.GetComponent<TweenPosition>().ResetToBeginning();
-            doubleXpGidenGo.GetComponent<TweenPosition>().enabled = true;
-        }
-        timer += Time.deltaTime;
-        // Timer accumulates across the recursive calls and is not reset here, so once it reaches 1
-        // the lerp lands exactly on the target and the equality check below can end the loop.
-        baslangic = Mathf.Lerp(baslangic, bitis, timer);
-        expLevel.text = (int)baslangic + "/" + maxlvlEXP;
-        levelSlider.value = baslangic / maxlvlEXP;
-        expEffect.SetActive(!expEffect.activeInHierarchy);
-        // The bar counts as full at 0.99 rather than 1, because the lerp only approaches the
-        // target and would otherwise stall just short of it.
-        if (levelSlider.value >= 0.99f)
-        {
-            playerLevel++;
-            PlayerPrefs.SetInt("PlayerLVL", playerLevel);
-            // After a level-up the stored XP wraps modulo the old cap, so 90 plus 30 against a cap
-            // of 100 keeps 20 and the bar restarts from 0 toward 20.
-            gelenXp = (gelenXp + toplananXp) % maxlvlEXP;
-            PlayerPrefs.SetFloat("PlayerXP", gelenXp);
-            playerLevelText.text = "LEVEL " + PlayerPrefs.GetInt("PlayerLVL", 1);
-            baslangic = 0f;
-            bitis = gelenXp;
-            // The cap for the next level is recomputed only after the wrap, so the modulo above
-            // always uses the cap of the level just finished.
-            maxlvlEXP = playerLevel * xpArtis + originXp;
-            LvlUP();
-        }
-        // Exact float equality is the only stop condition; the animation keeps rescheduling itself
-        // every 0.05 seconds until the lerp has reached the target.
-        if (baslangic == bitis)
-        {
-            doubleXpGidenGo.SetActive(false);
-            expEffect.SetActive(false);
-            yield break;
-        }
-        yield return new WaitForSeconds(0.05f);
-        // Each step starts a fresh coroutine instead of looping, so stopping the first handle does
-        // not stop the animation.
-        StartCoroutine(StartLevelBarDouble());
-    }
-
     IEnumerator BotKontrol()
     {
         yield break;

@@ -5,61 +5,6 @@ using UnityEngine.UI;
 public partial class NGUI_Control : MonoBehaviour
 {
     /// <summary>
-    /// Animates the experience bar toward bitis by relaunching itself every 0.05 s; it stops only
-    /// once baslangic equals bitis exactly.
-    /// </summary>
-    IEnumerator StartLevelBar()
-    {
-        // resetBar gates a one-time 1 s delay and the start of the flying-XP tween, so a chained
-        // call skips it.
-        if (resetBar)
-        {
-            yield return new WaitForSeconds(1f);
-            resetBar = false;
-            xpGidenGo.SetActive(true);
-            xpGidenGo.GetComponent<TweenPosition>().ResetToBeginning();
-            xpGidenGo.GetComponent<TweenPosition>().enabled = true;
-        }
-
-        timer += Time.deltaTime;
-        // timer keeps growing across calls, so once it reaches 1 Lerp returns bitis exactly and
-        // the equality check below can end the loop.
-        baslangic = Mathf.Lerp(baslangic, bitis, timer);
-        levelSliderSingle.value = baslangic / maxlvlEXP;
-        expEffect.SetActive(!expEffect.activeInHierarchy);
-        expLevelSingle.text = (int)baslangic + "/" + maxlvlEXP;
-
-        // A 0.99 threshold counts a nearly full bar as a level-up, since Lerp only approaches the
-        // target.
-        if (levelSliderSingle.value >= 0.99f)
-        {
-            playerLevel++;
-            PlayerPrefs.SetInt("PlayerLVL", playerLevel);
-            // Carry-over XP into the new level, e.g. bitis 1250 with maxlvlEXP 1000 leaves 250.
-            gelenXp = bitis % maxlvlEXP;
-            PlayerPrefs.SetFloat("PlayerXP", gelenXp);
-            playerLevelTextSingle.text = "等级 " + PlayerPrefs.GetInt("PlayerLVL", 1);
-            baslangic = 0f;
-            bitis = gelenXp;
-            // The next level's cap grows linearly with level, e.g. level 3, xpArtis 200, originXp
-            // 1000 gives 1600.
-            maxlvlEXP = playerLevel * xpArtis + originXp;
-            LvlUP();
-        }
-
-        // Exact float equality; if this never holds, the coroutine keeps relaunching itself.
-        if (baslangic == bitis)
-        {
-            xpGidenGo.SetActive(false);
-            expEffect.SetActive(false);
-            yield break;
-        }
-
-        yield return new WaitForSeconds(0.05f);
-        StartCoroutine(StartLevelBar());
-    }
-
-    /// <summary>
     /// Counts down time seconds on three labels, then moves to the results screen; skip stays true
     /// afterwards.
     /// </summary>
