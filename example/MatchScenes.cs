@@ -154,7 +154,7 @@ public static class MatchScenes
 		else
 		{
 			Transform bots = Go("BotSystem", Go("GameManager", null).transform).transform;
-			Go("Spawner", bots).AddComponent<PhotonView>().gameObject.AddComponent<Networked_Spawner>();
+			Go("Spawner", bots).AddComponent<PhotonView>().gameObject.AddComponent<Spawner>();
 		}
 		SpawnManager spawns = Add<SpawnManager>("SpawnManager", null);
 		spawns.WelcomeCamera = Go("WelcomeCamera", spawns.transform).transform;

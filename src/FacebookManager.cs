@@ -17,4 +17,10 @@ public class FacebookManager : MonoBehaviour {
 	{
 		Instance = this;
 	}
+
+	// Sharing a screenshot needs the player signed in to Facebook.
+	public void ScreenShot()
+	{
+		Debug.Log(IsLoggedIn ? "Facebook: screenshot shared" : "Facebook: not signed in, nothing shared");
+	}
 }

@@ -10,6 +10,54 @@ using UnityEngine.UI;
 
 public partial class NGUI_Control : UnityEngine.MonoBehaviour
 {
+	public string mainWeaponSingle;
+	public string secondaryWeaponSingle;
+	public GameObject[] mainGuns;
+	public GameObject[] secondaryGuns;
+	public string secondaryWeaponStringSingle;
+	public GameObject mainGunDataSingle;
+	public GameObject secondaryGunDataSingle;
+
+	public float lerpTime = 1f;
+	float progress;
+	float currentXP;
+	float barValue;
+
+	public UISlider closeNativeEkranSayacSlider;
+	float closeNativeEkranSayac = 6f;
+
+	public UISlider energySlider;
+
+	public GameObject hittingObject;
+
+	public GameObject moveTutor;
+	public GameObject rotateTutor;
+	bool tutor;
+	bool silahDegistirildi;
+	bool healthTaked;
+
+	public GameObject gorevTamamOdulBar;
+	public UISlider gorevSlider;
+
+	public GameObject sp_FinishScreen;
+	public UILabel sp_FinishKill;
+	public UILabel sp_FinishKillText;
+	public UILabel sp_FinishWavesText;
+	public GameObject[] sp_EarnedStars;
+	bool levelHazirlandi;
+	int sp_DeadPlayerCount;
+	int starSayiNormal;
+	int starEfect;
+	int starSayi;
+
+	public GameObject coinKumbara;
+	public TweenScale[] coinTweens;
+	public UILabel preToplamCoinInGameText;
+	public UILabel targetToplamCoinInGameText;
+	public GameObject toplamRewardCoin;
+	int preToplamCoinInGame;
+	int targetToplamCoinInGame;
+
 	/// <summary>
 	/// Starts the ad for the money bag and hides its button right away, so the same bag cannot
 	/// start a second video while the first one is playing.
@@ -394,7 +442,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// </summary>
 	public void SinglePlayerXpBar()
 	{
-		this.toplananXp = PlayerPrefs.GetInt("ToplananEXP", 0);
+		toplananXp = PlayerPrefs.GetInt("ToplananEXP", 0);
 		this.gelenXp = PlayerPrefs.GetFloat("PlayerXP", 0f);
 		this.playerLevel = PlayerPrefs.GetInt("PlayerLVL", 1);
 		this.playerLevelTextSingle.text = "等级 " + this.playerLevel;
@@ -408,10 +456,10 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			this.maxlvlEXP
 		});
 		this.baslangic = this.gelenXp;
-		this.bitis = this.gelenXp + (float)this.toplananXp;
+		this.bitis = this.gelenXp + (float)toplananXp;
 		this.resetBar = true;
 		this.timer = 0f;
-		PlayerPrefs.SetFloat("PlayerXP", this.gelenXp + (float)this.toplananXp);
+		PlayerPrefs.SetFloat("PlayerXP", this.gelenXp + (float)toplananXp);
 		base.StartCoroutine(this.StartLevelBarSingle());
 	}
 
@@ -480,7 +528,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void ResetLevelBar()
 	{
-		this.toplananXp = PlayerPrefs.GetInt("ToplananEXP", 0);
+		toplananXp = PlayerPrefs.GetInt("ToplananEXP", 0);
 		this.gelenXp = PlayerPrefs.GetFloat("PlayerXP", 0f);
 		this.playerLevel = PlayerPrefs.GetInt("PlayerLVL", 1);
 		this.playerLevelText.text = "等级 " + this.playerLevel;
@@ -494,10 +542,10 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			this.maxlvlEXP
 		});
 		this.baslangic = this.gelenXp;
-		this.bitis = this.gelenXp + (float)this.toplananXp;
+		this.bitis = this.gelenXp + (float)toplananXp;
 		this.resetBar = true;
 		this.timer = 0f;
-		PlayerPrefs.SetFloat("PlayerXP", this.gelenXp + (float)this.toplananXp);
+		PlayerPrefs.SetFloat("PlayerXP", this.gelenXp + (float)toplananXp);
 		base.StartCoroutine(this.StartLevelBar());
 		PlayerPrefs.SetInt("ToplananEXP", 0);
 	}
@@ -1165,6 +1213,33 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// This re-applies the scoreboard state every frame until the coroutine stored in _SkipBoard is
 	/// stopped.
 	/// </summary>
+	/// <summary>
+	/// Shows the team scoreboard in place of the result screen.
+	/// </summary>
+	private void TDMScoreBoardActive()
+	{
+		this.PanelTDMresualt.SetActive(false);
+		this.PanelTDMscoreboard.SetActive(true);
+	}
+
+	/// <summary>
+	/// Plays the coin tween with that index (the coins flying to the total).
+	/// </summary>
+	private void TweenAc(int index)
+	{
+		this.coinTweens[index].ResetToBeginning();
+		this.coinTweens[index].enabled = true;
+	}
+
+	/// <summary>
+	/// After the tutorial the player leaves its room for the menu, where the game modes are
+	/// chosen.
+	/// </summary>
+	private void modSeciminiYap()
+	{
+		this.LeaveRoom();
+	}
+
 	private IEnumerator SkipScoreBoardCorotine()
 	{
 		for (;;)
@@ -1188,7 +1263,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		{
 			this.doubleButton.SetActive(false);
 		}
-		if (!this.coinVerdi)
+		if (!coinVerdi)
 		{
 			this.ResetLevelBar();
 			int anaSilah = PlayerPrefs.GetInt("AnaSilah", 0);
@@ -1203,7 +1278,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			this.rc.bm.ResetWeapons();
 			this.toplananCoinDouble = 0;
 			this.toplananXpDouble = 0;
-			this.coinVerdi = true;
+			coinVerdi = true;
 			this.kill_sayisi.text = string.Empty + RewardSystem.Static.killSayisi;
 			this.kill_reward.text = string.Empty + RewardSystem.Static.killSayisi * 4;
 			this.double_sayisi.text = string.Empty + RewardSystem.Static.doubleSayisi;
@@ -1256,20 +1331,20 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 				this.manuelFire_reward.text = "-";
 			}
 			this.toplamRewardText.text = string.Empty + this.toplananCoin;
-			this.toplamXPText.text = "+" + this.toplananXp + " 经验";
+			this.toplamXPText.text = "+" + toplananXp + " 经验";
 			this.toplamCoin = PlayerPrefs.GetInt("TotalCoin", 0);
 			this.toplamCoin += this.toplananCoin;
 			this.toplamCoinText.text = string.Empty + this.toplamCoin;
 			PlayerPrefs.SetInt("TotalCoin", this.toplamCoin);
 			base.StartCoroutine(this.OdulVerEfect(this.toplananCoin));
 			this.X2totalCoinText.text = string.Empty + this.toplananCoin * 2;
-			this.X2totalXPText.text = string.Empty + this.toplananXp * 2;
+			this.X2totalXPText.text = string.Empty + toplananXp * 2;
 			// The amounts earned are kept for the ad-doubled reward before the running totals are
 			// cleared. DoubleOdulVer depends on these values.
 			this.toplananCoinDouble = this.toplananCoin;
-			this.toplananXpDouble = this.toplananXp;
+			this.toplananXpDouble = toplananXp;
 			this.toplananCoin = 0;
-			this.toplananXp = 0;
+			toplananXp = 0;
 			RewardSystem.Static.RewardResetle();
 		}
 	}

@@ -8,6 +8,26 @@ using UnityEngine;
 
 public partial class NGUI_Control : MonoBehaviour
 {
+    string scoreboardPlayerUsername0;
+
+    public GameObject scoreboardChatGO;
+
+    public UILabel timeText;
+    public UILabel timeText2;
+    string dateTime;
+    int storedTime;
+
+    public GameObject healthIndicatorGO;
+    public UILabel healthIndicatorLabel;
+    public UISprite healthIndicatorAC;
+    public UIToggle healthIndicatorMove;
+
+    public UISlider armorBar;
+    public GameObject armorIndicatorGO;
+    public UILabel armorIndicatorLabel;
+    public UISprite armorIndicatorAC;
+    public UIToggle armorIndicatorMove;
+
     public void SpawnPlayerNGUI_REPLAY()
     {
         SoundController.Static.BackgroundMusic_Singleplayer(false);
@@ -760,6 +780,25 @@ public partial class NGUI_Control : MonoBehaviour
 
     public void KanEffectGoster()
     {
+        healthAlarm.SetActive(true);
+        kanEffectEkranGo.SetActive(true);
+    }
+
+    /// <summary>
+    /// Health under the blood-overlay mark (500 of 1000) shows red, otherwise white.
+    /// </summary>
+    void hpColorCheck()
+    {
+        hpText.color = rc.currentHP < 500 ? Color.red : Color.white;
+    }
+
+    /// <summary>
+    /// The round's countdown has run out: the round ends now if the room has not ended it yet.
+    /// </summary>
+    public void WinDetector()
+    {
+        if (rc.currentGameStatus == 0)
+            rc.EndRound();
     }
 
     public void KanEffectKapat()

@@ -9,6 +9,14 @@ using UnityEngine.UI;
 public partial class NGUI_Control : MonoBehaviour
 {
 	/// <summary>
+	/// Hides the touch keys again once the tutorial step that showed them is over.
+	/// </summary>
+	private void MobileKeysKapat()
+	{
+		this._mobileKeys.SetActive(false);
+	}
+
+	/// <summary>
 	/// Brings up the reload prompt after 1 s and sets it back to unfinished so Update watches for
 	/// the step.
 	/// </summary>
@@ -152,12 +160,12 @@ public partial class NGUI_Control : MonoBehaviour
 			}
 			if (!this.aimTutorEnded)
 			{
-				// aimTutorActive makes sure FireTutor is invoked only once, even though this block
+				// aimTutorActive makes sure FireTutorBaslat is invoked only once, even though this block
 				// is reached on every frame.
 				if (PlayerPrefs.GetInt("TutorAim") == 0 && !this.tutorWaiting && !this.aimTutorActive)
 				{
 					this.aimTutorActive = true;
-					Invoke("FireTutor", 1f);
+					Invoke("FireTutorBaslat", 1f);
 				}
 				else if (PlayerPrefs.GetInt("TutorAim") == 1 && !this.tutorWaiting)
 				{

@@ -204,6 +204,15 @@ else //ONLINE MOBU YARATMA TEAMB
 }
 	}
 
+    /// <summary>
+    /// Makes the ghost-mode (VS) opponent: 0 on team A, 1 on team B.
+    /// </summary>
+    public void RakipOlustur(int team)
+    {
+        ghostTeamID = team;
+        CreateMod(team + 1, 0);
+    }
+
     int randomWeaponIndex;
 
     void GiveRandomWeapon()

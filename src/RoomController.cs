@@ -31,6 +31,7 @@ public class RoomController : Photon.MonoBehaviour {
 	public Networked_Spawner networkedSpawner;
 	public MultiplayerChat mc;
 	public BuyMenu bm;
+	private Scoreboard scoreboard;
 
 	public string currentGameMode;
 	public float roundDuration;
@@ -75,6 +76,10 @@ public class RoomController : Photon.MonoBehaviour {
 		GameObject spawner = GameObject.Find("GameManager/BotSystem/Spawner");
 		if (spawner != null)
 			networkedSpawner = spawner.GetComponent<Networked_Spawner>();
+		// Found before its Start switches it off; it works on this room.
+		scoreboard = FindObjectOfType<Scoreboard>();
+		if (scoreboard != null)
+			scoreboard.rc = this;
 	}
 
 	void Start()
@@ -129,11 +134,28 @@ public class RoomController : Photon.MonoBehaviour {
 	}
 
 	// The team with more kills wins; an FFA round just ends.
-	void EndRound()
+	public void EndRound()
 	{
 		currentGameStatus = currentGameMode == "TDM" && teamAScore != teamBScore ? (teamAScore > teamBScore ? 1 : 2) : 3;
 		foreach (DranoVel.Enemy_Master bot in FindObjectsOfType<DranoVel.Enemy_Master>())
 			bot.stopAI = true;
+	}
+
+	/// <summary>The replay after a finished round: a new round, scores from zero, the bots fight
+	/// again.</summary>
+	public void BotPlay()
+	{
+		if (PhotonNetwork.isMasterClient)
+		{
+			Hashtable round = new Hashtable();
+			round["RoundStart"] = PhotonNetwork.time;
+			round["TeamAScore"] = 0;
+			round["TeamBScore"] = 0;
+			PhotonNetwork.room.SetCustomProperties(round);
+		}
+		currentGameStatus = 0;
+		foreach (DranoVel.Enemy_Master bot in FindObjectsOfType<DranoVel.Enemy_Master>())
+			bot.stopAI = false;
 	}
 
 	/// <summary>Joins the team and spawns the player there.</summary>
@@ -217,7 +239,7 @@ public class RoomController : Photon.MonoBehaviour {
 	/// <summary>A kill: the victim's death and the killer's kill are counted (bots in the room,
 	/// the player in its properties and career stats), the killer's team scores, and the kill
 	/// feed gets the line. A killer ID below 0 is no one (a stray bullet).</summary>
-	public void Kill(int killerID, int victimID, int weaponIndex)
+	public void Kill(int killerID, int victimID, int weaponIndex, bool headshot = false)
 	{
 		PlayerNetworkInfo killer = Info(killerID), victim = Info(victimID);
 		Count(victimID, "AIDeath", "Deaths");
@@ -229,7 +251,10 @@ public class RoomController : Photon.MonoBehaviour {
 		Count(killerID, "AIKill", "Kills");
 		if (killer != null) { killer.killCount++; killer.strike++; }
 		if (killerID == PhotonNetwork.player.ID)
+		{
 			StatisticManager.Static.SetKillCount(StatisticManager.Static.GetKillCount() + 1);
+			if (RewardSystem.Static != null) RewardSystem.Static.KillEkle(headshot);
+		}
 		int killerTeam = Team(killerID), victimTeam = Team(victimID);
 		if (killerTeam != victimTeam)
 			SetRoom(killerTeam == 2 ? "TeamBScore" : "TeamAScore", (killerTeam == 2 ? teamBScore : teamAScore) + 1);
@@ -294,9 +319,14 @@ public class RoomController : Photon.MonoBehaviour {
 		SetRoom("AISpawned", true);
 	}
 
+	// The scoreboard redraws each time it is switched on.
 	public void ShowScoreboard()
 	{
 		showScoreBoard = true;
+		if (scoreboard == null)
+			return;
+		scoreboard.enabled = false;
+		scoreboard.enabled = true;
 	}
 
 	// Leaving the room takes the player back to the menu.

@@ -265,12 +265,12 @@ public class Scoreboard : MonoBehaviour
 
 							for(int i=0;i<playersGhostTeamA.Length;i++)
 							{
-								playersGhostTeamA[i] = spawnerScript.teamAplayers[i];
+								playersGhostTeamA[i] = spawnerScript.teamAplayersCurrent[i];
 							}
 						playersGhostTeamB = new GameObject[spawnerScript.teamBsayisi]; 
 							for(int i=0;i<playersGhostTeamB.Length;i++)
 							{
-								playersGhostTeamB[i] = spawnerScript.teamBplayers[i];
+								playersGhostTeamB[i] = spawnerScript.teamBplayersCurrent[i];
 							}
 					}
 

@@ -52,4 +52,12 @@ public class UnityAds : MonoBehaviour {
 	public void VideoReklami_Rent() { VideoGoster(SilahSecim.Static.Rent); }
 	public void VideoReklami_Chance() { VideoGoster(SilahSecim.Static.IncreaseChance); }
 	public void VideoReklami_Chance_1() { VideoGoster(SilahSecim.Static.IncreaseChance_1); }
+
+	// The match's videos, each paid back through the HUD (the non-skippable one pays nothing).
+	public void VideoReklami_MoneyBag() { VideoGoster(NGUI_Control.Static.MoneyBagVideoIzlendi); }
+	public void VideoReklami_HealthKit() { VideoGoster(NGUI_Control.Static.HealthVideoIzlendi); }
+	public void VideoReklami_Checkpoint() { VideoGoster(NGUI_Control.Static.ApplyCheckpoint_UnityAds); }
+	public void VideoReklami_RentInGame() { VideoGoster(NGUI_Control.Static.GiveWeapon); }
+	public void VideoGetDouble() { VideoGoster(NGUI_Control.Static.DoubleOdulVer); }
+	public void VideoReklami_NonSkip() { VideoGoster(() => { }); }
 }

@@ -57,6 +57,8 @@ public class WeaponScript : MonoBehaviour {
 		{
 			// As ProcessDamage reads it: the damage, then the shooter's team.
 			enemy.ProcessDamage(new float[] { damage, GameSettings.ourTeam });
+			// The damage quest counts what the player deals.
+			PlayerPrefs.SetInt("damage_Count", PlayerPrefs.GetInt("damage_Count", 0) + (int)damage);
 			ParticleManager.Static.BloodParticle(hit.point, hit.normal);
 		}
 		else

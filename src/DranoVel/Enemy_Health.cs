@@ -20,6 +20,7 @@ namespace DranoVel
         private PlayerNetworkInfo playerNetworkInfo;
         private bool dead;
         private int lastWeaponIndex;
+        private int lastMultiplier;
 
         void OnEnable()
         {
@@ -50,13 +51,14 @@ namespace DranoVel
                 return;
             enemyHealth -= damage * multiplier;
             lastWeaponIndex = weaponIndex;
+            lastMultiplier = multiplier;
             if (enemyHealth > 0)
                 return;
             enemyHealth = 0;
             dead = true;
             if (enemyMaster.networked)
             {
-                enemyMaster.pv.RPC("RemoteEnemyDie", PhotonTargets.All, killerID, lastWeaponIndex);
+                enemyMaster.pv.RPC("RemoteEnemyDie", PhotonTargets.All, killerID, lastWeaponIndex, lastMultiplier > 1);
             }
             else
             {
@@ -66,7 +68,7 @@ namespace DranoVel
         }
 
         [PunRPC]
-        public void RemoteEnemyDie(int killerID, int weaponIndex)
+        public void RemoteEnemyDie(int killerID, int weaponIndex, bool headshot)
         {
             dead = true;
             enemyHealth = 0;
@@ -74,7 +76,7 @@ namespace DranoVel
             enemySounds._audioSource.PlayOneShot(enemySounds.death);
             if (PhotonNetwork.isMasterClient)
             {
-                RoomController.Static.Kill(killerID, playerNetworkInfo.playerID, weaponIndex);
+                RoomController.Static.Kill(killerID, playerNetworkInfo.playerID, weaponIndex, headshot);
                 StartCoroutine(Respawn());
             }
         }

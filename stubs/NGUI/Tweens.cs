@@ -5,7 +5,8 @@ using UnityEngine;
 public class UITweener : MonoBehaviour
 {
 	public float duration = 0.3f;
-	public float tweenFactor { get; private set; }
+	float factor;
+	public float tweenFactor { get { return factor; } set { factor = Mathf.Clamp01(value); } }
 
 	public void ResetToBeginning() { tweenFactor = 0f; Sample(0f); }
 
@@ -29,4 +30,26 @@ public class TweenPosition : UITweener
 {
 	public Vector3 from = Vector3.zero, to = Vector3.zero;
 	protected override void Sample(float f) { transform.localPosition = Vector3.Lerp(from, to, f); }
+}
+
+/// <summary>Fades the widget on its object, if there is one.</summary>
+public class TweenAlpha : UITweener
+{
+	public float from = 1f, to = 1f;
+	protected override void Sample(float f)
+	{
+		UIWidget w = GetComponent<UIWidget>();
+		if (w != null) w.alpha = Mathf.Lerp(from, to, f);
+	}
+}
+
+/// <summary>Tints the widget on its object, if there is one.</summary>
+public class TweenColor : UITweener
+{
+	public Color from = Color.white, to = Color.white;
+	protected override void Sample(float f)
+	{
+		UIWidget w = GetComponent<UIWidget>();
+		if (w != null) w.color = Color.Lerp(from, to, f);
+	}
 }

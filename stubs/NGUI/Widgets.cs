@@ -6,6 +6,7 @@ public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
 	public int depth;
+	public float alpha { get { return color.a; } set { color.a = value; } }
 }
 
 public static class NGUITools
@@ -33,6 +34,14 @@ public class UISlider : MonoBehaviour
 	public float value { get { return current; } set { current = Mathf.Clamp01(value); } }
 }
 
+public class UIInput : MonoBehaviour
+{
+	string current = "";
+	public string value { get { return current; } set { current = value ?? ""; } }
+	/// <summary>No keyboard here: the field is never focused, so there is nothing to release.</summary>
+	public void RemoveFocus() { }
+}
+
 public class UIButton : MonoBehaviour
 {
 	public bool isEnabled = true;
@@ -42,6 +51,7 @@ public class UIButton : MonoBehaviour
 public class UIToggle : MonoBehaviour
 {
 	public int group;
+	public bool startsActive;
 	bool current;
 	public bool value
 	{

@@ -44,7 +44,7 @@ public class RoomInfo
 
 public class Room : RoomInfo
 {
-	public void SetCustomProperties(ExitGames.Client.Photon.Hashtable props)
+	public void SetCustomProperties(ExitGames.Client.Photon.Hashtable props, ExitGames.Client.Photon.Hashtable expected = null, bool webForward = false)
 	{
 		foreach (var kv in props) CustomProperties[kv.Key] = kv.Value;
 	}
@@ -59,6 +59,13 @@ public class PhotonPlayer
 	public void SetCustomProperties(ExitGames.Client.Photon.Hashtable props, ExitGames.Client.Photon.Hashtable expected = null, bool webForward = false)
 	{
 		foreach (var kv in props) CustomProperties[kv.Key] = kv.Value;
+	}
+
+	/// <summary>The room's player with the next higher ID (wrapping round); null when alone.</summary>
+	public PhotonPlayer GetNext()
+	{
+		PhotonPlayer[] others = PhotonNetwork.playerList.Where(p => p != this).OrderBy(p => p.ID).ToArray();
+		return others.FirstOrDefault(p => p.ID > ID) ?? others.FirstOrDefault();
 	}
 }
 
@@ -95,6 +102,14 @@ public static class PhotonNetwork
 	public static int countOfPlayers { get { return connected && !offline ? 1 + lobby.Sum(r => r.ownedHere ? 0 : r.PlayerCount) : 0; } }
 	public static int GetPing() { return 0; }
 	public static bool isMasterClient { get { return offline || room != null; } }
+	/// <summary>The players in the room: this process is the only client, so just this one.</summary>
+	public static PhotonPlayer[] playerList { get { return room != null ? new[] { player } : new PhotonPlayer[0]; } }
+	public static PhotonPlayer masterClient { get { return room != null ? player : null; } }
+	/// <summary>Only the master may hand the role on, and there is no other player to take it.</summary>
+	public static bool SetMasterClient(PhotonPlayer masterClientPlayer)
+	{
+		return !offline && isMasterClient && masterClientPlayer == player;
+	}
 	public static double time { get { return Time.time; } }
 
 	/// <summary>This player's object from the prefab registered under that Resources name.</summary>
@@ -185,7 +200,8 @@ public static class PhotonNetwork
 		return true;
 	}
 
-	public static bool LeaveRoom()
+	/// <summary>becomeInactive only matters to other clients, and there are none.</summary>
+	public static bool LeaveRoom(bool becomeInactive = true)
 	{
 		if (room == null) return false;
 		Server(() =>

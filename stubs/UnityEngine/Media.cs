@@ -44,6 +44,7 @@ namespace UnityEngine
 
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
+	public class Sprite : Object { }
 
 	public class Material : Object
 	{

@@ -62,6 +62,7 @@ namespace UnityEngine
 		public static void Quit() { Console.WriteLine("Application.Quit"); quitRequested = true; }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
+		public static int loadedLevel { get { return SceneManagement.SceneManager.GetActiveScene().buildIndex; } }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }

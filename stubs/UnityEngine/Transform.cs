@@ -107,4 +107,7 @@ namespace UnityEngine
 		public void LookAt(Transform target) { LookAt(target.position); }
 		public void LookAt(Vector3 target) { if (target != position) rotation = Quaternion.LookRotation(target - position); }
 	}
+
+	/// <summary>The UI's transform; it places nothing here, so it is a plain Transform.</summary>
+	public class RectTransform : Transform { }
 }

@@ -12,7 +12,7 @@ public class BotTests : MatchTest
 		JoinMatch();
 		GameSettings.ourTeam = 1;
 		Networked_Spawner spawner = Networked_Spawner.Static;
-		Do("click Networked_Spawner.SpawnMobs 1", "wait 13");
+		Do("click Spawner.SpawnMobs 1", "wait 13");
 		Assert.Equal(new[] { 2, 1, 2, 1, 2, 1 }, new[] { 3, 0, 4, 1, 5, 2 }.Select(i => spawner.playersCurrent[i].GetComponent<PlayerNetworkInfo>().teamID));
 		for (int i = 0; i < 6; i++)
 		{
