@@ -150,12 +150,10 @@ public static class MatchScenes
 		ParticleManager particles = Add<ParticleManager>("Particles", null);
 		particles.bloodParticles = Many<ParticleSystem>("blood", 5, particles.transform);
 		particles.concreteParticles = Many<ParticleSystem>("concrete", 5, particles.transform);
+		Transform gameManager = Go("GameManager", null).transform;
+		HudScene.Build(gameManager, map == "Single0");
 		if (map == "Single0") SinglePlayerMap();
-		else
-		{
-			Transform bots = Go("BotSystem", Go("GameManager", null).transform).transform;
-			Go("Spawner", bots).AddComponent<PhotonView>().gameObject.AddComponent<Spawner>();
-		}
+		else Go("Spawner", Go("BotSystem", gameManager).transform).AddComponent<PhotonView>().gameObject.AddComponent<Spawner>();
 		SpawnManager spawns = Add<SpawnManager>("SpawnManager", null);
 		spawns.WelcomeCamera = Go("WelcomeCamera", spawns.transform).transform;
 		spawns.WelcomeCamera.position = new Vector3(0, 10, -20);

@@ -78,8 +78,12 @@ public static class Placeholders
 		if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && type.Assembly == engine && !type.IsAbstract && type != typeof(Transform) && type != typeof(PhotonView)))
 		{
 			GameObject go = new GameObject(name);
+			go.placeholder = true;
 			go.transform.SetParent(owner, false);
-			return type == typeof(GameObject) ? go : (object)go.AddComponent(type);
+			if (type != typeof(GameObject)) return go.AddComponent(type);
+			// A blank panel or effect stays hidden until the game shows it.
+			go.SetActive(false);
+			return go;
 		}
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && !typeof(Component).IsAssignableFrom(type))
 		{

@@ -98,6 +98,16 @@ public class RoomController : Photon.MonoBehaviour {
 		scores["Kills"] = 0;
 		scores["Deaths"] = 0;
 		PhotonNetwork.player.SetCustomProperties(scores);
+		NewLife();
+	}
+
+	// Full health and the armour bought in the armory.
+	void NewLife()
+	{
+		Hashtable life = new Hashtable();
+		life["PlayerHP"] = 1000;
+		life["PlayerArmor"] = PlayerPrefs.GetInt("ArmorValue", 150);
+		PhotonNetwork.player.SetCustomProperties(life);
 	}
 
 	void Update()
@@ -184,10 +194,7 @@ public class RoomController : Photon.MonoBehaviour {
 			Destroy(ourPlayer.gameObject);
 		Transform[] points = team == 2 ? teamBSpawnPoints : teamASpawnPoints;
 		Transform point = points[Random.Range(0, points.Length)];
-		Hashtable life = new Hashtable();
-		life["PlayerHP"] = 1000;
-		life["PlayerArmor"] = PlayerPrefs.GetInt("ArmorValue", 150);
-		PhotonNetwork.player.SetCustomProperties(life);
+		NewLife();
 		GameObject body = PhotonNetwork.Instantiate(playerPrefab, point.position, point.rotation, 0);
 		PlayerNetworkInfo info = body.GetComponent<PlayerNetworkInfo>();
 		info.teamID = team;

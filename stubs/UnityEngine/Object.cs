@@ -205,6 +205,9 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 		public int layer;
+		/// <summary>Set by the host on the blank objects that stand in for a scene's art and
+		/// widgets: a stand-in component asked for on one is added blank.</summary>
+		public bool placeholder;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
@@ -258,6 +261,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+			if (placeholder && type.Assembly == typeof(GameObject).Assembly && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+				return AddComponent(type);
 			return null;
 		}
 		public Component GetComponent(string type)

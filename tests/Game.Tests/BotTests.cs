@@ -9,11 +9,11 @@ public class BotTests : MatchTest
 	[Fact]
 	public void SixBotsSpawnOnAlternatingTeamsWithTheMenusNamesAndARandomWeapon()
 	{
-		JoinMatch();
-		GameSettings.ourTeam = 1;
+		JoinMatch(bots: true);
 		Networked_Spawner spawner = Networked_Spawner.Static;
-		Do("click Spawner.SpawnMobs 1", "wait 13");
-		Assert.Equal(new[] { 2, 1, 2, 1, 2, 1 }, new[] { 3, 0, 4, 1, 5, 2 }.Select(i => spawner.playersCurrent[i].GetComponent<PlayerNetworkInfo>().teamID));
+		Do("wait 13");
+		Assert.Equal(new[] { 1, 1, 1, 2, 2, 2 }, Enumerable.Range(0, 6).Select(i => spawner.playersCurrent[i].GetComponent<PlayerNetworkInfo>().teamID));
+		Assert.Contains(RoomController.Static.ourPlayer.gameObject, GameSettings.ourTeam == 1 ? RoomController.Static.teamAPlayersAll : RoomController.Static.teamBPlayersAll);
 		for (int i = 0; i < 6; i++)
 		{
 			PlayerNetworkInfo info = spawner.playersCurrent[i].GetComponent<PlayerNetworkInfo>();
@@ -25,7 +25,7 @@ public class BotTests : MatchTest
 			Assert.Same(mob.weapons[info.weaponIndex], mob.selectedWeapon);
 			Assert.True(mob.selectedWeapon.activeSelf);
 			Assert.Equal(MatchScenes.BotWeaponDamage(info.weaponIndex), info.GetComponent<Enemy_Attack>().AttackDamage);
-			bool friend = info.teamID == 1;
+			bool friend = info.teamID == GameSettings.ourTeam;
 			if (info.GetComponent<Enemy_Health>().enemyHealth > 0) Assert.Equal(friend, mob.nameLabelTransform.activeSelf);
 			if (friend) Assert.Equal(Color.green, mob.nameLabel.color);
 		}
@@ -36,6 +36,7 @@ public class BotTests : MatchTest
 	public void ABotDetectsAnEnemyPlayerPursuesItAndShootsItsHealthDown()
 	{
 		JoinMatch();
+		PlayerAway();
 		Mob bot = Bot(1, 0, new Vector3(0, 0, 0));
 		PlayerNetwork player = Player(2, new Vector3(0, 0, 50));
 		Enemy_Master master = bot.GetComponent<Enemy_Master>();
@@ -54,6 +55,7 @@ public class BotTests : MatchTest
 	public void ABotLeavesItsOwnTeamAlone()
 	{
 		JoinMatch();
+		PlayerAway();
 		Mob bot = Bot(1, 0, Vector3.zero);
 		PlayerNetwork player = Player(1, new Vector3(0, 0, 10));
 		Do("wait 6");
@@ -65,9 +67,10 @@ public class BotTests : MatchTest
 	public void BotsOfOtherTeamsShootEachOtherThroughTheirHitBoxes()
 	{
 		JoinMatch();
+		PlayerAway();
 		Mob a = Bot(1, 0, Vector3.zero), b = Bot(2, 3, new Vector3(0, 0, 20));
 		Random.InitState(5);
-		Do("wait 6");
+		Do("wait 10");
 		Assert.True(a.GetComponent<Enemy_Health>().enemyHealth < 100 || b.GetComponent<Enemy_Health>().enemyHealth < 100);
 	}
 
@@ -75,6 +78,7 @@ public class BotTests : MatchTest
 	public void AfterAClipOfThirtyShotsTheBotReloadsForTwoAndAHalfSeconds()
 	{
 		JoinMatch();
+		PlayerAway();
 		Mob bot = Bot(1, 0, Vector3.zero);
 		PlayerNetwork target = Player(2, new Vector3(0, 0, 25));
 		Enemy_Attack attack = bot.GetComponent<Enemy_Attack>();
@@ -105,6 +109,7 @@ public class BotTests : MatchTest
 	public void AKilledBotIsCountedLosesItsHitBoxesAndRespawnsAtATeamPointWithProtection()
 	{
 		JoinMatch();
+		PlayerAway();
 		Mob bot = Bot(1, 0, new Vector3(7, 0, 7));
 		Do("wait 3");
 		Collider hitBox = bot.GetComponent<Enemy_Reset>().hitBox[0];

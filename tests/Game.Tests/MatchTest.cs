@@ -4,11 +4,28 @@ using UnityEngine;
 /// <summary>A match joined from the menu by quick play, with players and bots made as the game makes them.</summary>
 public abstract class MatchTest : MenuTest
 {
-	protected void JoinMatch()
+	protected static RoomController Rc { get { return RoomController.Static; } }
+
+	/// <summary>Quick play into a TDM room; the scoreboard picks a team and spawns the player.
+	/// Unless asked for, the room is marked as having its bots, so only the test's own come.</summary>
+	protected void JoinMatch(bool bots = false)
 	{
 		StartMenu();
 		Do("click ConnectMenu.GameSelectEkraniAc", "click ConnectMenu.QuickJoinTDM");
 		UntilMapLoaded();
+		if (!bots) Rc.AIRespawn();
+		UntilSpawned();
+	}
+
+	protected static void UntilSpawned()
+	{
+		for (int i = 0; i < 300 && (Rc.ourPlayer == null || Rc.currentRespawnTime >= 0f); i++) FrameLoop.Step();
+	}
+
+	/// <summary>The player out of the bots' sight, for tests that place their own target.</summary>
+	protected static void PlayerAway()
+	{
+		Rc.ourPlayer.transform.position = new Vector3(1000, 0, 1000);
 	}
 
 	// A human player's body of the given team, with full health and no armour.

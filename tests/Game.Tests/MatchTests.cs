@@ -5,8 +5,6 @@ using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 public class MatchTests : MatchTest
 {
-	RoomController Rc { get { return RoomController.Static; } }
-
 	static void SetRoom(string key, object value)
 	{
 		Hashtable h = new Hashtable();
@@ -21,8 +19,10 @@ public class MatchTests : MatchTest
 		PlayerPrefs.SetInt("ArmorValue", 180);
 		JoinMatch();
 		Assert.True(PhotonNetwork.isMessageQueueRunning);
+		PlayerNetwork first = Rc.ourPlayer;
+		Assert.Equal(GameSettings.ourTeam, PhotonNetwork.player.CustomProperties["Team"]);
 		Do("click RoomController.PrepareRespawn 2 True", "wait 1.5");
-		Assert.Null(Rc.ourPlayer);
+		Assert.Same(first, Rc.ourPlayer);
 		Do("wait 0.6");
 		PlayerNetwork player = Rc.ourPlayer;
 		Assert.Contains(Rc.teamBSpawnPoints, p => p.position == player.transform.position);
@@ -30,7 +30,7 @@ public class MatchTests : MatchTest
 		Assert.Equal(new[] { 1000, 180 }, new[] { Rc.currentHP, Rc.currentArmor });
 		Assert.Equal(12, player.playerWeapons.currentSelectedWeapon.weaponIndex);
 		Assert.Contains(player.gameObject, Rc.teamBPlayersAll);
-		Assert.InRange(Rc.currentRoundTime, 265f, 268f);
+		Assert.InRange(Rc.currentRoundTime, 262f, 268f);
 		Do("wait 10");
 		Assert.Equal("04:" + ((int)Rc.currentRoundTime % 60).ToString("00"), Rc.roundTimeString);
 		Assert.Equal(0, Rc.currentGameStatus);
@@ -53,7 +53,8 @@ public class MatchTests : MatchTest
 		ActionReport report = Rc.actionReports[0];
 		Assert.Equal(new[] { "Tester", "Bot3", "[00FF00]", "[FF0000]" }, new[] { report.leftText, report.rightText, report.leftTextColor, report.rightTextColor });
 		Assert.Equal(gun.weaponIndex, report.middleText);
-		Assert.True(GameSettings.updateActionReports);
+		Do("wait 0.2");
+		Assert.Equal("[00FF00]Tester[-]", NGUI_Control.Static.vuranNGUI[0].text);
 	}
 
 	[Fact]
@@ -185,7 +186,8 @@ public class MatchTests : MatchTest
 		StartMenu();
 		Do("click ConnectMenu.GameSelectEkraniAc", "click ConnectMenu.QuickDeathMacth", "wait 0.3", "click ConnectMenu.QuickJoinDM");
 		UntilMapLoaded();
-		PlayerNetwork player = Spawn(1);
+		UntilSpawned();
+		PlayerNetwork player = Rc.ourPlayer;
 		player.GetComponent<PlayerNetworkInfo>().killCount = 49;
 		Do("wait 0.5");
 		Assert.Equal(0, Rc.currentGameStatus);
