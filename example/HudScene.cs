@@ -42,6 +42,7 @@ public static class HudScene
 
 		Transform t = Go("HUD", ui).transform;
 		Placeholders.ParentFor[hud] = t;
+		hud.IndicatorTransform = Go("IndicatorTransform", t).transform;
 		hud.vuranNGUI = Many<UILabel>("vuran", GameSettings.actionReportsLimit, t);
 		hud.vurulanNGUI = Many<UILabel>("vurulan", GameSettings.actionReportsLimit, t);
 		hud.reportBG = Gos("reportBG", GameSettings.actionReportsLimit, t, false);

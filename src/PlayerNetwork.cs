@@ -42,19 +42,21 @@ public class PlayerNetwork : Photon.MonoBehaviour {
 	// msg[0] is the damage.
 	public void DamageGhost(float[] msg, Vector3 from)
 	{
-		TakeDamage(msg[0], -1);
+		TakeDamage(msg[0], -1, from);
 	}
 
 	public void DamageAI(float[] msg, int killerID, Vector3 from)
 	{
-		TakeDamage(msg[0], killerID);
+		TakeDamage(msg[0], killerID, from);
 	}
 
 	// Armour takes the damage first, health the rest.
-	void TakeDamage(float damage, int killerID)
+	void TakeDamage(float damage, int killerID, Vector3 from)
 	{
 		if (playerKilled)
 			return;
+		if (NGUI_Control.Static != null)
+			NGUI_Control.Static.ShowDamageIndicator(from, transform);
 		float absorbed = Mathf.Min(armor, damage);
 		armor -= absorbed;
 		lb_health -= damage - absorbed;

@@ -252,7 +252,11 @@ public class RoomController : Photon.MonoBehaviour {
 		Count(victimID, "AIDeath", "Deaths");
 		if (victim != null) { victim.deathCount++; victim.strike = 0; }
 		if (victimID == PhotonNetwork.player.ID)
+		{
 			StatisticManager.Static.SetDeathCount(StatisticManager.Static.GetDeathCount() + 1);
+			// The kill cam shows the gun that killed the player.
+			if (NGUI_Control.Static != null) NGUI_Control.Static.KillCam_Order(weaponIndex);
+		}
 		if (killerID < 0)
 			return;
 		Count(killerID, "AIKill", "Kills");
@@ -261,6 +265,8 @@ public class RoomController : Photon.MonoBehaviour {
 		{
 			StatisticManager.Static.SetKillCount(StatisticManager.Static.GetKillCount() + 1);
 			if (RewardSystem.Static != null) RewardSystem.Static.KillEkle(headshot);
+			// The banner: a headshot (0), or the kill streak.
+			if (NGUI_Control.Static != null) NGUI_Control.Static.ComboTextGoster(headshot ? 0 : (killer == null ? 1 : killer.strike), Name(victimID));
 		}
 		int killerTeam = Team(killerID), victimTeam = Team(victimID);
 		if (killerTeam != victimTeam)

@@ -57,6 +57,9 @@ public class WeaponScript : MonoBehaviour {
 		{
 			// As ProcessDamage reads it: the damage, then the shooter's team.
 			enemy.ProcessDamage(new float[] { damage, GameSettings.ourTeam });
+			bool head = enemy.damageMultiplier > 1;
+			NGUI_Control.Static.StartAimHitEffect(head);
+			NGUI_Control.Static.Hud_Text_Goster("" + (int)(damage * enemy.damageMultiplier), head);
 			// The damage quest counts what the player deals.
 			PlayerPrefs.SetInt("damage_Count", PlayerPrefs.GetInt("damage_Count", 0) + (int)damage);
 			ParticleManager.Static.BloodParticle(hit.point, hit.normal);
