@@ -76,6 +76,7 @@ public static class HudScene
 		hud.rankIconlari = Gos("rankIcon", 6, t, false);
 		hud.sp_EarnedStars = Gos("earnedStar", 3, t, false);
 		hud.singleStarParticles = Gos("starParticle", 3, t, false);
+		hud.crosshairs = Many<UnityEngine.UI.Image>("crosshair", 4, t);
 		hud.ulkeInfo = new UlkeInfo { name = (string[])Countries.Clone(), spriteName = Table(Countries.Length, i => "" + i) };
 	}
 }

@@ -576,7 +576,9 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.nativeEkrani.SetActive(true);
 		SoundController.Static.PlayClickSound();
 		this.NativeShow();
-		this._NativeSlider = base.StartCoroutine(this.NativeSlider());
+		// The after-match screen's replay flow; SpawnPlayerNGUI_REPLAY stops it by this handle.
+		this._NativeSlider = base.StartCoroutine(this.NativeEkran());
+		base.StartCoroutine(this.NativeSlider());
 		this.ChooseWeaponToRent();
 	}
 

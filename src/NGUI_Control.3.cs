@@ -324,6 +324,8 @@ public partial class NGUI_Control : MonoBehaviour
                 }
             }
             sonucAnnouncerAktif = false;
+            // The announced result goes on to the result screen with its reward table.
+            StartCoroutine(ResultGoster());
         }
     }
 

@@ -63,6 +63,9 @@ public class PlayerNetwork : Photon.MonoBehaviour {
 		if (lb_health > 0)
 			return;
 		playerKilled = true;
+		// The HUD offers the respawn and forces it after its countdown.
+		if (NGUI_Control.Static != null)
+			NGUI_Control.Static.SpawnButtonlariniAcZorunlu();
 		PlayerNetworkInfo killer = null;
 		foreach (PlayerNetworkInfo info in FindObjectsOfType<PlayerNetworkInfo>())
 			if (info.playerID == killerID) killer = info;

@@ -20,6 +20,7 @@ public abstract class MatchTest : MenuTest
 	protected static void UntilSpawned()
 	{
 		for (int i = 0; i < 300 && (Rc.ourPlayer == null || Rc.currentRespawnTime >= 0f); i++) FrameLoop.Step();
+		FrameLoop.Step();
 	}
 
 	/// <summary>The player out of the bots' sight, for tests that place their own target.</summary>
