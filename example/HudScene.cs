@@ -67,7 +67,7 @@ public static class HudScene
 		hud.killCamGuns = Gos("killCamGun", weapons, t, false);
 		hud.gunsInventory = Gos("inventoryGun", weapons - 5, t, false);
 		hud.gunsToggles = Many<UIToggle>("inventoryToggle", weapons - 5, t);
-		hud.weaponIconsForRent = Gos("rentIcon", weapons - 5, t, false);
+		hud.weaponIconsForRent = Gos("rentIcon", 12, t, false);
 		hud.mainGuns = Gos("mainGun", weapons - 5, t, false);
 		hud.secondaryGuns = Gos("secondaryGun", 5, t, false);
 		hud.rankNames = Table(26, i => "Rank" + i);

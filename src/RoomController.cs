@@ -203,6 +203,9 @@ public class RoomController : Photon.MonoBehaviour {
 		info.countryID = PlayerPrefs.GetInt("UlkeInt", 0);
 		ourPlayer = body.GetComponent<PlayerNetwork>();
 		RefreshPlayerList_AI();
+		// The equipped gun's skills apply to the new body.
+		if (NGUI_Control.Static != null)
+			NGUI_Control.Static.SkillUpdate();
 	}
 
 	/// <summary>Rebuilds the team lists from the players and bots in the match.</summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using DranoVel;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -46,6 +47,7 @@ public class HudTests : MatchTest
 	{
 		JoinMatch();
 		Do("click RoomController.PrepareRespawn 1 True", "wait 2.1");
+		Assert.Equal(1, PlayerPrefs.GetInt("Ranked"));
 		EndRound(a, b);
 		Assert.Equal(1, PlayerPrefs.GetInt(stat));
 		Assert.True(Shown(a > b ? Hud.victoryGO : a < b ? Hud.defeatGO : Hud.drawGO));
@@ -94,6 +96,46 @@ public class HudTests : MatchTest
 		Do("click NGUI_Control.CanVer", "wait 2");
 		Assert.True(Rc.currentHP > 300);
 		Assert.Equal(kits - 1, Hud.toplamCanKutusu);
+	}
+
+	static void Drop(string kind, int count, Vector3 at)
+	{
+		SphereCollider box = new GameObject(kind + "Box").AddComponent<SphereCollider>();
+		box.isTrigger = true;
+		CollectAmmo pickup = box.gameObject.AddComponent<CollectAmmo>();
+		typeof(CollectAmmo).GetField(kind).SetValue(pickup, true);
+		pickup.count = count;
+		pickup.parent = box.gameObject;
+		box.transform.position = at;
+	}
+
+	[Fact]
+	public void PickupsHealArmourRefillAmmoAndPay()
+	{
+		JoinMatch();
+		PlayerNetwork player = Rc.ourPlayer;
+		player.lb_health = 500;
+		WeaponScript gun = player.playerWeapons.currentSelectedWeapon;
+		gun.wSettings.reserveBullets = 5;
+		int coins = PlayerPrefs.GetInt("TotalCoin");
+		foreach (string kind in new[] { "health", "armor", "ammo", "money" }) Drop(kind, 100, player.transform.position);
+		Do("wait 2");
+		Assert.True(Rc.currentHP > 500);
+		Assert.True(Rc.currentArmor > 150);
+		Assert.Equal(90, gun.wSettings.reserveBullets);
+		Assert.True(PlayerPrefs.GetInt("TotalCoin") > coins);
+		Assert.Null(GameObject.Find("moneyBox"));
+	}
+
+	[Fact]
+	public void TheRegenerationSkillHealsOverTime()
+	{
+		PlayerPrefs.SetInt("AnaSilah", 4);
+		JoinMatch();
+		Assert.Equal(1, PlayerPrefs.GetInt("healthRegenerationSkill"));
+		Rc.ourPlayer.lb_health = 400;
+		Do("wait 5");
+		Assert.True(Rc.currentHP > 400);
 	}
 
 	[Fact]
@@ -164,9 +206,12 @@ public class HudTests : MatchTest
 		int coins = PlayerPrefs.GetInt("TotalCoin");
 		EndRound(GameSettings.ourTeam == 1 ? 5 : 0, GameSettings.ourTeam == 1 ? 0 : 5);
 		Do("wait 20");
-		Assert.True(PlayerPrefs.GetInt("TotalCoin") > coins);
+		int paid = PlayerPrefs.GetInt("TotalCoin");
+		Assert.True(paid > coins);
 		Assert.Equal(0, Rc.currentGameStatus);
 		Assert.InRange(Rc.currentRoundTime, 200f, 270f);
+		Do("click NGUI_Control.GetDoubleVideo", "wait 3");
+		Assert.True(PlayerPrefs.GetInt("TotalCoin") > paid);
 	}
 
 	[Fact]
@@ -209,6 +254,18 @@ public class HudTests : MatchTest
 		Do("click NGUI_Control.SelectWeaponOnInventory");
 		Assert.Equal(7, PlayerPrefs.GetInt("AnaSilah"));
 		Assert.Equal(7, Rc.bm.selectedPrimary);
+	}
+
+	[Fact]
+	public void AfterTheRoundAGunCanBeRentedByVideo()
+	{
+		JoinMatch();
+		EndRound(0, 0);
+		Do("wait 13");
+		Assert.True(Shown(Hud.rentOfferGo));
+		Do("click NGUI_Control.RentWeapon", "wait 0.5");
+		Assert.Contains(Enumerable.Range(3, 12), i => PlayerPrefs.GetInt("SilahKiralandi" + i) > 0);
+		Assert.False(Shown(Hud.rentOfferGo));
 	}
 
 	[Fact]

@@ -11,7 +11,7 @@ public abstract class MatchTest : MenuTest
 	protected void JoinMatch(bool bots = false)
 	{
 		StartMenu();
-		Do("click ConnectMenu.GameSelectEkraniAc", "click ConnectMenu.QuickJoinTDM");
+		Do("click ConnectMenu.GameSelectEkraniAc", "wait 0.3", "click ConnectMenu.QuickJoinTDM");
 		UntilMapLoaded();
 		if (!bots) Rc.AIRespawn();
 		UntilSpawned();
