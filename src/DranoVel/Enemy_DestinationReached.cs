@@ -6,23 +6,8 @@ namespace DranoVel
     /// <summary>
     /// Reports when the agent has arrived where it was sent.
     /// </summary>
-    public class Enemy_DestinationReached : MonoBehaviour
+    public class Enemy_DestinationReached : Enemy_NavPart
     {
-        private Enemy_Master enemyMaster;
-        private NavMeshAgent myNavMeshAgent;
-
-        void OnEnable()
-        {
-            enemyMaster = GetComponent<Enemy_Master>();
-            myNavMeshAgent = GetComponent<NavMeshAgent>();
-            enemyMaster.EventEnemyDie += DisableThis;
-        }
-
-        void OnDisable()
-        {
-            enemyMaster.EventEnemyDie -= DisableThis;
-        }
-
         void Update()
         {
             if (enemyMaster.isOnRoute && myNavMeshAgent.enabled && !myNavMeshAgent.pathPending
@@ -31,11 +16,6 @@ namespace DranoVel
                 enemyMaster.isOnRoute = false;
                 enemyMaster.CallEventEnemyReachedNavTarget();
             }
-        }
-
-        void DisableThis()
-        {
-            enabled = false;
         }
     }
 }

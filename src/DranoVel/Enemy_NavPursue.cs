@@ -6,23 +6,8 @@ namespace DranoVel
     /// <summary>
     /// Walks the agent to the nav target while there is one and the enemy is not paused.
     /// </summary>
-    public class Enemy_NavPursue : MonoBehaviour
+    public class Enemy_NavPursue : Enemy_NavPart
     {
-        private Enemy_Master enemyMaster;
-        private NavMeshAgent myNavMeshAgent;
-
-        void OnEnable()
-        {
-            enemyMaster = GetComponent<Enemy_Master>();
-            myNavMeshAgent = GetComponent<NavMeshAgent>();
-            enemyMaster.EventEnemyDie += DisableThis;
-        }
-
-        void OnDisable()
-        {
-            enemyMaster.EventEnemyDie -= DisableThis;
-        }
-
         void Update()
         {
             if (enemyMaster.myTarget != null && !enemyMaster.isNavPaused && myNavMeshAgent.enabled)
@@ -30,11 +15,6 @@ namespace DranoVel
                 myNavMeshAgent.SetDestination(enemyMaster.myTarget.position);
                 enemyMaster.isOnRoute = true;
             }
-        }
-
-        void DisableThis()
-        {
-            enabled = false;
         }
     }
 }

@@ -6,23 +6,9 @@ namespace DranoVel
     /// <summary>
     /// With no target, walks to a random point within wanderRange, and to another once there.
     /// </summary>
-    public class Enemy_NavWander : MonoBehaviour
+    public class Enemy_NavWander : Enemy_NavPart
     {
         public float wanderRange = 20f;
-        private Enemy_Master enemyMaster;
-        private NavMeshAgent myNavMeshAgent;
-
-        void OnEnable()
-        {
-            enemyMaster = GetComponent<Enemy_Master>();
-            myNavMeshAgent = GetComponent<NavMeshAgent>();
-            enemyMaster.EventEnemyDie += DisableThis;
-        }
-
-        void OnDisable()
-        {
-            enemyMaster.EventEnemyDie -= DisableThis;
-        }
 
         void Update()
         {
@@ -35,11 +21,6 @@ namespace DranoVel
                 myNavMeshAgent.SetDestination(hit.position);
                 enemyMaster.isOnRoute = true;
             }
-        }
-
-        void DisableThis()
-        {
-            enabled = false;
         }
     }
 }
