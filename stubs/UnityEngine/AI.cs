@@ -25,7 +25,6 @@ namespace UnityEngine.AI
 		bool hasTarget;
 
 		public bool pathPending { get { return false; } }
-		public Vector3 destination { get { return hasTarget ? target : transform.position; } set { SetDestination(value); } }
 		public float remainingDistance { get { return hasTarget ? Vector3.Distance(transform.position, target) : 0f; } }
 		public Vector3 velocity { get; private set; }
 

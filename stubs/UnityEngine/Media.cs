@@ -51,7 +51,6 @@ namespace UnityEngine
 		public Texture mainTexture;
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
 		public void SetTextureOffset(string name, Vector2 offset) { offsets[name] = offset; }
-		public Vector2 GetTextureOffset(string name) { Vector2 v; return offsets.TryGetValue(name, out v) ? v : Vector2.zero; }
 	}
 
 	public class Renderer : Component

@@ -12,11 +12,8 @@ namespace UnityEngine
 		public static float unscaledTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
 		public static int frameCount { get; private set; }
-		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale { get { return scale; } set { scale = Math.Max(0f, value); } }
-		static float levelLoadTime;
 
 		internal static void Advance(float frame)
 		{
@@ -26,8 +23,7 @@ namespace UnityEngine
 			deltaTime = frame * scale;
 			time += deltaTime;
 		}
-		internal static void LevelLoaded() { levelLoadTime = time; }
-		internal static void ResetClock() { time = deltaTime = unscaledTime = unscaledDeltaTime = levelLoadTime = 0; frameCount = 0; scale = 1f; }
+		internal static void ResetClock() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; frameCount = 0; scale = 1f; }
 	}
 
 	public enum LogType { Error, Assert, Warning, Log, Exception }
@@ -41,7 +37,6 @@ namespace UnityEngine
 		}
 		public static void Log(object message) { Write(LogType.Log, message == null ? "Null" : message.ToString()); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 		public static void LogWarning(object message) { Write(LogType.Warning, message == null ? "Null" : message.ToString()); }
 		public static void LogError(object message) { Write(LogType.Error, message == null ? "Null" : message.ToString()); }
 		public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace); }

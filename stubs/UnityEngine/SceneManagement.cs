@@ -104,7 +104,6 @@ namespace UnityEngine.SceneManagement
 			foreach (GameObject go in FrameLoop.gameObjects.ToArray())
 				if (!go.destroyed && go.transform.parent == null && !go.keptOnLoad) FrameLoop.DestroyNow(go);
 			active = e;
-			Time.LevelLoaded();
 			using (FrameLoop.Building()) e.build();
 			FrameLoop.Broadcast("OnLevelWasLoaded", e.index);
 		}

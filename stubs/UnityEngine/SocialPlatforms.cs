@@ -7,7 +7,6 @@ namespace UnityEngine.SocialPlatforms
 	public interface ILocalUser
 	{
 		bool authenticated { get; }
-		void Authenticate(Action<bool> callback);
 	}
 }
 
@@ -20,7 +19,6 @@ namespace UnityEngine
 		class LocalUser : ILocalUser
 		{
 			public bool authenticated { get { return false; } }
-			public void Authenticate(Action<bool> callback) { callback(false); }
 		}
 		static readonly LocalUser user = new LocalUser();
 
