@@ -29,6 +29,8 @@ public static class Commands
 				case "type": TypeText(words[1], rest.Substring(words[1].Length).Trim()); FrameLoop.Step(); break;
 				case "toggle": SetMember(Toggle(Member(words[1])), "value", true); FrameLoop.Step(); break;
 				case "room": AddRoom(words.Skip(1).ToList()); break;
+				case "walk": Walk(Point(words), true); break;
+				case "look": Walk(Point(words), false); break;
 				default: output.WriteLine("unknown command: " + words[0]); break;
 			}
 		}
@@ -78,6 +80,27 @@ public static class Commands
 	}
 
 	// "Component.Method arg..." calls the public method, as an NGUI button's On Click does.
+	static Vector3 Point(string[] words)
+	{
+		return new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), 0, float.Parse(words[2], CultureInfo.InvariantCulture));
+	}
+
+	// The move and look sticks: the player's body turns to the point (x, z) and, walking, goes
+	// there at its walk speed.
+	static void Walk(Vector3 to, bool walk)
+	{
+		Transform body = RoomController.Static.ourPlayer.transform;
+		to.y = body.position.y;
+		if ((to - body.position).magnitude > 0.01f) body.rotation = Quaternion.LookRotation(to - body.position);
+		float step = body.GetComponent<FPSController>().walkSpeed * FrameLoop.FrameTime;
+		while (walk && (to - body.position).magnitude > 0.01f)
+		{
+			body.position = Vector3.MoveTowards(body.position, to, step);
+			FrameLoop.Step();
+		}
+		FrameLoop.Step();
+	}
+
 	static void Click(string[] words)
 	{
 		string[] parts = words[0].Split('.');

@@ -10,7 +10,7 @@ public static class HudScene
 	public const int TableRows = 5;
 	public static readonly string[] Countries = Enumerable.Range(0, 14).Select(i => "Ulke" + i).ToArray();
 
-	public static void Build(Transform gameManager, bool single)
+	public static void Build(Transform gameManager)
 	{
 		Transform managers = Go("Managers", null).transform;
 		SoundController sound = managers.gameObject.AddComponent<SoundController>();
@@ -30,6 +30,7 @@ public static class HudScene
 		Transform ui = Go("UI Root", gameManager).transform;
 		NGUI_Control hud = ui.gameObject.AddComponent<NGUI_Control>();
 		hud.enabled = false;
+		hud.xpArtis = 20;
 		ui.gameObject.AddComponent<RewardSystem>().enabled = false;
 		Transform tdm = Go("TDM", ui).transform;
 		Transform board = Go("Scoreboard", tdm).transform;
@@ -74,8 +75,9 @@ public static class HudScene
 		hud.rankStars = Gos("rankStar", 5, t, false);
 		hud.rankStarsParticles = Gos("rankStarParticle", 5, t, false);
 		hud.rankIconlari = Gos("rankIcon", 6, t, false);
-		hud.sp_EarnedStars = Gos("earnedStar", 3, t, false);
+		hud.sp_EarnedStars = Gos("earnedStar", 5, t, false);
 		hud.singleStarParticles = Gos("starParticle", 3, t, false);
+		hud.toDo = Gos("toDo", 3, t, false);
 		hud.crosshairs = Many<UnityEngine.UI.Image>("crosshair", 4, t);
 		hud.ulkeInfo = new UlkeInfo { name = (string[])Countries.Clone(), spriteName = Table(Countries.Length, i => "" + i) };
 	}

@@ -151,9 +151,9 @@ public static class MatchScenes
 		particles.bloodParticles = Many<ParticleSystem>("blood", 5, particles.transform);
 		particles.concreteParticles = Many<ParticleSystem>("concrete", 5, particles.transform);
 		Transform gameManager = Go("GameManager", null).transform;
-		HudScene.Build(gameManager, map == "Single0");
-		if (map == "Single0") SinglePlayerMap();
-		else Go("Spawner", Go("BotSystem", gameManager).transform).AddComponent<PhotonView>().gameObject.AddComponent<Spawner>();
+		HudScene.Build(gameManager);
+		Go("Spawner", Go("BotSystem", gameManager).transform).AddComponent<PhotonView>().gameObject.AddComponent<Spawner>();
+		if (map == "Single0" || map == "Tutor") Campaign(map == "Single0");
 		SpawnManager spawns = Add<SpawnManager>("SpawnManager", null);
 		spawns.WelcomeCamera = Go("WelcomeCamera", spawns.transform).transform;
 		spawns.WelcomeCamera.position = new Vector3(0, 10, -20);
@@ -164,12 +164,46 @@ public static class MatchScenes
 
 	public const int PoolSize = 3;
 
-	// The campaign map: pooled enemies waiting inactive, and a monster roaming near the player.
-	static void SinglePlayerMap()
+	public const int CheckpointGap = 40;
+
+	/// <summary>The campaign (and tutorial) map, along +z: checkpoints 0-2 (0 the start) each
+	/// with a spawner of the level's waves ahead of it, the end point after the last, the pooled
+	/// enemies waiting inactive, the pickups they drop, a gun on the floor by the start; in the
+	/// campaign a monster roams near its "Player".</summary>
+	static void Campaign(bool roamer)
 	{
+		Add<SingleplayerModeScript>("SingleplayerMode", null);
 		Enemy_Pooling pool = Add<Enemy_Pooling>("EnemyPool", null);
 		pool.skeleton0 = Enumerable.Range(0, PoolSize).Select(i => Pooled("Skeleton" + i, pool.transform)).ToArray();
 		pool.wolf_0 = Enumerable.Range(0, PoolSize).Select(i => Pooled("Wolf" + i, pool.transform)).ToArray();
+
+		CheckpointManager checkpoints = Add<CheckpointManager>("Checkpoints", null);
+		MonsterSpawnerManager spawners = Add<MonsterSpawnerManager>("MonsterSpawners", null);
+		spawners.enemyNumbers = new[] { 0, 13 };
+		checkpoints.checkpoints = new Transform[3];
+		spawners.spawners = new GameObject[3];
+		for (int i = 0; i <= 3; i++)
+		{
+			Checkpoint point = Trigger<Checkpoint>(i < 3 ? "Checkpoint" + i : "EndPoint", null, new Vector3(0, 0, i * CheckpointGap));
+			Go("Flag", point.transform);
+			if (i == 3) { point.endGamePoint = true; break; }
+			point.checkpointID = i;
+			checkpoints.checkpoints[i] = point.transform;
+			spawners.spawners[i] = Go("Spawner" + i, spawners.transform, false);
+			spawners.spawners[i].transform.position = new Vector3(0, 0, i * CheckpointGap + 25);
+			Go("Left", spawners.spawners[i].transform).transform.localPosition = new Vector3(-6, 0, 0);
+			Go("Right", spawners.spawners[i].transform).transform.localPosition = new Vector3(6, 0, 0);
+		}
+
+		ProbsPoolManager drops = Add<ProbsPoolManager>("Probs", null);
+		drops.healtBoxs = Table(2, i => Pickup("HealthBox" + i, drops.transform, p => { p.health = true; p.count = 250; }));
+		drops.armorBoxs = Table(2, i => Pickup("ArmorBox" + i, drops.transform, p => { p.armor = true; p.count = 50; }));
+		drops.ammoBoxs = Table(2, i => Pickup("AmmoBox" + i, drops.transform, p => p.ammo = true));
+		drops.moneyBoxs = Table(2, i => Pickup("MoneyBox" + i, drops.transform, p => { p.money = true; p.count = 100; }));
+		drops.moneyBags = Pickup("MoneyBag", drops.transform, p => p.moneyBagVideo = true);
+		drops.healthKit = Pickup("HealthKit", drops.transform, p => p.healthKitVideo = true);
+		Trigger<WeaponOnTheFloor>("FloorGun", null, new Vector3(4, 0, 5)).gunID = 12;
+		if (!roamer) return;
 
 		GameObject player = Go("Player", null);
 		player.tag = "Player";
@@ -190,6 +224,26 @@ public static class MatchScenes
 		monster.player = player;
 		monster.regularSpeed = 2f; monster.runSpeed = 6f; monster.maxNavDistance = 10f;
 		monster.regularAnimSpeed = 1f; monster.runAnimSpeed = 1.6f;
+	}
+
+	// An object on the map whose trigger the player walks into.
+	static T Trigger<T>(string name, Transform parent, Vector3 at) where T : Component
+	{
+		BoxCollider box = Add<BoxCollider>(name, parent);
+		box.isTrigger = true;
+		box.size = new Vector3(6, 4, 2);
+		box.transform.position = at;
+		return box.gameObject.AddComponent<T>();
+	}
+
+	// A pickup waiting inactive for ProbsPoolManager to drop it.
+	static GameObject Pickup(string name, Transform parent, System.Action<CollectAmmo> kind)
+	{
+		CollectAmmo pickup = Trigger<CollectAmmo>(name, parent, Vector3.zero);
+		pickup.parent = pickup.gameObject;
+		kind(pickup);
+		pickup.gameObject.SetActive(false);
+		return pickup.gameObject;
 	}
 
 	static GameObject Pooled(string name, Transform parent)

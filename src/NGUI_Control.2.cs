@@ -45,7 +45,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	public UILabel sp_FinishWavesText;
 	public GameObject[] sp_EarnedStars;
 	bool levelHazirlandi;
-	int sp_DeadPlayerCount;
+	public int sp_DeadPlayerCount;
 	int starSayiNormal;
 	int starEfect;
 	int starSayi;
@@ -331,6 +331,8 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 				int num = starcount;
 				starcount = num + 1;
 			}
+			// The gained star then flies in and is saved.
+			base.StartCoroutine(this.UpgradeDowngradeRank());
 			break;
 		}
 		yield break;
@@ -360,6 +362,8 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			yield return new WaitForSeconds(0.2f);
 			this.rankGO.GetComponent<TweenScale>().duration = 0.2f;
 			this.rankGO.GetComponent<TweenScale>().tweenFactor = 1f;
+			// The lost star is then taken off and saved.
+			base.StartCoroutine(this.UpgradeDowngradeRankDown());
 			break;
 		}
 		yield break;
@@ -1147,6 +1151,8 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			this.sp_FinishKill.text = "杀死 " + this.sp_DeadPlayerCount;
 			this.sp_FinishKillText.text = "分数 " + this.sp_DeadPlayerCount;
 			this.sp_FinishWavesText.text = "波次" + SingleplayerModeScript.Instance.DalgaID + " / " + SingleplayerModeScript.Instance.DalgaID;
+			// The level's end screen follows: the next map, the XP bar and the way back.
+			base.StartCoroutine(this.SinglePlayerBitti());
 		}
 		yield return new WaitForSeconds(2f);
 		int starIEnumerator = 0;
@@ -1239,7 +1245,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void modSeciminiYap()
 	{
-		this.LeaveRoom();
+		base.StartCoroutine(this.MoveTutorFinished());
 	}
 
 	private IEnumerator SkipScoreBoardCorotine()
@@ -1384,9 +1390,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.toplamRewardCoin.SetActive(false);
 		SoundController.Static.PlayRegisterCash();
 		this.toplamCoin = PlayerPrefs.GetInt("TotalCoin", 0);
-		this.toplamCoin += kazanilanOdul;
 		this.toplamCoinText.text = string.Empty + this.toplamCoin;
-		PlayerPrefs.SetInt("TotalCoin", this.toplamCoin);
 		yield return new WaitForSeconds(0.05f);
 		this.TweenAc(2);
 		yield return new WaitForSeconds(0.1f);

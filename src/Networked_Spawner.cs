@@ -210,7 +210,15 @@ else //ONLINE MOBU YARATMA TEAMB
     public void RakipOlustur(int team)
     {
         ghostTeamID = team;
-        CreateMod(team + 1, 0);
+        teamAplayersCurrent = new GameObject[3];
+        teamBplayersCurrent = new GameObject[3];
+        olusanNamesA = new string[3];
+        olusanNamesB = new string[3];
+        int id = team * 3;
+        CreateMod(team + 1, id);
+        // The scoreboard's ghost rows read the opponent and its name from its team's lists.
+        (team == 0 ? teamAplayersCurrent : teamBplayersCurrent)[0] = playersCurrent[id];
+        (team == 0 ? olusanNamesA : olusanNamesB)[0] = olusanNames[id];
     }
 
     int randomWeaponIndex;

@@ -2,13 +2,15 @@ using UnityEngine;
 
 /// <summary>
 /// Counts the player's kills in the match, and the multi-kills (kills less than multiKillTime
-/// apart) and headshots, for the end-of-match reward. The quests' counters grow with them.
+/// apart) and headshots, for the end-of-match reward, and the XP each kill earns. The quests'
+/// counters grow with them.
 /// </summary>
 public class RewardSystem : MonoBehaviour {
 
 	public static RewardSystem Static;
 
 	public float multiKillTime = 4f;
+	public int killXp = 20;
 	public int killSayisi;
 	public int doubleSayisi;
 	public int tripleSayisi;
@@ -27,6 +29,9 @@ public class RewardSystem : MonoBehaviour {
 	{
 		killSayisi++;
 		Artir("Kill");
+		// The XP the result screen shows and its bar adds.
+		NGUI_Control.toplananXp += killXp;
+		PlayerPrefs.SetInt("ToplananEXP", PlayerPrefs.GetInt("ToplananEXP", 0) + killXp);
 		seri = Time.time - lastKill <= multiKillTime ? seri + 1 : 1;
 		lastKill = Time.time;
 		if (seri == 2) { doubleSayisi++; Artir("killDouble_Count"); }

@@ -143,12 +143,23 @@ public class RoomController : Photon.MonoBehaviour {
 		return false;
 	}
 
-	// The team with more kills wins; an FFA round just ends.
+	// The team with more kills wins; an FFA round just ends. The team of the match's best player
+	// (most kills) shows the MVP badge.
 	public void EndRound()
 	{
 		currentGameStatus = currentGameMode == "TDM" && teamAScore != teamBScore ? (teamAScore > teamBScore ? 1 : 2) : 3;
 		foreach (DranoVel.Enemy_Master bot in FindObjectsOfType<DranoVel.Enemy_Master>())
 			bot.stopAI = true;
+		object kills = PhotonNetwork.player.CustomProperties["Kills"];
+		int best = kills == null ? 0 : (int)kills, mvpTeam = best > 0 ? ourTeam : 0;
+		foreach (PlayerNetworkInfo info in FindObjectsOfType<PlayerNetworkInfo>())
+			if (info.playerID >= 500000 && GetAIKillCount(info.playerID) > best)
+			{
+				best = GetAIKillCount(info.playerID);
+				mvpTeam = info.teamID;
+			}
+		if (NGUI_Control.Static != null)
+			NGUI_Control.Static.MVP(mvpTeam);
 	}
 
 	/// <summary>The replay after a finished round: a new round, scores from zero, the bots fight
@@ -193,7 +204,8 @@ public class RoomController : Photon.MonoBehaviour {
 		if (ourPlayer != null)
 			Destroy(ourPlayer.gameObject);
 		Transform[] points = team == 2 ? teamBSpawnPoints : teamASpawnPoints;
-		Transform point = points[Random.Range(0, points.Length)];
+		// In the campaign the player starts at the last saved checkpoint.
+		Transform point = CheckpointManager.Instance != null ? CheckpointManager.Instance.lastCheckPoint : points[Random.Range(0, points.Length)];
 		NewLife();
 		GameObject body = PhotonNetwork.Instantiate(playerPrefab, point.position, point.rotation, 0);
 		PlayerNetworkInfo info = body.GetComponent<PlayerNetworkInfo>();
@@ -203,6 +215,9 @@ public class RoomController : Photon.MonoBehaviour {
 		info.countryID = PlayerPrefs.GetInt("UlkeInt", 0);
 		ourPlayer = body.GetComponent<PlayerNetwork>();
 		RefreshPlayerList_AI();
+		// The campaign's enemies come from that checkpoint's spawner.
+		if (CheckpointManager.Instance != null)
+			CheckpointManager.Instance.StartCheckpoints();
 		// The equipped gun's skills apply to the new body.
 		if (NGUI_Control.Static != null)
 			NGUI_Control.Static.SkillUpdate();
@@ -287,6 +302,12 @@ public class RoomController : Photon.MonoBehaviour {
 	{
 		if (id >= 500000)
 		{
+			// In ghost mode the one bot is the opponent, whose kills and deaths are the match's score.
+			if (Networked_Spawner.Static != null && Networked_Spawner.Static.ghostMode)
+			{
+				if (botKey == "AIKill") Networked_Spawner.Static.ghostKill++;
+				else Networked_Spawner.Static.ghostDeath++;
+			}
 			SetRoom(botKey + id, AIProperty(botKey, id) + 1);
 			return;
 		}

@@ -140,6 +140,9 @@ public class Scoreboard : MonoBehaviour
 				else
 				{
 					////ghostMode TRUE//
+					// The ghost lists are filled 1.5 s after the start, once GhostModeControl has
+					// made the opponent, so the player joins the side it is not on.
+					yield return new WaitForSeconds(1.2f);
 					if(playersGhostTeamA.Length<playersGhostTeamB.Length)
 					{
 							Hashtable setTeam = new Hashtable();

@@ -5,8 +5,8 @@ namespace DranoVel
 {
     /// <summary>
     /// Takes the damage the hit boxes report. At zero the enemy dies: a networked bot is credited
-    /// to its killer and comes back at a team point after respawnDelay; a pooled enemy goes
-    /// inactive for the pool to reuse.
+    /// to its killer and comes back at a team point after respawnDelay; a pooled (campaign) enemy
+    /// is counted for the player, drops a pickup and goes inactive for the pool to reuse.
     /// </summary>
     public class Enemy_Health : MonoBehaviour
     {
@@ -63,7 +63,24 @@ namespace DranoVel
             else
             {
                 enemyMaster.CallEventEnemyDie();
+                // A campaign kill counts for the level's finish and the reward, and leaves a pickup.
+                NGUI_Control.Static.sp_DeadPlayerCount++;
+                RewardSystem.Static.KillEkle(lastMultiplier > 1);
+                Drop(ProbsPoolManager.Instance, transform.position);
                 StartCoroutine(BackToPool());
+            }
+        }
+
+        static void Drop(ProbsPoolManager drops, Vector3 at)
+        {
+            switch (Random.Range(0, 6))
+            {
+                case 0: drops.DropHealthBox(at); break;
+                case 1: drops.DropArmorBox(at); break;
+                case 2: drops.DropAmmoBox(at); break;
+                case 3: drops.DropMoneyBox(at); break;
+                case 4: drops.DropMoneyBagVideo(at); break;
+                default: drops.DropHealthKit(at); break;
             }
         }
 

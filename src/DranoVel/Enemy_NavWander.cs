@@ -4,7 +4,8 @@ using UnityEngine.AI;
 namespace DranoVel
 {
     /// <summary>
-    /// With no target, walks to a random point within wanderRange, and to another once there.
+    /// With no target, walks wanderRange past its stopping distance in a random direction, and on
+    /// once there.
     /// </summary>
     public class Enemy_NavWander : Enemy_NavPart
     {
@@ -14,9 +15,11 @@ namespace DranoVel
         {
             if (enemyMaster.myTarget != null || enemyMaster.isOnRoute || enemyMaster.isNavPaused || !myNavMeshAgent.enabled)
                 return;
-            Vector2 step = Random.insideUnitCircle * wanderRange;
+            // The point lies past the stopping distance (the attack range), or the agent would count
+            // itself there already.
+            Vector3 step = Quaternion.Euler(0, Random.Range(0f, 360f), 0) * Vector3.forward * (myNavMeshAgent.stoppingDistance + wanderRange);
             NavMeshHit hit;
-            if (NavMesh.SamplePosition(transform.position + new Vector3(step.x, 0, step.y), out hit, wanderRange, NavMesh.AllAreas))
+            if (NavMesh.SamplePosition(transform.position + step, out hit, wanderRange, NavMesh.AllAreas))
             {
                 myNavMeshAgent.SetDestination(hit.position);
                 enemyMaster.isOnRoute = true;

@@ -106,6 +106,16 @@ public class BotTests : MatchTest
 	}
 
 	[Fact]
+	public void ABotWithNoEnemyInSightWandersOffToFindOne()
+	{
+		JoinMatch();
+		PlayerAway();
+		Mob bot = Bot(1, 0, new Vector3(7, 0, 7));
+		Do("wait 4");
+		Assert.True(Vector3.Distance(new Vector3(7, 0, 7), bot.transform.position) > 5f);
+	}
+
+	[Fact]
 	public void AKilledBotIsCountedLosesItsHitBoxesAndRespawnsAtATeamPointWithProtection()
 	{
 		JoinMatch();
@@ -124,7 +134,7 @@ public class BotTests : MatchTest
 
 		Do("wait 3.2");
 		Assert.Equal(100, bot.GetComponent<Enemy_Health>().enemyHealth);
-		Assert.Contains(RoomController.Static.teamASpawnPoints, p => Vector3.Distance(p.position, bot.transform.position) < 0.01f);
+		Assert.Contains(RoomController.Static.teamASpawnPoints, p => Vector3.Distance(p.position, bot.transform.position) < 1f); // (a step or two of wandering since)
 		Assert.True(bot.GetComponent<Enemy_Attack>().enabled);
 		Assert.False(hitBox.enabled);
 		Do("wait 2.8");

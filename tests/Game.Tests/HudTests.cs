@@ -3,18 +3,10 @@ using DranoVel;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
-using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 public class HudTests : MatchTest
 {
 	static NGUI_Control Hud { get { return NGUI_Control.Static; } }
-
-	static void SetRoom(string key, object value)
-	{
-		Hashtable h = new Hashtable();
-		h[key] = value;
-		PhotonNetwork.room.SetCustomProperties(h);
-	}
 
 	// Runs the round's clock to its end with the given score.
 	void EndRound(int scoreA, int scoreB)
@@ -195,8 +187,9 @@ public class HudTests : MatchTest
 	}
 
 	[Fact]
-	public void AFinishedRoundPaysTheRewardTableAndTheReplayStartsTheNextRound()
+	public void AFinishedRoundPaysTheRewardTableAndItsXpAndTheReplayStartsTheNextRound()
 	{
+		PlayerPrefs.SetFloat("PlayerXP", 50);
 		JoinMatch();
 		PlayerNetwork player = Rc.ourPlayer;
 		Mob bot = Bot(GameSettings.ourTeam == 1 ? 2 : 1, 3, player.transform.position + player.transform.forward * 12f);
@@ -205,13 +198,35 @@ public class HudTests : MatchTest
 		Assert.Equal(1, RewardSystem.Static.killSayisi);
 		int coins = PlayerPrefs.GetInt("TotalCoin");
 		EndRound(GameSettings.ourTeam == 1 ? 5 : 0, GameSettings.ourTeam == 1 ? 0 : 5);
+		Assert.True(Shown(GameSettings.ourTeam == 1 ? Hud.mvp_A : Hud.mvp_B));
 		Do("wait 20");
 		int paid = PlayerPrefs.GetInt("TotalCoin");
-		Assert.True(paid > coins);
+		Assert.Equal(paid - coins, int.Parse(Hud.toplamRewardText.text));
+		Assert.Equal("+20 经验", Hud.toplamXPText.text);
+		// 50 + 20 XP pass level 1's 60 (20 a level + 40): level 2 with 10 left over.
+		Assert.Equal(2, PlayerPrefs.GetInt("PlayerLVL"));
+		Assert.Equal(10f, PlayerPrefs.GetFloat("PlayerXP"));
 		Assert.Equal(0, Rc.currentGameStatus);
 		Assert.InRange(Rc.currentRoundTime, 200f, 270f);
 		Do("click NGUI_Control.GetDoubleVideo", "wait 3");
 		Assert.True(PlayerPrefs.GetInt("TotalCoin") > paid);
+	}
+
+	[Theory]
+	[InlineData(0, 1, true, 0, 2)]
+	[InlineData(0, 3, true, 1, 1)]
+	[InlineData(4, 0, false, 3, 4)]
+	[InlineData(1, 0, false, 0, 0)]
+	public void ARankedWinAddsAStarAndALossTakesOne(int type, int stars, bool win, int newType, int newStars)
+	{
+		PlayerPrefs.SetInt("RankType", type);
+		PlayerPrefs.SetInt("RankStar", stars);
+		JoinMatch();
+		bool teamA = GameSettings.ourTeam == 1;
+		EndRound(teamA == win ? 5 : 0, teamA == win ? 0 : 5);
+		Do("wait 6");
+		Assert.Equal(newType, PlayerPrefs.GetInt("RankType"));
+		Assert.Equal(newStars, PlayerPrefs.GetInt("RankStar"));
 	}
 
 	[Fact]

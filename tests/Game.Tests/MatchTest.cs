@@ -6,6 +6,13 @@ public abstract class MatchTest : MenuTest
 {
 	protected static RoomController Rc { get { return RoomController.Static; } }
 
+	protected static void SetRoom(string key, object value)
+	{
+		ExitGames.Client.Photon.Hashtable h = new ExitGames.Client.Photon.Hashtable();
+		h[key] = value;
+		PhotonNetwork.room.SetCustomProperties(h);
+	}
+
 	/// <summary>Quick play into a TDM room; the scoreboard picks a team and spawns the player.
 	/// Unless asked for, the room is marked as having its bots, so only the test's own come.</summary>
 	protected void JoinMatch(bool bots = false)

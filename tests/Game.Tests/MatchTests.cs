@@ -1,17 +1,9 @@
 using DranoVel;
 using UnityEngine;
 using Xunit;
-using Hashtable = ExitGames.Client.Photon.Hashtable;
 
 public class MatchTests : MatchTest
 {
-	static void SetRoom(string key, object value)
-	{
-		Hashtable h = new Hashtable();
-		h[key] = value;
-		PhotonNetwork.room.SetCustomProperties(h);
-	}
-
 	[Fact]
 	public void TheMatchStartsTheRoundClockAndThePlayerSpawnsOnItsTeamAfterTheWait()
 	{
