@@ -166,10 +166,10 @@ public static class MatchScenes
 
 	public const int CheckpointGap = 40;
 
-	/// <summary>The campaign (and tutorial) map, along +z: checkpoints 0-2 (0 the start) each
-	/// with a spawner of the level's waves ahead of it, the end point after the last, the pooled
-	/// enemies waiting inactive, the pickups they drop, a gun on the floor by the start; in the
-	/// campaign a monster roams near its "Player".</summary>
+	/// <summary>The campaign (and tutorial) map, along +z: checkpoints 0-2 (0 the start, spinning
+	/// flags) each with a spawner of the level's waves ahead of it, the end point (a scrolling
+	/// texture) after the last, the pooled enemies waiting inactive, the pickups they drop, a gun
+	/// on the floor by the start; in the campaign a monster roams near its "Player".</summary>
 	static void Campaign(bool roamer)
 	{
 		Add<SingleplayerModeScript>("SingleplayerMode", null);
@@ -185,8 +185,13 @@ public static class MatchScenes
 		for (int i = 0; i <= 3; i++)
 		{
 			Checkpoint point = Trigger<Checkpoint>(i < 3 ? "Checkpoint" + i : "EndPoint", null, new Vector3(0, 0, i * CheckpointGap));
-			Go("Flag", point.transform);
-			if (i == 3) { point.endGamePoint = true; break; }
+			Go("Flag", point.transform).AddComponent<ParticleFX03.Rotating>().rotationSpeed = new Vector3(0, 90, 0);
+			if (i == 3)
+			{
+				point.endGamePoint = true;
+				point.gameObject.AddComponent<TextureOffset>()._material = new Material();
+				break;
+			}
 			point.checkpointID = i;
 			checkpoints.checkpoints[i] = point.transform;
 			spawners.spawners[i] = Go("Spawner" + i, spawners.transform, false);

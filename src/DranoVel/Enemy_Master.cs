@@ -54,7 +54,13 @@ namespace DranoVel
         }
 
         public void CallEventEnemyDie() { if (EventEnemyDie != null) EventEnemyDie(); }
-        public void CallEventEnemyAttack() { if (EventEnemyAttack != null) EventEnemyAttack(); }
+        public void CallEventEnemyAttack()
+        {
+            if (EventEnemyAttack != null) EventEnemyAttack();
+            // A pooled enemy's blow lands on its attack animation's event; there are no clips
+            // here, so it lands at once.
+            if (!networked) SendMessage("OnEnemyAttack", SendMessageOptions.DontRequireReceiver);
+        }
         public void CallEventEnemyStopMove() { if (EventEnemyStopMove != null) EventEnemyStopMove(); }
         public void CallEventEnemyReload() { if (EventEnemyReload != null) EventEnemyReload(); }
         public void CallEventEnemyReset() { if (EventEnemyReset != null) EventEnemyReset(); }

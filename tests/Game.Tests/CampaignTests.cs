@@ -42,6 +42,18 @@ public class CampaignTests : MatchTest
 	}
 
 	[Fact]
+	public void AnEnemyThatReachesThePlayerStrikesIt()
+	{
+		StartCampaign();
+		Do("wait 2");
+		PlayerNetwork player = Rc.ourPlayer;
+		float before = player.lb_health + player.armor;
+		Assert.Single(Enemies()).GetComponent<UnityEngine.AI.NavMeshAgent>().Warp(player.transform.position + new Vector3(0, 0, 1.5f));
+		Do("wait 3");
+		Assert.True(player.lb_health + player.armor < before);
+	}
+
+	[Fact]
 	public void TheMoneyBagAndTheHealthKitPayOutByVideo()
 	{
 		StartCampaign();
