@@ -80,8 +80,10 @@ public static class Commands
 	}
 
 	// "Component.Method arg..." calls the public method, as an NGUI button's On Click does.
+	// "X Z" on the map, or where the named object stands.
 	static Vector3 Point(string[] words)
 	{
+		if (words.Length == 2) return GameObject.Find(words[1]).transform.position;
 		return new Vector3(float.Parse(words[1], CultureInfo.InvariantCulture), 0, float.Parse(words[2], CultureInfo.InvariantCulture));
 	}
 
