@@ -54,7 +54,7 @@ public class CampaignTests : MatchTest
 	}
 
 	[Fact]
-	public void TheMoneyBagAndTheHealthKitPayOutByVideo()
+	public void TheMoneyBagAndTheHealthKitPayOutByVideoAndADroppedBoxIsPickedUp()
 	{
 		StartCampaign();
 		PlayerNetwork player = Rc.ourPlayer;
@@ -70,6 +70,11 @@ public class CampaignTests : MatchTest
 		Do("wait 0.2", "click NGUI_Control.HealthVideoIzle", "wait 3");
 		Assert.True(player.lb_health > 300);
 		Assert.False(ProbsPoolManager.Instance.healthKit.activeSelf);
+		player.lb_health = 300;
+		ProbsPoolManager.Instance.DropHealthBox(player.transform.position);
+		Do("wait 0.5");
+		Assert.Equal(550f, player.lb_health);
+		Assert.False(ProbsPoolManager.Instance.healtBoxs[0].activeSelf);
 	}
 
 	[Fact]
