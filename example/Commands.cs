@@ -79,7 +79,6 @@ public static class Commands
 		return type != null && type.IsAbstract && type.IsSealed ? type : (object)Live(name);
 	}
 
-	// "Component.Method arg..." calls the public method, as an NGUI button's On Click does.
 	// "X Z" on the map, or where the named object stands.
 	static Vector3 Point(string[] words)
 	{
@@ -103,6 +102,7 @@ public static class Commands
 		FrameLoop.Step();
 	}
 
+	// "Component.Method arg..." calls the public method, as an NGUI button's On Click does.
 	static void Click(string[] words)
 	{
 		string[] parts = words[0].Split('.');

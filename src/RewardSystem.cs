@@ -10,7 +10,7 @@ public class RewardSystem : MonoBehaviour {
 	public static RewardSystem Static;
 
 	public float multiKillTime = 4f;
-	public int killXp = 20;
+	const int KillXp = 20;
 	public int killSayisi;
 	public int doubleSayisi;
 	public int tripleSayisi;
@@ -30,8 +30,8 @@ public class RewardSystem : MonoBehaviour {
 		killSayisi++;
 		Artir("Kill");
 		// The XP the result screen shows and its bar adds.
-		NGUI_Control.toplananXp += killXp;
-		PlayerPrefs.SetInt("ToplananEXP", PlayerPrefs.GetInt("ToplananEXP", 0) + killXp);
+		NGUI_Control.toplananXp += KillXp;
+		PlayerPrefs.SetInt("ToplananEXP", PlayerPrefs.GetInt("ToplananEXP", 0) + KillXp);
 		seri = Time.time - lastKill <= multiKillTime ? seri + 1 : 1;
 		lastKill = Time.time;
 		if (seri == 2) { doubleSayisi++; Artir("killDouble_Count"); }

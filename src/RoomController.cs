@@ -153,11 +153,10 @@ public class RoomController : Photon.MonoBehaviour {
 		object kills = PhotonNetwork.player.CustomProperties["Kills"];
 		int best = kills == null ? 0 : (int)kills, mvpTeam = best > 0 ? ourTeam : 0;
 		foreach (PlayerNetworkInfo info in FindObjectsOfType<PlayerNetworkInfo>())
-			if (info.playerID >= 500000 && GetAIKillCount(info.playerID) > best)
-			{
-				best = GetAIKillCount(info.playerID);
-				mvpTeam = info.teamID;
-			}
+		{
+			int botKills = info.playerID >= 500000 ? GetAIKillCount(info.playerID) : 0;
+			if (botKills > best) { best = botKills; mvpTeam = info.teamID; }
+		}
 		if (NGUI_Control.Static != null)
 			NGUI_Control.Static.MVP(mvpTeam);
 	}
