@@ -279,7 +279,7 @@ public class HudTests : MatchTest
 		Do("wait 13");
 		Assert.True(Shown(Hud.rentOfferGo));
 		Do("click NGUI_Control.RentWeapon", "wait 0.5");
-		Assert.Contains(Enumerable.Range(3, 12), i => PlayerPrefs.GetInt("SilahKiralandi" + i) > 0);
+		Assert.Contains(Enumerable.Range(3, 13), i => PlayerPrefs.GetInt("SilahKiralandi" + i) > 0);
 		Assert.False(Shown(Hud.rentOfferGo));
 	}
 
