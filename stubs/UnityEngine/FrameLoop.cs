@@ -67,6 +67,7 @@ namespace UnityEngine
 			Physics.ResetState();
 			SceneManagement.SceneManager.ResetState();
 			PhotonNetwork.ResetState();
+			Facebook.Unity.AccessToken.CurrentAccessToken = Facebook.Unity.AccessToken.FromSetting();
 			Application.quitRequested = false;
 		}
 

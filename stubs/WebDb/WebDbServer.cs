@@ -2,7 +2,7 @@
 // each action ObnozoDataBase posts (AddMoney, GetPlayerScore, GetScores, CheckGift, GiftReset,
 // CheckCheat, CheatKabul, AddScore) and answers in the format the game parses. Players are kept
 // in memory and, when a data file is given, in that JSON file, where the backend's owner sets
-// gift counts and cheat flags.
+// gift counts and cheat flags, also while it runs.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -49,6 +49,7 @@ public class WebDbServer : IDisposable
 	readonly HttpListener listener = new HttpListener();
 	readonly Dictionary<string, PlayerRow> players = new Dictionary<string, PlayerRow>();
 	readonly string dataFile, user, password;
+	string dataText;
 	readonly object gate = new object();
 
 	public string Url { get; private set; }
@@ -58,13 +59,22 @@ public class WebDbServer : IDisposable
 		this.dataFile = dataFile;
 		this.user = user;
 		this.password = password;
-		if (dataFile != null && File.Exists(dataFile))
-			foreach (PlayerRow row in JsonSerializer.Deserialize<List<PlayerRow>>(File.ReadAllText(dataFile)))
-				players[row.username] = row;
+		Load();
 		Url = "http://127.0.0.1:" + port + "/";
 		listener.Prefixes.Add(Url);
 		listener.Start();
 		new Thread(Serve) { IsBackground = true }.Start();
+	}
+
+	/// <summary>Reads the data file when it differs from what was last read or written: the owner may
+	/// edit it (a gift, a cheat flag) while the server runs.</summary>
+	void Load()
+	{
+		if (dataFile == null || !File.Exists(dataFile) || File.ReadAllText(dataFile) == dataText) return;
+		dataText = File.ReadAllText(dataFile);
+		players.Clear();
+		foreach (PlayerRow row in JsonSerializer.Deserialize<List<PlayerRow>>(dataText))
+			players[row.username] = row;
 	}
 
 	public PlayerRow Player(string username) { lock (gate) { PlayerRow row; return players.TryGetValue(username, out row) ? row : null; } }
@@ -79,7 +89,7 @@ public class WebDbServer : IDisposable
 			catch (ObjectDisposedException) { return; }
 			string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
 			string answer;
-			lock (gate) answer = Answer(HttpUtility.ParseQueryString(body));
+			lock (gate) { Load(); answer = Answer(HttpUtility.ParseQueryString(body)); }
 			byte[] bytes = Encoding.UTF8.GetBytes(answer);
 			context.Response.ContentType = "text/plain; charset=utf-8";
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -159,7 +169,7 @@ public class WebDbServer : IDisposable
 	void Save()
 	{
 		if (dataFile == null) return;
-		File.WriteAllText(dataFile, JsonSerializer.Serialize(players.Values.ToList(), new JsonSerializerOptions { WriteIndented = true }));
+		File.WriteAllText(dataFile, dataText = JsonSerializer.Serialize(players.Values.ToList(), new JsonSerializerOptions { WriteIndented = true }));
 	}
 
 	public void Dispose() { listener.Close(); }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Facebook.Unity;
@@ -10,6 +11,7 @@ using Xunit;
 public class OnlineTests : MenuTest
 {
 	readonly WebDbServer server;
+	readonly string data = Path.GetTempFileName();
 
 	public OnlineTests()
 	{
@@ -17,11 +19,18 @@ public class OnlineTests : MenuTest
 		probe.Start();
 		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		server = new WebDbServer(port);
+		File.Delete(data);
+		server = new WebDbServer(port, data);
 		Environment.SetEnvironmentVariable("WEBDB_URL", server.Url);
 	}
 
-	public override void Dispose() { server.Dispose(); base.Dispose(); }
+	public override void Dispose()
+	{
+		server.Dispose();
+		File.Delete(data);
+		Environment.SetEnvironmentVariable("FACEBOOK_USER_ID", null);
+		base.Dispose();
+	}
 
 	void Store(string username, string name, int score, int country = 0, int level = 1, string extra = "")
 	{
@@ -33,10 +42,12 @@ public class OnlineTests : MenuTest
 		server.Answer(form);
 	}
 
-	// A player signed in on this device before, who has had the sign-in reward.
+	// A player signed in on this device before, who has had the sign-in reward: the run's setting
+	// names them at the game's start.
 	void SignIn(string id)
 	{
-		FB.LogInForTest(id);
+		Environment.SetEnvironmentVariable("FACEBOOK_USER_ID", id);
+		FrameLoop.Reset();
 		PlayerPrefs.SetInt("FacebookReward", 1);
 	}
 
@@ -73,7 +84,7 @@ public class OnlineTests : MenuTest
 		Do("click ObnozoDataBase.UpdateDatabase", "wait 1.5");
 		Assert.Null(server.Player(""));
 
-		SignIn("fb-7");
+		FB.LogInForTest("fb-7");
 		PlayerPrefs.SetInt("Win_Stat", 4);
 		Do("click ConnectMenu.SilahSecimEkraninaGit", "click SilahSecim.Mac10", "click SilahSecim.UpgradeEkraniAc", "click SilahSecim.VideoIzle_Chance", "click SilahSecim.Upgrade", "wait 3");
 		PlayerRow row = server.Player("fb-7");
@@ -140,7 +151,7 @@ public class OnlineTests : MenuTest
 	public void ADeveloperGiftShowsItsButtonAndPaysOnce()
 	{
 		Store("fb-11", "Mert", 100);
-		server.Player("fb-11").gift = 500;
+		File.WriteAllText(data, File.ReadAllText(data).Replace("\"gift\": 0", "\"gift\": 500"));     // the owner, while WebDb runs
 		SignIn("fb-11");
 		StartMenu();
 		FrameLoop.Run(2f);
