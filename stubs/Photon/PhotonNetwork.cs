@@ -2,7 +2,7 @@
 // rooms work as in PUN; rooms made while connected go into an in-process lobby that GetRoomList
 // returns, where the host or a test can also put another player's room (PhotonStandIn.AddRoom).
 // Callbacks reach every live MonoBehaviour by name, one frame later, and wait while
-// isMessageQueueRunning is false.
+// isMessageQueueRunning is false. The client is in one room at a time.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -172,7 +172,7 @@ public static class PhotonNetwork
 	public static bool CreateRoom(string roomName) { return CreateRoom(roomName, new RoomOptions(), TypedLobby.Default); }
 	public static bool CreateRoom(string roomName, RoomOptions options, TypedLobby typedLobby)
 	{
-		if (!connected) { Debug.LogError("CreateRoom failed. Client is not on Master Server or not yet ready to call operations."); return false; }
+		if (!OnMasterServer("CreateRoom")) return false;
 		Server(() =>
 		{
 			if (!offline && lobby.Any(r => r.Name == roomName)) { Callback("OnPhotonCreateGameFailed", new object[] { (short)32766, "A game with the specified id already exist." }); return; }
@@ -183,14 +183,14 @@ public static class PhotonNetwork
 
 	public static bool JoinRoom(string roomName)
 	{
-		if (!connected) { Debug.LogError("JoinRoom failed. Client is not on Master Server or not yet ready to call operations."); return false; }
+		if (!OnMasterServer("JoinRoom")) return false;
 		Server(() => Join(lobby.FirstOrDefault(r => r.Name == roomName)));
 		return true;
 	}
 
 	public static bool JoinOrCreateRoom(string roomName, RoomOptions options, TypedLobby typedLobby)
 	{
-		if (!connected) { Debug.LogError("JoinOrCreateRoom failed. Client is not on Master Server or not yet ready to call operations."); return false; }
+		if (!OnMasterServer("JoinOrCreateRoom")) return false;
 		Server(() =>
 		{
 			Room existing = offline ? null : lobby.FirstOrDefault(r => r.Name == roomName);
@@ -211,6 +211,16 @@ public static class PhotonNetwork
 			Callback("OnLeftRoom");
 		});
 		return true;
+	}
+
+	/// <summary>Matchmaking is done on the master server: connected, and neither in a room nor
+	/// entering one (a join or create still waiting for the server's answer).</summary>
+	static bool OnMasterServer(string operation)
+	{
+		if (!connected) Debug.LogError(operation + " failed. Client is not on Master Server or not yet ready to call operations.");
+		else if (room != null || serverActions.Count > 0) Debug.LogError(operation + " failed. Client is in a room or entering one (must be on Master Server for matchmaking).");
+		else return true;
+		return false;
 	}
 
 	static Room NewRoom(string name, RoomOptions o)

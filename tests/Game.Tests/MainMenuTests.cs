@@ -133,16 +133,20 @@ public class MainMenuTests : MenuTest
 	}
 
 	[Fact]
-	public void QuickPlayCreatesATdmRoomWithoutKillLimitWhenNoneMatches()
+	public void QuickPlayCreatesOneTdmRoomWithoutKillLimitWhenNoneMatches()
 	{
 		StartMenu();
 		Room("Other1", "Dust Town", "FFA");
+		Room("Other2", "Harbor", "FFA");
+		Room("Other3", "Dust Town", "TDM");
 		Do("click ConnectMenu.GameSelectEkraniAc", "toggle ConnectMenu.quickMapsTM[1]", "wait 0.3", "click ConnectMenu.QuickJoinTDM");
 		UntilMapLoaded();
 		Assert.StartsWith("Room ", PhotonNetwork.room.Name);
 		Assert.Equal("Ice Town", PhotonNetwork.room.CustomProperties["MapName"]);
 		Assert.Equal("TDM", PhotonNetwork.room.CustomProperties["GameMode"]);
 		Assert.False(PhotonNetwork.room.CustomProperties.ContainsKey("KillLimit"));
+		Do("wait 1", "click NGUI_Control.LeaveRoom", "wait 1");
+		Assert.Equal(new[] { "Other1", "Other2", "Other3" }, PhotonNetwork.GetRoomList().Select(r => r.Name));
 	}
 
 	[Fact]
