@@ -44,6 +44,7 @@ public static class MenuScene
 		managers.gameObject.AddComponent<IntegrationTimedRewards>();
 		managers.gameObject.AddComponent<QuestController>();
 		managers.gameObject.AddComponent<GPS_AKI>();
+		managers.gameObject.AddComponent<RankCounter>();
 		ObnozoDataBase db = managers.gameObject.AddComponent<ObnozoDataBase>();
 		db.PHP_path = Environment.GetEnvironmentVariable("WEBDB_URL") ?? "http://127.0.0.1:8080/";
 		Add<AdmobManager>("AdmobManager", null);

@@ -61,12 +61,12 @@ public static class ObnoZoPlayerPrefs00 {
 	
 	public static float GetFloat(string key)
 	{
-		return PlayerPrefs.GetFloat(key);
+		return GetFloat(key, 0f);
 	}
 	
 	public static float GetFloat(string key, float defaultValue, bool isDecrypt=true)
 	{
-		return PlayerPrefs.GetFloat(key, defaultValue);
+		return float.Parse(GetString(key, System.Convert.ToString(defaultValue)));
 	}
 	
 	

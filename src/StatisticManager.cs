@@ -15,6 +15,11 @@ public class StatisticManager : MonoBehaviour {
 		Static = this;
 	}
 
+	void Start()
+	{
+		playerNameUI.text = playerNameUIStats.text = PlayerPrefs.GetString("PlayerName", "");
+	}
+
 	public int GetKillCount() { return PlayerPrefs.GetInt("Kill_Stat", 0); }
 	public void SetKillCount(int value) { PlayerPrefs.SetInt("Kill_Stat", value); }
 	public int GetDeathCount() { return PlayerPrefs.GetInt("Death_Stat", 0); }

@@ -6,7 +6,7 @@ using Xunit;
 public class FirstFilesTests : EngineTest
 {
 	[Fact]
-	public void SecurePrefsRefuseATamperedIntAndKeepStrings()
+	public void SecurePrefsRefuseATamperedIntAndKeepStringsAndFloats()
 	{
 		ObnoZoPlayerPrefs00.SetInt("TotalCoin", 100);
 		ObnoZoPlayerPrefs00.SetInt("TotalCoin", 150);
@@ -20,6 +20,9 @@ public class FirstFilesTests : EngineTest
 		ObnoZoPlayerPrefs00.SetString("PlayerName", "Ayse");
 		Assert.Equal("Ayse", ObnoZoPlayerPrefs00.GetString("PlayerName"));
 		Assert.Equal("x", ObnoZoPlayerPrefs00.GetString("Missing", "x"));
+
+		ObnoZoPlayerPrefs00.SetFloat("Sensitivity", 1.5f);
+		Assert.Equal(1.5f, ObnoZoPlayerPrefs00.GetFloat("Sensitivity"));
 	}
 
 	[Fact]

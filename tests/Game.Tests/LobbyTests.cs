@@ -92,6 +92,19 @@ public class LobbyTests : MenuTest
 	}
 
 	[Fact]
+	public void TheRankPrizeHintShowsInItsTurnOnceRankStarsPassFifty()
+	{
+		PlayerPrefs.SetInt("weaponTutor", 1);
+		StartMenu();
+		Assert.False(Shown(Live<UI_Tutorial>().rankPrizeIdentificator[0]));
+		PlayerPrefs.SetInt("RankType", 6);
+		PlayerPrefs.SetInt("RankStar", 2);
+		FrameLoop.Reset();          // the next start of the game
+		StartMenu();
+		Assert.True(Shown(Live<UI_Tutorial>().rankPrizeIdentificator[0]));
+	}
+
+	[Fact]
 	public void TutorialHintsShowOneAtATimeInOrderAndStayDone()
 	{
 		PlayerPrefs.SetInt("TotalCoin", 600);

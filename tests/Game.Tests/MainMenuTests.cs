@@ -24,6 +24,7 @@ public class MainMenuTests : MenuTest
 	public void EnteringANameSavesItAndAnEmptyOneGetsAGeneratedName()
 	{
 		StartMenu();
+		Assert.Equal(new[] { "Tester", "Tester" }, new[] { StatisticManager.Static.playerNameUI.text, StatisticManager.Static.playerNameUIStats.text });
 		Do("click ConnectMenu.IsilGirEkraniAc", "type ConnectMenu.inputLabel Ayse", "click ConnectMenu.EnterName");
 		Assert.Equal("Ayse", PlayerPrefs.GetString("PlayerName"));
 		Assert.Equal("Ayse", StatisticManager.Static.playerNameUI.text);
