@@ -161,10 +161,11 @@ public class RoomController : Photon.MonoBehaviour {
 			NGUI_Control.Static.MVP(mvpTeam);
 	}
 
-	/// <summary>The replay after a finished round: a new round, scores from zero, the bots fight
-	/// again.</summary>
+	/// <summary>The replay after a finished round: a new round, scores from zero, its reward not
+	/// yet paid, the bots fight again.</summary>
 	public void BotPlay()
 	{
+		NGUI_Control.coinVerdi = false;
 		if (PhotonNetwork.isMasterClient)
 		{
 			Hashtable round = new Hashtable();

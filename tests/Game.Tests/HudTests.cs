@@ -210,6 +210,11 @@ public class HudTests : MatchTest
 		Assert.InRange(Rc.currentRoundTime, 200f, 270f);
 		Do("click NGUI_Control.GetDoubleVideo", "wait 3");
 		Assert.True(PlayerPrefs.GetInt("TotalCoin") > paid);
+		// The replayed round pays its own reward: at least the win's 100.
+		paid = PlayerPrefs.GetInt("TotalCoin");
+		EndRound(GameSettings.ourTeam == 1 ? 5 : 0, GameSettings.ourTeam == 1 ? 0 : 5);
+		Do("wait 4");
+		Assert.True(PlayerPrefs.GetInt("TotalCoin") >= paid + 100);
 	}
 
 	[Theory]
