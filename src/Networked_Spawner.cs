@@ -205,10 +205,12 @@ else //ONLINE MOBU YARATMA TEAMB
 	}
 
     /// <summary>
-    /// Makes the ghost-mode (VS) opponent: 0 on team A, 1 on team B.
+    /// Makes the ghost-mode (VS) opponent: 0 on team A, 1 on team B; in other modes nothing.
     /// </summary>
     public void RakipOlustur(int team)
     {
+        if (!ghostMode)
+            return;
         ghostTeamID = team;
         teamAplayersCurrent = new GameObject[3];
         teamBplayersCurrent = new GameObject[3];

@@ -173,6 +173,7 @@ public class HudTests : MatchTest
 		int other = GameSettings.ourTeam == 1 ? 2 : 1;
 		Do("click NGUI_Control." + (other == 1 ? "TeamA" : "TeamB"), "wait 2.2");
 		Assert.Equal(other, Rc.ourPlayer.GetComponent<PlayerNetworkInfo>().teamID);
+		Assert.Equal(6, Object.FindObjectsOfType<Mob>().Length);
 	}
 
 	[Fact]
