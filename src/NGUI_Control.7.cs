@@ -341,6 +341,8 @@ public partial class NGUI_Control : MonoBehaviour
     /// </summary>
     IEnumerator QuestUpdate()
     {
+        // The popup shows for a quest completed during the match, not for one complete at its start.
+        bool tamamGoster = questTitleBelirle;
         if (!questTitleBelirle)
         {
             QuestController.instance.QuestTypeReset();
@@ -355,6 +357,8 @@ public partial class NGUI_Control : MonoBehaviour
         questSliderValue_0 = (float)QuestController.instance.currentInt0 / (float)QuestController.instance.goalInt0;
         if (questSliderValue_0 >= 1f)
         {
+            if (tamamGoster && questLabelSlider_0.text != "完成！")
+                StartCoroutine(QuestTamamlandi());
             questLabelSlider_0.text = "完成！";
         }
         else
@@ -367,6 +371,8 @@ public partial class NGUI_Control : MonoBehaviour
         questSliderValue_1 = (float)QuestController.instance.currentInt1 / (float)QuestController.instance.goalInt1;
         if (questSliderValue_1 >= 1f)
         {
+            if (tamamGoster && questLabelSlider_1.text != "完成！")
+                StartCoroutine(QuestTamamlandi());
             questLabelSlider_1.text = "完成！";
         }
         else
@@ -378,6 +384,8 @@ public partial class NGUI_Control : MonoBehaviour
         questSliderValue_2 = (float)QuestController.instance.currentInt2 / (float)QuestController.instance.goalInt2;
         if (questSliderValue_2 >= 1f)
         {
+            if (tamamGoster && questLabelSlider_2.text != "完成！")
+                StartCoroutine(QuestTamamlandi());
             questLabelSlider_2.text = "完成！";
         }
         else

@@ -246,6 +246,11 @@ public class HudTests : MatchTest
 		Do("wait 1.5");
 		Assert.Equal("消灭 10 敌人 !", Hud.questLabelTitle_0.text);
 		Assert.Equal("4/10", Hud.questLabelSlider_0.text);
+		PlayerPrefs.SetInt("Kill", 10);
+		Do("wait 1.2");
+		Assert.True(Shown(Hud.questCompletedGO));
+		Do("wait 3");
+		Assert.False(Shown(Hud.questCompletedGO));
 	}
 
 	[Fact]
