@@ -384,11 +384,12 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows only the kill-cam gun model whose index equals gunID and sets the matching name. An
+	/// Shows the kill-cam panel with only the gun model whose index equals gunID and its name. An
 	/// out-of-range gunID hides every model and leaves the name text unchanged.
 	/// </summary>
 	public void KillCam_Order(int gunID)
 	{
+		this.killCamGO.SetActive(true);
 		for (int i = 0; i < this.killCamGuns.Length; i++)
 		{
 			if (gunID == i)

@@ -147,6 +147,7 @@ public class HudTests : MatchTest
 		Assert.Equal("Bot3", Hud.combotext.text);
 
 		player.DamageAI(new float[] { 2000, 0 }, 500003, player.transform.position + player.transform.right * 5);
+		Assert.True(Shown(Hud.killCamGO));
 		Assert.True(Hud.killCamGuns[5 + 4].activeSelf);
 		Assert.Equal(MenuScene.GunNames[9], Hud.gunName.text);
 	}
