@@ -193,6 +193,7 @@ public static class Commands
 			if (c is UIToggle && ((UIToggle)c).value) state += " [x]";
 			if (c is UISprite && ((UISprite)c).spriteName != "") state += " [sprite " + ((UISprite)c).spriteName + "]";
 		}
+		if (t.CompareTag("Player")) state += " [height " + t.position.y.ToString("0.00", CultureInfo.InvariantCulture) + "]";
 		output.WriteLine(indent + t.gameObject.name + state + (text == null ? "" : ": \"" + text + "\""));
 		foreach (Transform child in t) Show(child, indent + "  ", output);
 	}

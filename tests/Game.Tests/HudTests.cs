@@ -61,8 +61,14 @@ public class HudTests : MatchTest
 		Assert.Equal(30, gun.wSettings.bulletsPerClip);
 		Do("click NGUI_Control.ChangeWeapon");
 		Assert.NotSame(gun, Rc.ourPlayer.playerWeapons.currentSelectedWeapon);
-		Do("click NGUI_Control.Jump", "click NGUI_Control.Aim");
-		Assert.True(GameSettings.mobileJumping && GameSettings.mobileAiming);
+		float ground = Rc.ourPlayer.transform.position.y;
+		Do("click NGUI_Control.Jump", "wait 0.3");
+		Assert.True(Rc.ourPlayer.transform.position.y > ground + 1f);
+		Do("wait 1.5", "click NGUI_Control.Aim");
+		Assert.Equal(ground, Rc.ourPlayer.transform.position.y);
+		Assert.True(Shown(Hud.sniperScope));
+		Do("click NGUI_Control.AimKapat");
+		Assert.False(Shown(Hud.sniperScope));
 	}
 
 	[Fact]
