@@ -67,7 +67,7 @@ public static class HudScene
 		hud.gunNames = (string[])MenuScene.GunNames.Clone();
 		hud.killCamGuns = Gos("killCamGun", weapons, t, false);
 		hud.gunsInventory = Gos("inventoryGun", weapons - 5, t, false);
-		hud.gunsToggles = Many<UIToggle>("inventoryToggle", weapons - 5, t);
+		hud.gunsToggles = MenuScene.Toggles("inventoryToggle", weapons - 5, 15, t);
 		hud.weaponIconsForRent = Gos("rentIcon", 12, t, false);
 		hud.mainGuns = Gos("mainGun", weapons - 5, t, false);
 		hud.secondaryGuns = Gos("secondaryGun", 5, t, false);

@@ -237,7 +237,7 @@ public static class MenuScene
 		return s;
 	}
 
-	static UIToggle[] Toggles(string name, int count, int group, Transform parent)
+	public static UIToggle[] Toggles(string name, int count, int group, Transform parent)
 	{
 		UIToggle[] toggles = Many<UIToggle>(name, count, parent);
 		foreach (UIToggle toggle in toggles) toggle.group = group;

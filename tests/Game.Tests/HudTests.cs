@@ -287,6 +287,8 @@ public class HudTests : MatchTest
 		Do("click NGUI_Control.SelectWeaponOnInventory");
 		Assert.Equal(7, PlayerPrefs.GetInt("AnaSilah"));
 		Assert.Equal(7, Rc.bm.selectedPrimary);
+		Do("toggle NGUI_Control.gunsToggles[0]", "click NGUI_Control.SelectWeaponOnInventory");
+		Assert.Equal(0, PlayerPrefs.GetInt("AnaSilah"));
 	}
 
 	[Fact]
