@@ -893,6 +893,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	public void FireTutorBaslat()
 	{
 		this.fireTutorEnded = false;
+		this.tutor = true;
 		this.fireTutorInfo.SetActive(true);
 		base.StartCoroutine(this.FireTutorBitir());
 	}
@@ -990,6 +991,8 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	private IEnumerator TutorEnd()
 	{
 		yield return new WaitForSeconds(1f);
+		// A step ended by the player's press and by its own timer gets here twice; the end runs once.
+		if (!this.tutor) yield break;
 		PlayerPrefs.SetInt("TutorCompleted", 1);
 		BannerConnect.Static.TutorialCompleted();
 		this.tutor = false;

@@ -193,7 +193,8 @@ public class CampaignTests : MatchTest
 		Assert.True(Shown(Hud.changeTutorInfo));
 		Do("click NGUI_Control.ChangeWeapon", "wait 3.2");
 		Assert.True(Shown(Hud.healthTutorInfo));
-		Do("click NGUI_Control.CanVer", "wait 4.2");
+		// Pressed late, the step's own timer ends it too; the tutorial still ends and pays once.
+		Do("wait 2", "click NGUI_Control.CanVer", "wait 4.2");
 		Assert.False(Shown(Hud.healthTutorInfo));
 		Assert.True(Shown(Hud.tutorEndedGO));
 		Do("wait 6");
