@@ -491,13 +491,13 @@ public class Enemy_Pooling : MonoBehaviour
     }
 
     /// <summary>
-    /// Deactivates every pooled enemy of every kind, so all of them count as free again. Spawn
-    /// coroutines already waiting are not stopped. One may still activate its entry after this call
-    /// and reset it at its spawn position. Every pool listed in the switch needs its own loop here,
-    /// or its enemies stay active across a reset.
+    /// Stops the spawns under way and deactivates every pooled enemy of every kind, so all of them
+    /// count as free again. Every pool listed in the switch needs its own loop here, or its
+    /// enemies stay active across a reset.
     /// </summary>
     public void ResetEnemyPooling()
     {
+        StopAllCoroutines();
         for (int i = 0; i < skeleton0.Length; i++)
         {
             skeleton0[i].SetActive(false);

@@ -1107,6 +1107,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		{
 			this.levelHazirlandi = true;
 			this.sp_FinishScreen.SetActive(true);
+			CheckpointManager.Instance.Reset();
 			// This is integer division by the level ID. For example, 30 kills on level 2 gives 15,
 			// which yields starEfect 2. A levelID of 0 throws DivideByZeroException.
 			this.starSayiNormal = this.sp_DeadPlayerCount / SingleplayerModeScript.Instance.levelID;

@@ -155,8 +155,9 @@ public class BotTests : MatchTest
 		Assert.True(pool.skeleton0[0].activeSelf && pool.skeleton0[1].activeSelf && !pool.skeleton0[2].activeSelf);
 		Assert.True(pool.skeleton0[0].GetComponent<Enemy_Detection>().enabled);
 		Assert.True(Vector3.Distance(new Vector3(9, 0, 9), pool.skeleton0[1].transform.position) < 1f);
-		Do("click Enemy_Pooling.ResetEnemyPooling");
-		Assert.True(pool.skeleton0.All(e => !e.activeSelf));
+		pool.SpawnEnemy(new Vector3(5, 0, 5), 13);
+		Do("click Enemy_Pooling.ResetEnemyPooling", "wait 0.5");
+		Assert.True(pool.skeleton0.Concat(pool.wolf_0).All(e => !e.activeSelf));
 	}
 
 	[Fact]

@@ -132,7 +132,9 @@ public class CampaignTests : MatchTest
 		StartCampaign();
 		Hud.sp_DeadPlayerCount = 12;
 		PlayerPrefs.SetInt("ToplananEXP", 30);
-		Do("walk 0 " + 3 * MatchScenes.CheckpointGap, "wait 10");
+		Do("walk 0 " + 3 * MatchScenes.CheckpointGap, "wait 25");
+		Assert.Empty(Enemies());
+		Assert.Equal(0, PlayerPrefs.GetInt("Death_Stat"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Checkpoint"));
 		Assert.Equal("杀死 12", Hud.sp_FinishKill.text);
 		Assert.Equal("波次1 / 1", Hud.sp_FinishWavesText.text);
