@@ -88,7 +88,8 @@ public static class MatchScenes
 	public static int BotWeaponDamage(int i) { return 20 + 5 * i; }
 
 	/// <summary>An enemy body: the AI parts that Enemy_Master ties together, a hit box and three
-	/// looks. Networked bots (the match's soldiers) shoot; pooled enemies fight up close.</summary>
+	/// looks. Networked bots (the match's soldiers) shoot by ray; pooled enemies fight up close, or
+	/// (archers) shoot their bullet from a few metres.</summary>
 	static GameObject Enemy(string name, bool networked, bool ranged)
 	{
 		GameObject go = Go(name, null);
@@ -106,6 +107,17 @@ public static class MatchScenes
 		attack.attackRegularRange = ranged ? 30f : 2.5f;
 		attack.bulletEmitter = Go("BulletEmitter", go.transform).transform;
 		attack.bulletEmitter.localPosition = new Vector3(0, 1.5f, 0.8f);
+		if (ranged && !networked)
+		{
+			SphereCollider bullet = Add<SphereCollider>("Bullet", go.transform, false);
+			bullet.isTrigger = true;
+			bullet.radius = 1f;
+			bullet.gameObject.AddComponent<BulletScript>();
+			attack.bullet = bullet.gameObject;
+			attack.bulletRigidBody = bullet.gameObject.AddComponent<Rigidbody>();
+			attack.bulletForwardForce = 75f;
+			attack.attackRegularRange = 8f;
+		}
 		Enemy_Reset reset = go.AddComponent<Enemy_Reset>();
 		BoxCollider body = Add<BoxCollider>("HitBox", go.transform);
 		body.size = new Vector3(0.8f, 2f, 0.8f);
@@ -176,10 +188,11 @@ public static class MatchScenes
 		Enemy_Pooling pool = Add<Enemy_Pooling>("EnemyPool", null);
 		pool.skeleton0 = Enumerable.Range(0, PoolSize).Select(i => Pooled("Skeleton" + i, pool.transform)).ToArray();
 		pool.wolf_0 = Enumerable.Range(0, PoolSize).Select(i => Pooled("Wolf" + i, pool.transform)).ToArray();
+		pool.skeletonArcher0 = Enumerable.Range(0, PoolSize).Select(i => Pooled("Archer" + i, pool.transform, true)).ToArray();
 
 		CheckpointManager checkpoints = Add<CheckpointManager>("Checkpoints", null);
 		MonsterSpawnerManager spawners = Add<MonsterSpawnerManager>("MonsterSpawners", null);
-		spawners.enemyNumbers = new[] { 0, 13 };
+		spawners.enemyNumbers = new[] { 0, 13, 3 };
 		checkpoints.checkpoints = new Transform[3];
 		spawners.spawners = new GameObject[3];
 		for (int i = 0; i <= 3; i++)
@@ -251,9 +264,9 @@ public static class MatchScenes
 		return pickup.gameObject;
 	}
 
-	static GameObject Pooled(string name, Transform parent)
+	static GameObject Pooled(string name, Transform parent, bool ranged = false)
 	{
-		GameObject enemy = Enemy(name, false, false);
+		GameObject enemy = Enemy(name, false, ranged);
 		enemy.transform.SetParent(parent, false);
 		enemy.SetActive(false);
 		return enemy;

@@ -57,9 +57,9 @@ namespace DranoVel
         public void CallEventEnemyAttack()
         {
             if (EventEnemyAttack != null) EventEnemyAttack();
-            // A pooled enemy's blow lands on its attack animation's event; there are no clips
-            // here, so it lands at once.
-            if (!networked) SendMessage("OnEnemyAttack", SendMessageOptions.DontRequireReceiver);
+            // A pooled enemy's blow or shot comes on its attack animation's event; there are no
+            // clips here, so it comes at once.
+            if (!networked) SendMessage(GetComponent<Enemy_Attack>().rangerClass ? "Shot" : "OnEnemyAttack", SendMessageOptions.DontRequireReceiver);
         }
         public void CallEventEnemyStopMove() { if (EventEnemyStopMove != null) EventEnemyStopMove(); }
         public void CallEventEnemyReload() { if (EventEnemyReload != null) EventEnemyReload(); }

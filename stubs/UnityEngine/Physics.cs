@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics, kept small: a collider is a sphere or a box at its transform;
 // rays hit the nearest enabled collider; trigger overlaps found each frame send
-// OnTriggerEnter/OnTriggerExit.
+// OnTriggerEnter/OnTriggerExit; an awake rigidbody moves by its velocity each frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,6 +45,7 @@ namespace UnityEngine
 		public void Sleep() { sleeping = true; velocity = Vector3.zero; }
 		public void WakeUp() { sleeping = false; }
 		public void AddForce(Vector3 force) { sleeping = false; velocity += force; }
+		internal override void EngineTick() { if (!sleeping) transform.position += velocity * Time.deltaTime; }
 	}
 
 	public struct RaycastHit

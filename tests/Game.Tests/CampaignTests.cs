@@ -54,6 +54,18 @@ public class CampaignTests : MatchTest
 	}
 
 	[Fact]
+	public void AnArcherShootsThePlayerFromAfarFiftyABullet()
+	{
+		StartCampaign();
+		PlayerNetwork player = Rc.ourPlayer;
+		float before = player.lb_health + player.armor;
+		Enemy_Pooling.Instance.SpawnEnemy(player.transform.position + new Vector3(0, 0, 12), 3);
+		Do("wait 3");
+		float lost = before - player.lb_health - player.armor;
+		Assert.True(lost > 0 && lost % 50 == 0);
+	}
+
+	[Fact]
 	public void TheMoneyBagAndTheHealthKitPayOutByVideoAndADroppedBoxIsPickedUp()
 	{
 		StartCampaign();
