@@ -62,7 +62,8 @@ public static class MatchScenes
 		PlayerWeapons weapons = go.AddComponent<PlayerWeapons>();
 		go.AddComponent<PlayerNetwork>();
 		go.AddComponent<SphereCollider>();
-		BoxCollider body = Add<BoxCollider>("Body", go.transform);
+		go.AddComponent<PlayerForAI>();
+		BoxCollider body = Add<BoxCollider>("Player", go.transform);
 		body.tag = "Body";
 		body.size = new Vector3(0.8f, 2f, 0.8f);
 		body.center = new Vector3(0, 1f, 0);
@@ -181,7 +182,7 @@ public static class MatchScenes
 	/// <summary>The campaign (and tutorial) map, along +z: checkpoints 0-2 (0 the start, spinning
 	/// flags) each with a spawner of the level's waves ahead of it, the end point (a scrolling
 	/// texture) after the last, the pooled enemies waiting inactive, the pickups they drop, a gun
-	/// on the floor by the start; in the campaign a monster roams near its "Player".</summary>
+	/// on the floor by the start; in the campaign a monster roams.</summary>
 	static void Campaign(bool roamer)
 	{
 		Add<SingleplayerModeScript>("SingleplayerMode", null);
@@ -223,12 +224,8 @@ public static class MatchScenes
 		Trigger<WeaponOnTheFloor>("FloorGun", null, new Vector3(4, 0, 5)).gunID = 12;
 		if (!roamer) return;
 
-		GameObject player = Go("Player", null);
-		player.tag = "Player";
-		player.AddComponent<SphereCollider>();
-		player.AddComponent<PlayerForAI>();
-		player.transform.position = new Vector3(0, 1, 60);
 		GameObject beast = Go("Monster", null);
+		beast.transform.position = new Vector3(0, 0, 60);
 		beast.AddComponent<NavMeshAgent>();
 		beast.AddComponent<AudioSource>();
 		beast.AddComponent<Animator>();
@@ -239,7 +236,6 @@ public static class MatchScenes
 		eyes.transform.localPosition = new Vector3(0, 1.5f, 0);
 		monster.eyes = eyes.transform;
 		monster.growl = Add<AudioSource>("growl", beast.transform);
-		monster.player = player;
 		monster.regularSpeed = 2f; monster.runSpeed = 6f; monster.maxNavDistance = 10f;
 		monster.regularAnimSpeed = 1f; monster.runAnimSpeed = 1.6f;
 	}

@@ -214,6 +214,9 @@ public class RoomController : Photon.MonoBehaviour {
 		info.playerName = PhotonNetwork.player.NickName;
 		info.countryID = PlayerPrefs.GetInt("UlkeInt", 0);
 		ourPlayer = body.GetComponent<PlayerNetwork>();
+		// The campaign's monster hunts this body.
+		foreach (Monster monster in FindObjectsOfType<Monster>())
+			monster.player = body;
 		RefreshPlayerList_AI();
 		// The campaign's enemies come from that checkpoint's spawner.
 		if (CheckpointManager.Instance != null)

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.AI: a NavMeshAgent walks straight toward its destination at its
-// speed; the NavMesh is everywhere.
+// speed; the NavMesh is a floor at y 0 everywhere.
 namespace UnityEngine.AI
 {
 	public struct NavMeshHit
@@ -12,8 +12,8 @@ namespace UnityEngine.AI
 		public const int AllAreas = -1;
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
-			hit = new NavMeshHit { position = sourcePosition };
-			return true;
+			hit = new NavMeshHit { position = new Vector3(sourcePosition.x, 0f, sourcePosition.z) };
+			return Mathf.Abs(sourcePosition.y) <= maxDistance;
 		}
 	}
 

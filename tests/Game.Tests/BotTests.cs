@@ -177,14 +177,19 @@ public class BotTests : MatchTest
 	[Fact]
 	public void TheMonsterOfTheCampaignMapChasesThePlayerItSees()
 	{
+		// A checkpoint's box between its eyes and the player hides the player; the seed keeps it clear.
+		Random.InitState(1);
 		StartSinglePlayer();
+		UntilSpawned();
 		Monster monster = Live<Monster>();
-		GameObject player = GameObject.Find("Player");
+		PlayerAway();
 		Do("wait 2");
-		player.transform.position = monster.eyes.position + new Vector3(0, 0, 6);
-		Do("wait 0.1");
+		Assert.Equal(0f, monster.transform.position.y);
+		Rc.ourPlayer.transform.position = monster.transform.position + new Vector3(0, 0, 12);
+		Do("walk Monster", "wait 2");
 		Assert.Equal(6f, monster.GetComponent<UnityEngine.AI.NavMeshAgent>().speed);
 		Assert.True(monster.growl.isPlaying);
+		Assert.True(Vector3.Distance(monster.transform.position, Rc.ourPlayer.transform.position) < 3f);
 	}
 
 	[Fact]
