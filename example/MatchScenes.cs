@@ -46,11 +46,10 @@ public static class MatchScenes
 		});
 	}
 
-	public static float GunDamage(int gun) { return 25 + 2 * gun; }
-
-	/// <summary>The player's body: a hit box tagged "Body" that rays hit, a root collider on the
-	/// "Ignore Raycast" layer that pickups and bullets touch, the camera the guns fire along, and
-	/// all 21 guns of the armory (5 secondaries, 16 primaries), the equipped ones taken in hand.</summary>
+	/// <summary>The player's body: a hit box tagged "Body" that rays hit (named "Player", as the
+	/// monster's sight looks for), a root collider on the "Ignore Raycast" layer that pickups,
+	/// bullets and the monster's eyes touch, the camera the guns fire along, and all 21 guns of
+	/// the armory (5 secondaries, 16 primaries), the equipped ones taken in hand.</summary>
 	static GameObject PlayerBody()
 	{
 		GameObject go = Go("Player", null);
@@ -75,7 +74,6 @@ public static class MatchScenes
 		{
 			WeaponScript gun = Add<WeaponScript>(MenuScene.GunNames[i], camera.transform, false);
 			gun.weaponIndex = i;
-			gun.damage = GunDamage(i);
 			gun.firePoint = camera.transform;
 			gun.wSettings = new WeaponSettings { gunID = i };
 			return new WeaponSet { firstPersonWeapon = gun };

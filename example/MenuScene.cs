@@ -12,6 +12,7 @@ public static class MenuScene
 	public static readonly int[] GunLevels = { 1, 1, 4, 6, 8, 1, 1, 5, 7, 9, 10, 12, 14, 16, 18, 11, 13, 15, 17, 20, 25 };
 	public static readonly int[] GunPrices = { 0, 1500, 3000, 6000, 9000, 0, 4000, 8000, 12000, 16000, 20000, 24000, 30000, 36000, 42000,
 		22000, 28000, 34000, 40000, 50000, 60000 };
+	public static readonly int[] GunClips = { 20, 12, 13, 7, 20, 30, 30, 30, 25, 50, 25, 35, 40, 30, 30, 7, 8, 7, 8, 10, 10 };
 	public const int Levels = 50;
 
 	/// <summary>Upgrade to level j+1: coins below level 30, gold from there on.</summary>
@@ -24,7 +25,7 @@ public static class MenuScene
 		{
 			name = GunNames[i], level = GunLevels[i], rentCount = i > 5 ? 3 : 0,
 			damage = 20 + 3 * i, moveSpeed = 250 - 2 * i, fireRate = 10 - 0.3f * i, reloadTime = 1.5f + 0.05f * i,
-			capacity = 30, maxCapacity = 90,
+			capacity = GunClips[i], maxCapacity = 3 * GunClips[i],
 			upgradeDamage = Table(Levels, j => 2f + j * 0.5f), upgradeCost = Table(Levels, UpgradeCost), upgradeChance = Table(Levels, UpgradeChance),
 			speedMoveSkill = i == 5, healthRegenerationSkill = i == 9, vampireHitSkill = i == 12, criticalStrikeChanceSkill = i == 12,
 			zoomSkill = i >= 18, headHunterSkill = i == 19, armorRegenenerationSkill = i == 13, extraHeathKitSkill = i == 16,

@@ -17,9 +17,17 @@ public class WeaponScript : MonoBehaviour {
 	private float nextFire;
 	private bool reloading;
 
+	/// <summary>The gun's figures are the armory's; each upgrade level adds its damage.</summary>
 	void Start()
 	{
 		silahLevel = PlayerPrefs.GetInt("SilahSeviye" + weaponIndex, 0);
+		WeaponStats stats = NGUI_Control.Static.weaopanStats[weaponIndex];
+		damage = stats.damage;
+		for (int i = 0; i < silahLevel; i++)
+			damage += stats.upgradeDamage[i];
+		wSettings.bulletsPerClip = wSettings.clipSize = stats.capacity;
+		wSettings.reserveBullets = wSettings.maxReserve = stats.maxCapacity;
+		wSettings.fireRate = 1f / stats.fireRate;
 	}
 
 	void OnDisable()

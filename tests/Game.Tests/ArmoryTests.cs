@@ -20,7 +20,7 @@ public class ArmoryTests : MenuTest
 		Do("click SilahSecim.RiflePanel", "click SilahSecim.AK47");
 		Assert.Equal("AK47", Armory.gunName.text);
 		Assert.Equal("56", Armory.damageText.text);
-		Assert.Equal("30/90", Armory.capacityText.text);
+		Assert.Equal("40/120", Armory.capacityText.text);
 		Assert.Equal("30,000", Armory.buyPriceText.text);
 		Assert.Equal("14级", Armory.yetersizGunLvl.GetComponent<UILabel>().text);
 		Assert.True(Shown(Armory.rifleTable) && !Shown(Armory.smgTable) && Shown(Armory.rifles[2]) && !Shown(Armory.rifles[0]));

@@ -139,6 +139,8 @@ public class HudTests : MatchTest
 	[Fact]
 	public void HitsAndKillsShowTheMarkerDamageTextBannerAndKillCam()
 	{
+		// The Mac10 at level 2: 35 and the two levels' 2 and 2.5.
+		PlayerPrefs.SetInt("SilahSeviye5", 2);
 		JoinMatch();
 		PlayerNetwork player = Rc.ourPlayer;
 		Mob bot = Bot(GameSettings.ourTeam == 1 ? 2 : 1, 3, player.transform.position + player.transform.forward * 12f);
@@ -147,7 +149,7 @@ public class HudTests : MatchTest
 		bool marker = false;
 		for (int i = 0; i < 10 && !marker; i++) { marker = Shown(Hud.hittingObject); FrameLoop.Step(); }
 		Assert.True(marker);
-		Assert.Equal("" + (int)player.playerWeapons.currentSelectedWeapon.damage, Hud.hudTexts[0].text);
+		Assert.Equal("39", Hud.hudTexts[0].text);
 		Do("wait 1", "type GameSettings.mobileFiring False");
 		Assert.True(Shown(Hud.comboKillGO));
 		Assert.Equal("Bot3", Hud.combotext.text);

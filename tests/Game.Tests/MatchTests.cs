@@ -21,6 +21,7 @@ public class MatchTests : MatchTest
 		Assert.Equal(2, PhotonNetwork.player.CustomProperties["Team"]);
 		Assert.Equal(new[] { 1000, 180 }, new[] { Rc.currentHP, Rc.currentArmor });
 		Assert.Equal(12, player.playerWeapons.currentSelectedWeapon.weaponIndex);
+		Assert.Equal("40 / 120", NGUI_Control.Static.WeaponAndAmmoText.text);
 		Assert.Contains(player.gameObject, Rc.teamBPlayersAll);
 		Assert.InRange(Rc.currentRoundTime, 262f, 268f);
 		Do("wait 10");
@@ -112,7 +113,7 @@ public class MatchTests : MatchTest
 		Assert.Equal(30, gun.wSettings.bulletsPerClip);
 		Assert.Equal(90 - (30 - left), gun.wSettings.reserveBullets);
 
-		Do("type GameSettings.mobileFiring True", "wait 6", "type GameSettings.mobileFiring False");
+		Do("type GameSettings.mobileFiring True", "wait 7", "type GameSettings.mobileFiring False");
 		Assert.Equal(90 - (30 - left) - 30, gun.wSettings.reserveBullets);
 		Assert.InRange(gun.wSettings.bulletsPerClip, 15, 25);
 		gun.RefillAmmo();
@@ -130,7 +131,7 @@ public class MatchTests : MatchTest
 		PlayerNetwork player = Spawn(1);
 		WeaponScript gun = player.playerWeapons.currentSelectedWeapon;
 		gun.wSettings.reserveBullets = 10;
-		Do("type GameSettings.mobileFiring True", "wait 5.5");
+		Do("type GameSettings.mobileFiring True", "wait 6.5");
 		Assert.Equal(0, gun.wSettings.reserveBullets);
 		Do("wait 3");
 		Assert.Equal(0, gun.wSettings.bulletsPerClip);
