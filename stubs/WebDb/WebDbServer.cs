@@ -70,8 +70,10 @@ public class WebDbServer : IDisposable
 	/// edit it (a gift, a cheat flag) while the server runs.</summary>
 	void Load()
 	{
-		if (dataFile == null || !File.Exists(dataFile) || File.ReadAllText(dataFile) == dataText) return;
-		dataText = File.ReadAllText(dataFile);
+		if (dataFile == null || !File.Exists(dataFile)) return;
+		string text = File.ReadAllText(dataFile);
+		if (text == dataText) return;
+		dataText = text;
 		players.Clear();
 		foreach (PlayerRow row in JsonSerializer.Deserialize<List<PlayerRow>>(dataText))
 			players[row.username] = row;
