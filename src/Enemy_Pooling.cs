@@ -77,6 +77,10 @@ public class Enemy_Pooling : MonoBehaviour
         // minotaurs, 10-12 tortoises, 13-15 wolves, 16-19 cobras, 20-21 manticores, 22-25 bats, 26
         // BatMelee_0, 27 Cobra_Ranger. Callers pass these numbers, so renumbering breaks them. A
         // new kind needs a new case here and a new loop in ResetEnemyPooling.
+        // Wait before the entry is picked. Together with the 0.1 s below, the reset lands about
+        // 0.3 s after SpawnEnemy is called. The entry is activated in the same frame it is picked,
+        // so spawns in flight at once each take an entry of their own.
+        yield return new WaitForSeconds(0.2f);
         switch (enemyNumber)
         {
             case 0:
@@ -87,9 +91,6 @@ public class Enemy_Pooling : MonoBehaviour
                         // The position is set while the object is still inactive, so its
                         // components enable at the spawn point rather than where it was last left.
                         skeleton0[i].transform.position = pos;
-                        // Wait before activation. Together with the 0.1 s below, the reset lands
-                        // about 0.3 s after SpawnEnemy is called.
-                        yield return new WaitForSeconds(0.2f);
                         // Activation runs Enemy_Reset.OnEnable. That fetches the references
                         // EnemyReset relies on and, for networked enemies, starts the blink.
                         // EnemyReset must therefore come after SetActive. The 0.1 s wait also lets
@@ -111,7 +112,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!skeleton1[i].activeInHierarchy)
                     {
                         skeleton1[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         skeleton1[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         skeleton1[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -125,7 +125,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!skeleton2[i].activeInHierarchy)
                     {
                         skeleton2[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         skeleton2[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         skeleton2[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -139,7 +138,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!skeletonArcher0[i].activeInHierarchy)
                     {
                         skeletonArcher0[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         skeletonArcher0[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         skeletonArcher0[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -153,7 +151,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!skeletonArcher1[i].activeInHierarchy)
                     {
                         skeletonArcher1[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         skeletonArcher1[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         skeletonArcher1[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -167,7 +164,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!skeletonArcherBoss[i].activeInHierarchy)
                     {
                         skeletonArcherBoss[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         skeletonArcherBoss[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         skeletonArcherBoss[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -181,7 +177,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!minotaur_0[i].activeInHierarchy)
                     {
                         minotaur_0[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         minotaur_0[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         minotaur_0[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -195,7 +190,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!minotaur_1[i].activeInHierarchy)
                     {
                         minotaur_1[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         minotaur_1[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         minotaur_1[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -209,7 +203,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!minotaur_2[i].activeInHierarchy)
                     {
                         minotaur_2[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         minotaur_2[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         minotaur_2[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -223,7 +216,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!minotaur_Boss[i].activeInHierarchy)
                     {
                         minotaur_Boss[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         minotaur_Boss[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         minotaur_Boss[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -237,7 +229,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!magicTortoise_0[i].activeInHierarchy)
                     {
                         magicTortoise_0[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         magicTortoise_0[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         magicTortoise_0[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -251,7 +242,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!magicTortoise_1[i].activeInHierarchy)
                     {
                         magicTortoise_1[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         magicTortoise_1[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         magicTortoise_1[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -265,7 +255,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!magicTortoise_Boss[i].activeInHierarchy)
                     {
                         magicTortoise_Boss[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         magicTortoise_Boss[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         magicTortoise_Boss[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -279,7 +268,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!wolf_0[i].activeInHierarchy)
                     {
                         wolf_0[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         wolf_0[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         wolf_0[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -293,7 +281,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!wolf_1[i].activeInHierarchy)
                     {
                         wolf_1[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         wolf_1[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         wolf_1[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -307,7 +294,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!wolf_Boss[i].activeInHierarchy)
                     {
                         wolf_Boss[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         wolf_Boss[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         wolf_Boss[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -322,7 +308,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Cobra_0[i].activeInHierarchy)
                     {
                         Cobra_0[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Cobra_0[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Cobra_0[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -336,7 +321,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Cobra_1[i].activeInHierarchy)
                     {
                         Cobra_1[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Cobra_1[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Cobra_1[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -350,7 +334,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Cobra_2[i].activeInHierarchy)
                     {
                         Cobra_2[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Cobra_2[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Cobra_2[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -364,7 +347,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Cobra_Boss[i].activeInHierarchy)
                     {
                         Cobra_Boss[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Cobra_Boss[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Cobra_Boss[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -378,7 +360,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Manticore_0[i].activeInHierarchy)
                     {
                         Manticore_0[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Manticore_0[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Manticore_0[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -392,7 +373,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Manticore_1[i].activeInHierarchy)
                     {
                         Manticore_1[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Manticore_1[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Manticore_1[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -406,7 +386,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Bat_0[i].activeInHierarchy)
                     {
                         Bat_0[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Bat_0[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Bat_0[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -420,7 +399,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Bat_1[i].activeInHierarchy)
                     {
                         Bat_1[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Bat_1[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Bat_1[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -434,7 +412,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Bat_2[i].activeInHierarchy)
                     {
                         Bat_2[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Bat_2[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Bat_2[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -448,7 +425,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Bat_Boss[i].activeInHierarchy)
                     {
                         Bat_Boss[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Bat_Boss[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Bat_Boss[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -462,7 +438,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!BatMelee_0[i].activeInHierarchy)
                     {
                         BatMelee_0[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         BatMelee_0[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         BatMelee_0[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
@@ -476,7 +451,6 @@ public class Enemy_Pooling : MonoBehaviour
                     if (!Cobra_Ranger[i].activeInHierarchy)
                     {
                         Cobra_Ranger[i].transform.position = pos;
-                        yield return new WaitForSeconds(0.2f);
                         Cobra_Ranger[i].SetActive(true);
                         yield return new WaitForSeconds(0.1f);
                         Cobra_Ranger[i].GetComponent<Enemy_Reset>().EnemyReset(pos);
