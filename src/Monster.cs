@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.AI;
 
 /// <summary>
-/// Roams between random NavMesh points and chases the player once it has seen them.
+/// Roams between random NavMesh points, chases the player while it sees them and then hunts
+/// where it last saw them.
 /// </summary>
 public class Monster : MonoBehaviour {
 	public GameObject player;
@@ -108,7 +109,12 @@ public class Monster : MonoBehaviour {
 			}
 		}
 	if (state == "chase") {
-			nav.SetDestination (player.transform.position);
+			// Once the player is out of its sight, it hunts: it runs on to where it last saw them.
+			RaycastHit hit;
+			if (Physics.Linecast (eyes.position, player.transform.position, out hit) && hit.collider.gameObject.name == "Player")
+				nav.SetDestination (player.transform.position);
+			else
+				state = "hunt";
 	}
 	if (state == "hunt" && nav.remainingDistance <= nav.stoppingDistance + 2f && !nav.pathPending) {
 			state = "search";

@@ -149,7 +149,6 @@ public class BotTests : MatchTest
 		Enemy_Pooling pool = Enemy_Pooling.Instance;
 		Do("click Enemy_Pooling.ResetEnemyPooling");
 		pool.SpawnEnemy(new Vector3(5, 0, 5), 0);
-		Do("wait 0.5");
 		pool.SpawnEnemy(new Vector3(9, 0, 9), 0);
 		Do("wait 0.5");
 		Assert.True(pool.skeleton0[0].activeSelf && pool.skeleton0[1].activeSelf && !pool.skeleton0[2].activeSelf);
@@ -190,6 +189,15 @@ public class BotTests : MatchTest
 		Assert.Equal(6f, monster.GetComponent<UnityEngine.AI.NavMeshAgent>().speed);
 		Assert.True(monster.growl.isPlaying);
 		Assert.True(Vector3.Distance(monster.transform.position, Rc.ourPlayer.transform.position) < 3f);
+
+		// Behind a wall, out of its sight: it searches where it last saw the player.
+		Vector3 lastSeen = monster.transform.position;
+		Rc.ourPlayer.transform.position = lastSeen + new Vector3(0, 0, -20);
+		BoxCollider wall = new GameObject("Wall").AddComponent<BoxCollider>();
+		wall.size = new Vector3(20, 10, 1);
+		wall.transform.position = lastSeen + new Vector3(0, 0, -5);
+		Do("wait 1.5");
+		Assert.True(Vector3.Distance(monster.transform.position, lastSeen) < 2f);
 	}
 
 	[Fact]
