@@ -4,6 +4,8 @@ using UnityEngine;
 public class Enemy_Serialize : Photon.MonoBehaviour
 {
     Transform chest;
+    Quaternion chestRotation;
+    bool chestReceived;
     public Animator playerAnimator;
 
     void Start()
@@ -12,8 +14,8 @@ public class Enemy_Serialize : Photon.MonoBehaviour
     }
 
     /// <summary>
-    /// The owner sends the chest bone's world rotation; other clients overwrite their local chest
-    /// with it.
+    /// The owner sends the chest bone's world rotation; other clients keep it and put it on their
+    /// local chest in LateUpdate, after the Animator has posed the bones.
     /// </summary>
     void OnPhotonSerializeView(PhotonStream stream, PhotonMessageInfo info)
     {
@@ -23,7 +25,16 @@ public class Enemy_Serialize : Photon.MonoBehaviour
         }
         else
         {
-            chest.rotation = (Quaternion)stream.ReceiveNext();
+            chestRotation = (Quaternion)stream.ReceiveNext();
+            chestReceived = true;
+        }
+    }
+
+    void LateUpdate()
+    {
+        if (chestReceived)
+        {
+            chest.rotation = chestRotation;
         }
     }
 

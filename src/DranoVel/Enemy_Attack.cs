@@ -383,6 +383,7 @@ namespace DranoVel
                     enemyMaster.pv.RPC("RemoteAttackGraphics", PhotonTargets.All);
 
                     // HIT CHANCE
+                    HitChanceHesapla(targetDistance);
                     randomHit = Random.Range(0, 100);
 
                     if (hitChance > randomHit)
@@ -403,6 +404,7 @@ namespace DranoVel
                     enemyMaster.pv.RPC("RemoteAttackGraphics", PhotonTargets.All);
 
                     // HIT CHANCE
+                    HitChanceHesapla(targetDistance);
                     randomHit = Random.Range(0, 100);
 
                     if (hitChance > randomHit)
