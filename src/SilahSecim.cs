@@ -1336,6 +1336,10 @@ public class SilahSecim : MonoBehaviour {
 			silahEkrani.SetActive (false);
 			Debug.Log ("Upgrade Basarisiz");
             SilahUpgradeBuyControl();
+            // The gun refresh above also sets the level text, the stars and the chance; after an
+            // armour roll they are set back to the armour's.
+            if (gunUpdate == false)
+                ArmorUpgradeCheck();
 
 
 		}

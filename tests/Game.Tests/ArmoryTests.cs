@@ -107,6 +107,16 @@ public class ArmoryTests : MenuTest
 		Assert.True(Shown(Armory.upgradeFailedEkrani));
 		Assert.Equal(40, PlayerPrefs.GetInt("SilahSeviye5"));
 		Assert.Equal(100 - MenuScene.UpgradeCost(40), PlayerPrefs.GetInt("TotalGold"));
+		// A failed armour upgrade leaves the armour panel showing the armour, not the gun.
+		PlayerPrefs.SetInt("ArmorSeviye", 30);
+		Do("click SilahSecim.UpgradeFailed_OK", "click SilahSecim.ArmorPanel");
+		Random.InitState(0);      // a roll above the armour's 70
+		Do("click SilahSecim.ArmorUpgradeEkraniAc", "wait 1");
+		Assert.True(Shown(Armory.upgradeFailedEkrani));
+		Assert.Equal(30, PlayerPrefs.GetInt("ArmorSeviye"));
+		Assert.Equal("Armor", Armory.gunName.text);
+		Assert.Equal("+30", Armory.gunLvlText.text);
+		Assert.True(Armory.stars[29].isEnabled);
 	}
 
 	[Fact]
