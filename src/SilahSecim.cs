@@ -562,7 +562,8 @@ public class SilahSecim : MonoBehaviour {
     /// <summary>
     /// If the stored primary is neither rented nor owned, it falls back to the last bought primary,
     /// kept in AnaSilahSonsuz. EquipPrimary holds a full gunIndex, so 5 is subtracted to reach the
-    /// rent key.
+    /// rent key. AnaSilah falls back with it when it names the same gun, so the two keys stay in
+    /// step.
     /// </summary>
     void RentControl()
     {
@@ -571,6 +572,8 @@ public class SilahSecim : MonoBehaviour {
 		silahKiralik = PlayerPrefs.GetInt ("SilahKiralandi" + equippedPrimaryIndex, 0) == 0 ? false : true;
         if (!silahKiralik)
         {
+			if (PlayerPrefs.GetInt ("AnaSilah", 0) == equippedPrimaryIndex)
+				PlayerPrefs.SetInt ("AnaSilah", PlayerPrefs.GetInt ("AnaSilahSonsuz", 0));
 			equippedPrimaryIndex = PlayerPrefs.GetInt ("AnaSilahSonsuz", 0) + 5;
 			PlayerPrefs.SetInt ("EquipPrimary",equippedPrimaryIndex);
 

@@ -73,6 +73,14 @@ public class ArmoryTests : MenuTest
 		Assert.Equal(3, PlayerPrefs.GetInt("SilahKiralandi1"));
 		Assert.Contains("3", Armory.rentedText.text);
 		Assert.True(Shown(Armory.equipButtonGO) && !Shown(Armory.upgradeButtonGO));
+		// Equipped, then its last rented match used up: the next start falls back to the bought gun.
+		Do("click SilahSecim.Equip");
+		PlayerPrefs.SetInt("SilahKiralandi1", 0);
+		StartMenu();
+		Assert.Equal(5, PlayerPrefs.GetInt("EquipPrimary"));
+		Assert.Equal(0, PlayerPrefs.GetInt("AnaSilah"));
+		Assert.Equal("Mac10", Armory.invertoryPrimary_text.text);
+		Assert.Equal(1, PlayerPrefs.GetInt("speedMoveSkill"));
 	}
 
 	[Fact]
