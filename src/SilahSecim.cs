@@ -1271,15 +1271,19 @@ public class SilahSecim : MonoBehaviour {
 			upgradeMuzzle.SetActive (false);
 		}
         
-        // Random.Range with int bounds excludes the upper bound, so randomUpgrade is 0 to 99. The
-        // test below uses >=, so the real success chance is one point higher than shown. For
+        // Random.Range with int bounds excludes the upper bound, so randomUpgrade is 0 to 99. For
         // example, upgradeChance 40 with extra 20 gives a total of 60, which succeeds on rolls 0
-        // to 60, that is 61 out of 100. A total of 99 or more always succeeds.
+        // to 59, that is 60 out of 100. A total of 100 or more always succeeds.
         randomUpgrade = Random.Range(0, 100);
         Debug.Log("randomUpgrade: " + randomUpgrade);
         Debug.Log("upgradeChance: " + upgradeChance);
         totalUpgradeChance = upgradeChance + upgradeChance_extra;
-        if (totalUpgradeChance >= randomUpgrade) {
+        // Any attempt, gun or armour, uses up the bonus, so its saved flags are cleared here and
+        // ChanceLoad does not grant it again on the next Start.
+        PlayerPrefs.SetInt("IncreaseChance0", 0);
+        PlayerPrefs.SetInt("IncreaseChance1", 0);
+        PlayerPrefs.SetInt("IncreaseChance2", 0);
+        if (totalUpgradeChance > randomUpgrade) {
             // The ad and gold bonus is used up by any attempt. It is cleared on both success and
             // failure.
             upgradeChance_extra = 0;
@@ -1301,12 +1305,6 @@ public class SilahSecim : MonoBehaviour {
                 // and pick up the new level.
                 silahSahnesi.SetActive(false);
                 silahSahnesi.SetActive(true);
-                // These keys are cleared only on a gun success. On failure they stay set even
-                // though upgradeChance_extra has been zeroed, so ChanceLoad would grant the bonus
-                // again on the next Start.
-                PlayerPrefs.SetInt("IncreaseChance0", 0);
-                PlayerPrefs.SetInt("IncreaseChance1", 0);
-                PlayerPrefs.SetInt("IncreaseChance2", 0);
                 SilahUpgradeBuyControl();
             }
             else
