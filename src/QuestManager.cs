@@ -126,9 +126,11 @@ public class QuestManager : MonoBehaviour
        }
 
 
-       // The count is rebuilt from scratch by the three checks below. Without this reset, every
-       // claim or refresh would add to the previous total.
+       // The count and the shared completed icon are rebuilt from scratch by the three checks
+       // below. Without this reset, every claim or refresh would add to the previous total, and a
+       // claimed quest would leave the icon shown.
        tamamlananGorevSayisi = 0;
+       QuestIconKapa();
       
        GorevKontrolQuest0();
        GorevKontrolQuest1();
@@ -217,7 +219,8 @@ public class QuestManager : MonoBehaviour
     }
     
     /// <summary>
-    /// Shows the not-completed icon. Start uses it to set the default state before the checks run.
+    /// Shows the not-completed icon. Start and QuestRandomlariDagit use it to set the default state
+    /// before the checks run.
     /// </summary>
     void QuestIconKapa()
     {
