@@ -483,7 +483,7 @@ public class Scoreboard : MonoBehaviour
 							policeTablo.transform.GetChild(t).GetComponent<PlayerInfo>().name.text = string.Empty;
 							policeTablo.transform.GetChild(t).GetComponent<PlayerInfo>().kill.text = string.Empty;
 							policeTablo.transform.GetChild(t).GetComponent<PlayerInfo>().deaths.text = string.Empty;
-							NGUI_Control.Static.playerFlags_A[i].SetActive(false);
+							NGUI_Control.Static.playerFlags_A[t].SetActive(false);
 					}			
 					scoreboardTemizleA=false;
 			}
@@ -555,7 +555,7 @@ public class Scoreboard : MonoBehaviour
 							rebelTablo.transform.GetChild(t).GetComponent<PlayerInfo>().name.text = string.Empty;
 							rebelTablo.transform.GetChild(t).GetComponent<PlayerInfo>().kill.text = string.Empty;
 							rebelTablo.transform.GetChild(t).GetComponent<PlayerInfo>().deaths.text = string.Empty;
-							NGUI_Control.Static.playerFlags_B[i].SetActive(false);
+							NGUI_Control.Static.playerFlags_B[t].SetActive(false);
 					}			
 					scoreboardTemizleB=false;
 			}
