@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Slot 0 carries the 50 damage sent with DamageGhost; slot 1 stays 0.
+/// Slot 0 carries bulletDamage (50 unless the designer sets another) sent with DamageGhost; slot 1
+/// stays 0.
 /// </summary>
 public class BulletScript : MonoBehaviour
 {
@@ -11,7 +12,7 @@ public class BulletScript : MonoBehaviour
 
     void Start()
     {
-        ghostMessage[0] = 50f;
+        ghostMessage[0] = bulletDamage;
     }
 
     private void OnTriggerEnter(Collider col)

@@ -73,13 +73,13 @@ public class CollectAmmo : MonoBehaviour
     {
         if (col.CompareTag("Player"))
         {
-            if(moneyBagVideo)
-            {
-                NGUI_Control.Static.moneyBagVideoButton.SetActive(false);
-            }
-            else if(healthKitVideo)
+            if(healthKitVideo)
             {
                 NGUI_Control.Static.healthKitButton.SetActive(false);
+            }
+            else if(moneyBagVideo)
+            {
+                NGUI_Control.Static.moneyBagVideoButton.SetActive(false);
             }
         }
     }
