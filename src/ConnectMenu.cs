@@ -1486,8 +1486,9 @@ public class ConnectMenu : Photon.MonoBehaviour
 		SoundController.Static.PlayClickSound();
 		if (availableRooms.Length!=0)
 		{
-			// The search runs once per room in the list. The quickPlayOdaBuldu flag and yield
-			// break stop it after the first join; when no room matches, a new TDM room is created.
+			// The quickPlayOdaBuldu flag and yield break stop the search after the first join; when
+			// no room matches, one new TDM room is created and the search stops too.
+			quickPlayOdaBuldu = false;
 			for (int i = 0; i < availableRooms.Length; i++)
 			{
 				if (randomMapInt == 0)
@@ -1539,6 +1540,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 						neweNewGameMode,
 						neweNewRoundDuration,
 						neweNewKillLimit));
+					yield break;
 				}
 				else
 				{
@@ -1584,6 +1586,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 						neweNewGameMode,
 						neweNewRoundDuration,
 						neweNewKillLimit));					
+					yield break;
 				}
 			}
 		}
@@ -1668,6 +1671,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			Debug.Log("availableRooms. MapName =" + availableRooms[0].CustomProperties["MapName"]);
 			Debug.Log("secili MapName =" + mapsNames[selectedMap]);
 			Debug.Log("availableRooms. GameMode =" + availableRooms[0].CustomProperties["GameMode"]);
+			quickPlayOdaBuldu = false;
 			for (int i = 0; i < availableRooms.Length; i++)
 			{
 				Debug.Log("Girdi");
@@ -1703,7 +1707,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 						
 					}
 				}
-				else
+				else if (i == availableRooms.Length - 1 && !quickPlayOdaBuldu)
 				{
 					string oldNewMapName = mapsNames[selectedMap];
 					int oldNewMaxPlayers = playerLimits[selectedPlayerLimit];

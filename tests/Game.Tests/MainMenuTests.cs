@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -128,6 +129,7 @@ public class MainMenuTests : MenuTest
 		Room("Other1", "Dust Town", "TDM");
 		Room("Other2", "Harbor", "TDM");
 		Do("click ConnectMenu.GameSelectEkraniAc", "toggle ConnectMenu.quickMapsTM[3]", "wait 0.3", "click ConnectMenu.QuickJoinTDM");
+		Do("wait 3", "click ConnectMenu.CancelPlay", "wait 0.5", "click ConnectMenu.QuickJoinTDM");     // found, then cancelled: found again
 		UntilMapLoaded();
 		Assert.Equal("Other2", PhotonNetwork.room.Name);
 		Assert.Equal("Harbor", SceneManager.GetActiveScene().name);
@@ -140,8 +142,10 @@ public class MainMenuTests : MenuTest
 		Room("Other1", "Dust Town", "FFA");
 		Room("Other2", "Harbor", "FFA");
 		Room("Other3", "Dust Town", "TDM");
-		Do("click ConnectMenu.GameSelectEkraniAc", "toggle ConnectMenu.quickMapsTM[1]", "wait 0.3", "click ConnectMenu.QuickJoinTDM");
+		Do("click ConnectMenu.GameSelectEkraniAc", "toggle ConnectMenu.quickMapsTM[1]", "wait 0.3");
+		string log = Printed("click ConnectMenu.QuickJoinTDM", "wait 5");
 		UntilMapLoaded();
+		Assert.Single(Regex.Matches(log, "Begin joining/creating new room"));
 		Assert.StartsWith("Room ", PhotonNetwork.room.Name);
 		Assert.Equal("Ice Town", PhotonNetwork.room.CustomProperties["MapName"]);
 		Assert.Equal("TDM", PhotonNetwork.room.CustomProperties["GameMode"]);
@@ -167,6 +171,19 @@ public class MainMenuTests : MenuTest
 		Assert.Equal(4, PlayerPrefs.GetInt("GelenUlke"));
 		UntilMapLoaded();
 		Assert.Equal(4, PhotonNetwork.player.CustomProperties["RakipUlkeInt"]);
+	}
+
+	[Fact]
+	public void QuickDeathmatchJoinsTheListedRoomOnTheChosenMapAlsoAfterACancel()
+	{
+		StartMenu();
+		Room("Other1", "Harbor", "FFA");
+		Room("Other2", "Dust Town", "FFA");
+		Do("click ConnectMenu.GameSelectEkraniAc", "click ConnectMenu.QuickPlayHazirlik", "wait 2.5", "click ConnectMenu.QuickDeathMacth", "toggle ConnectMenu.quickMapsDM[1]", "wait 0.3");
+		Do("click ConnectMenu.QuickJoinDM", "wait 1", "click ConnectMenu.CancelPlay", "wait 0.5", "click ConnectMenu.QuickJoinDM");
+		UntilMapLoaded();
+		Assert.Equal("Other2", PhotonNetwork.room.Name);
+		Assert.Equal(2, PhotonNetwork.room.PlayerCount);
 	}
 
 	[Fact]
