@@ -201,11 +201,11 @@ public class ObnozoDataBase : MonoBehaviour
 	//Web de kayitli olan silah verilerinin tamamini her silah icin cekip envantere yerlestirir
 	private void LoadInvertory(string invertoryText)
 	{
-		//kac adet silah varsa donguye sokulur
+		//kac adet silah varsa donguye sokulur; kayit daha az silah tutuyorsa kalanlar oldugu gibi kalir
 		silahSayisi = SilahSecim.Static.gunPrices.Length;
 
 		//silahlari sirasiyla getirir
-		for (int i = 0; i < silahSayisi; i++) 
+		for (int i = 0; i < silahSayisi && i < invertoryText.Length; i++) 
 		{
 			//gelen string ifadesindeki harfler int formatina cevrilerek inte atanir
 			if (int.Parse (invertoryText [i].ToString ()) == 0) 
@@ -270,10 +270,10 @@ public class ObnozoDataBase : MonoBehaviour
 	{
 		int lengthOfString = 0;
 
-		//Toplamda kac adet silah oldugu aliniyor
+		//Toplamda kac adet silah oldugu aliniyor; kayit daha az silah tutuyorsa kalanlar oldugu gibi kalir
 		silahSayisi = SilahSecim.Static.gunPrices.Length;
 
-		for(int i=0; i <silahSayisi;i++)
+		for(int i=0; i <silahSayisi && lengthOfString + 1 < _gunLevelList.Length;i++)
 		{
 			gunLevelString = string.Empty;
 

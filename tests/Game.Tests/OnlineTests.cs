@@ -108,6 +108,20 @@ public class OnlineTests : MenuTest
 		Assert.Equal(3, PlayerPrefs.GetInt("SilahSeviye0"));
 		Assert.Equal(5, PlayerPrefs.GetInt("SilahSeviye5"));
 		Assert.Equal(77, StatisticManager.Static.GetKillCount());
+
+		// A save made when there were fewer guns: its guns load, the later ones keep theirs, and
+		// the figures after the guns load too.
+		Store("fb-13", "Ece", 700, level: 14);
+		PlayerRow old = server.Player("fb-13");
+		old.inventory = "0100000000";
+		old.gunLevel = "0004";
+		old.gold = 9;
+		old.killCount = 5;
+		FB.LogInForTest("fb-13");
+		Do("click ObnozoDataBase.FbSonrasiVeriCek", "wait 2.5");
+		Assert.Equal(new[] { 700, 0, 1, 1, 0, 4, 5, 9, 5 }, new[] { PlayerPrefs.GetInt("TotalCoin"), PlayerPrefs.GetInt("SilahAlindi0"),
+			PlayerPrefs.GetInt("SilahAlindi1"), PlayerPrefs.GetInt("SilahAlindi12"), PlayerPrefs.GetInt("SilahSeviye0"), PlayerPrefs.GetInt("SilahSeviye1"),
+			PlayerPrefs.GetInt("SilahSeviye5"), PlayerPrefs.GetInt("TotalGold"), StatisticManager.Static.GetKillCount() });
 	}
 
 	[Fact]
