@@ -35,6 +35,9 @@ public class AdmobManager : MonoBehaviour
 			adUnitId_Banner = "ca-app-pub-3940256099942544/6300978111";
 			adUnitId_Interstitial = "YOUR_TEST_INTERSTITIAL_AD_UNIT_ID";
 		}
+		RequestBanner();
+		RequestNativeExpressAdView();
+		RequestInterstitial();
 	}
 	float randomDelay;
 	public bool reklamHazir;

@@ -212,6 +212,7 @@ public class ArmoryTests : MenuTest
 	public void TheInterstitialCallsTheAndroidPluginAndChangesNothing()
 	{
 		OpenArmory();
+		Assert.True(AdmobManager.Instance.reklamHazir);     // the ads were requested at the start and the native one loaded
 		Do("click AdmobManager.Showinterstitial");
 		Assert.NotNull(AdmobManager.Instance);
 	}
