@@ -375,7 +375,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 			// TDM selected
 			tdmButton.isEnabled = false;
 			ffaButton.isEnabled = true;
-			killLimitGO.SetActive (true);
+			killLimitGO.SetActive (false);
 		}
 		else
 		{
@@ -1356,7 +1356,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		loobyButtonsGO.SetActive(false);
 		SoundController.Static.PlayClickSound();
 		// Needs a selected room. selectedRoom is -1 when nothing is toggled.
-		if (availableRooms.Length>0)
+		if (availableRooms.Length>0 && selectedRoom >= 0)
 		{
 			string newRoomName = availableRooms[selectedRoom].Name;
 			string newMapName = (string)availableRooms[selectedRoom].CustomProperties["MapName"];

@@ -824,7 +824,7 @@ public class ObnozoDataBase : MonoBehaviour
 		Debug.Log(www.text);
 		isLoading = false;
 
-		string received = www.text.Substring(0, www.text.Length - 1);
+		string received = www.text.Substring(0, Mathf.Max(0, www.text.Length - 1));
 
 		string[] received_array = received.Split(new char[] { ',' });
 

@@ -28,7 +28,9 @@ public class TimedVideo : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// Starts a fresh polling loop each time the object is enabled.
+		// Starts a fresh polling loop each time the object is enabled. The old loop goes on while
+		// only this component is disabled, so it is stopped first.
+		StopAllCoroutines();
 		StartCoroutine(TimeUpdate());
 	}
 	
@@ -57,7 +59,7 @@ public class TimedVideo : MonoBehaviour {
 				{
 					// Converts the tick difference to milliseconds. For example, 10 minutes gives
 					// 600,000, which leaves 600 s on the timer.
-					ulong diff = ((ulong)DateTime.Now.Ticks - lastVideoOpen) / TimeSpan.TicksPerMillisecond;
+					ulong diff = (ulong)Math.Max(DateTime.Now.Ticks - (long)lastVideoOpen, 0) / TimeSpan.TicksPerMillisecond;
 
 					float leftTimeToReadyMS = (msToWait - diff);
 					float leftTimeToReady = leftTimeToReadyMS / 1000;
@@ -102,7 +104,7 @@ public class TimedVideo : MonoBehaviour {
 	
 	public bool IsChestReady()
 	{
-		ulong diff = ((ulong)DateTime.Now.Ticks - lastVideoOpen) / TimeSpan.TicksPerMillisecond;
+		ulong diff = (ulong)Math.Max(DateTime.Now.Ticks - (long)lastVideoOpen, 0) / TimeSpan.TicksPerMillisecond;
 		// The value turns negative only once the elapsed time exceeds msToWait.
 		if ((msToWait - diff) / 1000 < 0)
 		{
