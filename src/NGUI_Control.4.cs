@@ -212,11 +212,13 @@ public partial class NGUI_Control : MonoBehaviour
 			// holds up completion.
 			PlayerPrefs.SetInt("TutorRotate", 1);
 			// All six step flags must be 1 before the tutorial counts as finished. The
-			// tutorWaiting flag set below keeps any other step from starting afterwards.
+			// tutorWaiting flag set below keeps any other step from starting afterwards, and
+			// tutorActive cleared ends these checks, so the end starts once.
 			if (PlayerPrefs.GetInt("TutorMove") == 1 && PlayerPrefs.GetInt("TutorRotate") == 1 && PlayerPrefs.GetInt("TutorReload") == 1 && PlayerPrefs.GetInt("TutorAim") == 1 && PlayerPrefs.GetInt("TutorChange") == 1 && PlayerPrefs.GetInt("TutorHealth") == 1)
 			{
 				PlayerPrefs.SetInt("Tutor", 1);
 				this.tutorWaiting = true;
+				this.tutorActive = false;
 				base.StartCoroutine(this.TutorFinished());
 			}
 		}
@@ -418,16 +420,17 @@ public partial class NGUI_Control : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Despite its name, this shows the health prompt after 3 s. Update calls it once all steps are
-	/// done.
+	/// Update calls this once all steps are done: after 3 s the health prompt is put away and the
+	/// tutorial's end follows, as after its last step.
 	/// </summary>
 	public IEnumerator TutorFinished()
 	{
 		yield return new WaitForSeconds(3f);
-		this.healthTutorEnded = false;
-		this.healthTutorInfo.SetActive(true);
-		this.healthTutorFinger.SetActive(true);
-		this.healthButtonGO.SetActive(true);
+		this.healthTutorEnded = true;
+		this.healthTutorInfo.SetActive(false);
+		this.healthTutorFinger.SetActive(false);
+		this.healthButtonGO.SetActive(false);
+		this.modSeciminiYap();
 	}
 
 	/// <summary>

@@ -220,6 +220,23 @@ public class CampaignTests : MatchTest
 	}
 
 	[Fact]
+	public void ATutorialWhoseStepsAreAllSavedDoneEndsAndPays()
+	{
+		PlayerPrefs.SetString("PlayerName", "Tester");
+		PlayerPrefs.SetInt("TotalCoin", 100);
+		foreach (string step in new[] { "Move", "Reload", "Aim", "Change", "Health" }) PlayerPrefs.SetInt("Tutor" + step, 1);
+		StartMenu(returningPlayer: false);
+		UntilMapLoaded();
+		UntilSpawned();
+		Do("wait 4");
+		Assert.False(Shown(Hud.healthTutorInfo));
+		Assert.True(Shown(Hud.tutorEndedGO));
+		Do("wait 4");
+		Assert.Equal(1100, PlayerPrefs.GetInt("TotalCoin"));
+		Assert.Equal("Menu", SceneManager.GetActiveScene().name);
+	}
+
+	[Fact]
 	public void TheVsMatchPutsAGhostOpponentOnTheOtherTeamWhoseKillsAreTheScore()
 	{
 		StartMenu();
