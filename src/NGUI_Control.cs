@@ -769,8 +769,8 @@ public partial class NGUI_Control : MonoBehaviour
     
     /// <summary>
     /// Tries up to 30 random rental candidates and offers the first one that is neither bought nor
-    /// rented. If all 30 draws hit owned weapons, the offer stays hidden. The key offsets here (+8
-    /// for bought, +3 for rented) are separate from the ones used in ListWeapons.
+    /// rented. If all 30 draws hit owned weapons, the offer stays hidden. The keys are those of the
+    /// slot GiveWeapon grants: index + 3 (index + 4 past 8, slot 12 is skipped), bought at slot + 5.
     /// </summary>
     void ChooseWeaponToRent()
     {
@@ -778,8 +778,8 @@ public partial class NGUI_Control : MonoBehaviour
         for (int i = 0; i < 30; i++)
         {
             rentWeaponRandom = UnityEngine.Random.Range(0, weaponIconsForRent.Length);
-            satilikDurum = PlayerPrefs.GetInt("SilahAlindi" + (rentWeaponRandom + 8), 0) != 0;
-            kiralikDurum = PlayerPrefs.GetInt("SilahKiralandi" + (rentWeaponRandom + 3), 0) != 0;
+            satilikDurum = PlayerPrefs.GetInt("SilahAlindi" + (rentWeaponRandom + (rentWeaponRandom > 8 ? 9 : 8)), 0) != 0;
+            kiralikDurum = PlayerPrefs.GetInt("SilahKiralandi" + (rentWeaponRandom + (rentWeaponRandom > 8 ? 4 : 3)), 0) != 0;
             if (!satilikDurum && !kiralikDurum)
             {
 
@@ -805,48 +805,47 @@ public partial class NGUI_Control : MonoBehaviour
                     rentOfferGo.SetActive(false);
                 }
 
-                // These names are looked up by the random index. GiveWeapon maps the same index to
-                // a different set of names and slots, so changing one table affects what the
-                // player is told versus what they get.
+                // These names are looked up by the random index: the names GiveWeapon shows for the
+                // gun it grants for the same index.
                 switch (rentWeaponRandom)
                 {
                     default:
                         break;
                     case 0:
-                        weaponNameToRent.text = "MP5";
-                        break;
-                    case 1:
                         weaponNameToRent.text = "UMP";
                         break;
+                    case 1:
+                        weaponNameToRent.text = "P90";
+                        break;
                     case 2:
-                        weaponNameToRent.text = "M4A1";
+                        weaponNameToRent.text = "FAMAS";
                         break;
                     case 3:
-                        weaponNameToRent.text = "AK 47";
+                        weaponNameToRent.text = "GALIL";
                         break;
                     case 4:
-                        weaponNameToRent.text = "SCAR";
+                        weaponNameToRent.text = "AK 47";
                         break;
                     case 5:
-                        weaponNameToRent.text = "M249";
+                        weaponNameToRent.text = "M4A1";
                         break;
                     case 6:
-                        weaponNameToRent.text = "MINIGUN";
+                        weaponNameToRent.text = "SG 552";
                         break;
                     case 7:
-                        weaponNameToRent.text = "SAWED OFF";
+                        weaponNameToRent.text = "AUG";
                         break;
                     case 8:
-                        weaponNameToRent.text = "NOVA";
+                        weaponNameToRent.text = "M249";
                         break;
                     case 9:
-                        weaponNameToRent.text = "M4";
+                        weaponNameToRent.text = "G3";
                         break;
                     case 10:
-                        weaponNameToRent.text = "AWP";
+                        weaponNameToRent.text = "SG 550";
                         break;
                     case 11:
-                        weaponNameToRent.text = "BARRETT";
+                        weaponNameToRent.text = "AWP";
                         break;
                 }
                 return;

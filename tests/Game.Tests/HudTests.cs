@@ -294,14 +294,19 @@ public class HudTests : MatchTest
 	}
 
 	[Fact]
-	public void AfterTheRoundAGunCanBeRentedByVideo()
+	public void AfterTheRoundAGunNotOwnedCanBeRentedByVideoAndIsTheOneNamed()
 	{
+		// All the offer's guns are bought but the last two (slots 14 and 15).
+		foreach (int gun in Enumerable.Range(8, 9).Concat(new[] { 18 })) PlayerPrefs.SetInt("SilahAlindi" + gun, 1);
+		Random.InitState(1);
 		JoinMatch();
 		EndRound(0, 0);
 		Do("wait 13");
 		Assert.True(Shown(Hud.rentOfferGo));
+		string offered = Hud.weaponNameToRent.text;
 		Do("click NGUI_Control.RentWeapon", "wait 0.5");
-		Assert.Contains(Enumerable.Range(3, 13), i => PlayerPrefs.GetInt("SilahKiralandi" + i) > 0);
+		Assert.Equal(offered, Hud.weaponNameToRent.text);
+		Assert.Contains(new[] { 14, 15 }, i => PlayerPrefs.GetInt("SilahKiralandi" + i) > 0);
 		Assert.False(Shown(Hud.rentOfferGo));
 	}
 
