@@ -260,8 +260,7 @@ public partial class NGUI_Control : MonoBehaviour
 			yield break;
 		}
 		yield return new WaitForSeconds(0.05f);
-		// The recursion continues with StartLevelBar, not this method, so only the first frame
-		// drives levelSlider and later ticks drive levelSliderSingle.
+		// The recursion continues with StartLevelBar, which drives the same bar and labels.
 		base.StartCoroutine(this.StartLevelBar());
 	}
 
