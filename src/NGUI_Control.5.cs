@@ -284,6 +284,8 @@ public partial class NGUI_Control : MonoBehaviour
             {
                 if (i < rc.actionReports.Count)
                 {
+                    vuranNGUI[i].text = "";
+                    vurulanNGUI[i].text = "";
                     if (rc.actionReports[i].leftText != "")
                     {
                         vuranNGUI[i].text = rc.actionReports[i].leftTextColor + rc.actionReports[i].leftText + "[-]";
