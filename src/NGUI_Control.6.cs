@@ -356,7 +356,7 @@ public partial class NGUI_Control : MonoBehaviour
 			{
 				canDoldurEffect.SetActive(true);
 				yield return new WaitForSeconds(0.15f);
-				HP += 25;
+				HP = Mathf.Min(HP + 25, 1000);
 				Hashtable hashtable = new Hashtable();
 				hashtable.Add("PlayerHP", HP);
 				PhotonNetwork.player.SetCustomProperties(hashtable);
@@ -386,7 +386,7 @@ public partial class NGUI_Control : MonoBehaviour
 			{
 				armorRegeneretionEffect.SetActive(true);
 				yield return new WaitForSeconds(0.15f);
-				ARMOR += 25;
+				ARMOR = Mathf.Min(ARMOR + 25, maxArmor);
 				Hashtable hashtable = new Hashtable();
 				hashtable.Add("PlayerArmor", ARMOR);
 				PhotonNetwork.player.SetCustomProperties(hashtable);
