@@ -359,11 +359,12 @@ public partial class NGUI_Control : MonoBehaviour
         {
             if (tamamGoster && questLabelSlider_0.text != "完成！")
                 StartCoroutine(QuestTamamlandi());
+            // A completed quest fills its slider and shows the finished text.
+            questSlider_0.value = 1f;
             questLabelSlider_0.text = "完成！";
         }
         else
         {
-            // A completed quest leaves its slider at its last value and shows the finished text.
             questSlider_0.value = questSliderValue_0;
             questLabelSlider_0.text = QuestController.instance.currentInt0 + "/" + QuestController.instance.goalInt0;
         }
@@ -373,6 +374,7 @@ public partial class NGUI_Control : MonoBehaviour
         {
             if (tamamGoster && questLabelSlider_1.text != "完成！")
                 StartCoroutine(QuestTamamlandi());
+            questSlider_1.value = 1f;
             questLabelSlider_1.text = "完成！";
         }
         else
@@ -386,6 +388,7 @@ public partial class NGUI_Control : MonoBehaviour
         {
             if (tamamGoster && questLabelSlider_2.text != "完成！")
                 StartCoroutine(QuestTamamlandi());
+            questSlider_2.value = 1f;
             questLabelSlider_2.text = "完成！";
         }
         else
