@@ -545,7 +545,7 @@ public partial class NGUI_Control : MonoBehaviour
         if (singleModeActive) {
             scoreGO.SetActive(false);
 
-            SoundController.Static.BackgroundMusic_Singleplayer(false);
+            SoundController.Static.BackgroundMusic_Singleplayer(true);
             PanelTDMscoreboard.SetActive(false);
             singleplayerParent.SetActive(true);
         }
