@@ -654,8 +654,8 @@ public class SilahSecim : MonoBehaviour {
 	public void StatsPlusUpdate ()
     {
 		silahSeviye = PlayerPrefs.GetInt ("SilahSeviye" + gunIndex, 0);
-		float a = weaopanStats [gunIndex].damage;
-		float b = weaopanStats [gunIndex].moveSpeed;
+		float damage = weaopanStats [gunIndex].damage;
+		float mobility = weaopanStats [gunIndex].moveSpeed;
 
 		maxDamage = weaopanStats [gunIndex].damage;
 		// The max damage is the base plus all 50 per-level gains, shown regardless of the current
@@ -668,30 +668,30 @@ public class SilahSecim : MonoBehaviour {
 		// upgradeDamage[silahSeviye] would overrun at 50.
 		if (silahSeviye == maxUpgrade) {
 			for (int i = 0; i < maxUpgrade; i++) {
-				a = a + weaopanStats [gunIndex].upgradeDamage [i];
+				damage = damage + weaopanStats [gunIndex].upgradeDamage [i];
 				// Every level adds a flat 3 to mobility.
-				b = b + 3;
+				mobility = mobility + 3;
 			}
 
 			damagePlusText.text = "";
-			damageText.text = "" + a;
+			damageText.text = "" + damage;
 			mobilityPlusText.text = "";
-			mobilityText.text = "" + b;
+			mobilityText.text = "" + mobility;
 		} else {
 			for (int i = 0; i < silahSeviye; i++) {
-				a = a + weaopanStats [gunIndex].upgradeDamage [i];
-				b = b + 3;
+				damage = damage + weaopanStats [gunIndex].upgradeDamage [i];
+				mobility = mobility + 3;
 			}
 
-			damageText.text = "" + a;
+			damageText.text = "" + damage;
 			damagePlusText.text = "+" + weaopanStats [gunIndex].upgradeDamage [silahSeviye];
-			mobilityText.text = "" + b;
+			mobilityText.text = "" + mobility;
 			mobilityPlusText.text = "+3";
 		}
-		// For damage, 1000 fills the slider. For mobility, the slider value is (b - 180) / 100, so
+		// For damage, 1000 fills the slider. For mobility, the slider value is (mobility - 180) / 100, so
 		// 180 is empty and 280 is full. For example, moveSpeed 230 gives 0.5.
-		damageSlider.value = a / 1000;
-		mobilitySlider.value = ((100 - (280 - b) * 1) / 100);
+		damageSlider.value = damage / 1000;
+		mobilitySlider.value = ((100 - (280 - mobility) * 1) / 100);
 	}
 
 	public void StatDuzenle ()
