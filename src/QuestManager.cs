@@ -27,7 +27,7 @@ public class QuestManager : MonoBehaviour
     
     private int goalInt0,goalInt1,goalInt2;
 
-    private int kill_count, killAtMap_count, killDouble_count, killTripke_count, win_count, winAtMap_count, headshot_count, damage_count;
+    private int kill_count, killAtMap_count, killDouble_count, killTriple_count, win_count, winAtMap_count, headshot_count, damage_count;
     
     private float odul0,odul1,odul2;
     private int questType;
@@ -355,13 +355,13 @@ public class QuestManager : MonoBehaviour
                 PlayerPrefs.SetInt("killTriple_Count", 0);
             }
             
-            killTripke_count = PlayerPrefs.GetInt("killTriple_Count",0);
+            killTriple_count = PlayerPrefs.GetInt("killTriple_Count",0);
             goalInt0 = PlayerPrefs.GetInt("QuestGoal0", 0);
             odul0 = PlayerPrefs.GetFloat("QuestGoal0odul", 0f);
 
             odulText0.text = "+" + (int)(odul0 * goalInt0) + " 钻石";
             
-            if (killTripke_count >= goalInt0)
+            if (killTriple_count >= goalInt0)
             {
                 tamamlananGorevSayisi++;
                 QuestIconAc();
@@ -371,8 +371,8 @@ public class QuestManager : MonoBehaviour
             else
             {
                 
-                questSlider0.value = (float)killTripke_count/goalInt0;
-                sliderText0.text = killTripke_count + "/" + goalInt0;
+                questSlider0.value = (float)killTriple_count/goalInt0;
+                sliderText0.text = killTriple_count + "/" + goalInt0;
                 getButton0.SetActive(false);
                 questProgress0.SetActive(true);
             }
@@ -625,13 +625,13 @@ public class QuestManager : MonoBehaviour
                 PlayerPrefs.SetInt("killTriple_Count", 0);
             }
             
-            killTripke_count = PlayerPrefs.GetInt("killTriple_Count",0);
+            killTriple_count = PlayerPrefs.GetInt("killTriple_Count",0);
             goalInt1 = PlayerPrefs.GetInt("QuestGoal1", 0);
             odul1 = PlayerPrefs.GetFloat("QuestGoal1odul", 0f);
 
             odulText1.text = "+" + (int)(odul1 * goalInt1) + " 钻石";
             
-            if (killTripke_count >= goalInt1)
+            if (killTriple_count >= goalInt1)
             {
                 tamamlananGorevSayisi++;
                 QuestIconAc();
@@ -641,8 +641,8 @@ public class QuestManager : MonoBehaviour
             else
             {
                 
-                questSlider1.value = (float)killTripke_count/goalInt1;
-                sliderText1.text = killTripke_count + "/" + goalInt1;
+                questSlider1.value = (float)killTriple_count/goalInt1;
+                sliderText1.text = killTriple_count + "/" + goalInt1;
                 questAciklama1.text = " " + goalInt1 + " 三杀！";
                 getButton1.SetActive(false);
                 questProgress1.SetActive(true);
@@ -896,13 +896,13 @@ public class QuestManager : MonoBehaviour
                 PlayerPrefs.SetInt("killTriple_Count", 0);
             }
             
-            killTripke_count = PlayerPrefs.GetInt("killTriple_Count",0);
+            killTriple_count = PlayerPrefs.GetInt("killTriple_Count",0);
             goalInt2 = PlayerPrefs.GetInt("QuestGoal2", 0);
             odul2 = PlayerPrefs.GetFloat("QuestGoal2odul", 0f);
 
             odulText2.text = "+" + (int)(odul2 * goalInt2) + " 钻石";
             
-            if (killTripke_count >= goalInt2)
+            if (killTriple_count >= goalInt2)
             {
                 tamamlananGorevSayisi++;
                 QuestIconAc();
@@ -912,8 +912,8 @@ public class QuestManager : MonoBehaviour
             else
             {
               
-                questSlider2.value = (float)killTripke_count/goalInt2;
-                sliderText2.text = killTripke_count + "/" + goalInt2;
+                questSlider2.value = (float)killTriple_count/goalInt2;
+                sliderText2.text = killTriple_count + "/" + goalInt2;
                 getButton2.SetActive(false);
                 questProgress2.SetActive(true);
             }
