@@ -26,9 +26,9 @@ public class PlayerNetwork : Photon.MonoBehaviour {
 
 	void SetProperty(string key, float value)
 	{
-		Hashtable h = new Hashtable();
-		h[key] = Mathf.Clamp((int)value, 0, 1000);
-		photonView.owner.SetCustomProperties(h);
+		Hashtable props = new Hashtable();
+		props[key] = Mathf.Clamp((int)value, 0, 1000);
+		photonView.owner.SetCustomProperties(props);
 	}
 
 	void Awake()

@@ -242,9 +242,9 @@ public class RoomController : Photon.MonoBehaviour {
 
 	void SetRoom(string key, object value)
 	{
-		Hashtable h = new Hashtable();
-		h[key] = value;
-		PhotonNetwork.room.SetCustomProperties(h);
+		Hashtable props = new Hashtable();
+		props[key] = value;
+		PhotonNetwork.room.SetCustomProperties(props);
 	}
 
 	// The bot or the player with that ID (bots from 500000), if it is in the match.
@@ -314,10 +314,10 @@ public class RoomController : Photon.MonoBehaviour {
 			SetRoom(botKey + id, AIProperty(botKey, id) + 1);
 			return;
 		}
-		Hashtable h = new Hashtable();
+		Hashtable props = new Hashtable();
 		object count = PhotonNetwork.player.CustomProperties[playerKey];
-		h[playerKey] = (count == null ? 0 : (int)count) + 1;
-		PhotonNetwork.player.SetCustomProperties(h);
+		props[playerKey] = (count == null ? 0 : (int)count) + 1;
+		PhotonNetwork.player.SetCustomProperties(props);
 	}
 
 	// NGUI colour codes: own team green, the other red.
