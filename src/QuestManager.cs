@@ -685,7 +685,7 @@ public class QuestManager : MonoBehaviour
             {
                
                 questSlider1.value = (float)win_count/goalInt1;
-                sliderText1.text = +win_count + "/" + goalInt1;
+                sliderText1.text = win_count + "/" + goalInt1;
              
                 getButton1.SetActive(false);
                 questProgress1.SetActive(true);
