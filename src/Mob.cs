@@ -47,7 +47,7 @@ public class Mob : Photon.MonoBehaviour
     private Enemy_NavPause enemyNavPause;
     private Enemy_Reset enemyReset;
     private Enemy_Sounds enemySound;
-    private UnityEngine.AI.NavMeshAgent navMashAgent;
+    private UnityEngine.AI.NavMeshAgent navMeshAgent;
     private Enemy_Dismemberment dismemberment;
     private Animator myAnimator;
     private PlayerNetworkInfo playerNetworkInfo;
@@ -64,7 +64,7 @@ public class Mob : Photon.MonoBehaviour
         enemyDestinationReached = GetComponent<Enemy_DestinationReached>();
         enemyNavPursue = GetComponent<Enemy_NavPursue>();
         enemyDetection = GetComponent<Enemy_Detection>();
-        navMashAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
+        navMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
         dismemberment = GetComponent<Enemy_Dismemberment>();
         myAnimator = GetComponent<Animator>();
         playerNetworkInfo = GetComponent<PlayerNetworkInfo>();
@@ -115,7 +115,7 @@ public class Mob : Photon.MonoBehaviour
             enemyAttack.enabled = true;
             myAnimator.enabled = true;
             dismemberment.MemberObject();
-            navMashAgent.enabled = true;
+            navMeshAgent.enabled = true;
 
             RoomController.Static.networkedSpawner.MasterDegisti();
             StartCoroutine(GetInfoFromServer());

@@ -19,11 +19,11 @@ namespace DranoVel
         private Enemy_DestinationReached enemyDestinationReached;
         private Enemy_NavPursue enemyNavPursue;
         private Enemy_Detection enemyDetection;
-        private UnityEngine.AI.NavMeshAgent navMashAgent;
+        private UnityEngine.AI.NavMeshAgent navMeshAgent;
         private Enemy_Dismemberment dismemberment;
         private Animator myAnimator;
         private PlayerNetworkInfo playerNetworkInfo;
-        private Transform spanwPos;
+        private Transform spawnPos;
 
         void OnEnable()
         {
@@ -45,7 +45,7 @@ namespace DranoVel
             enemyDestinationReached = GetComponent<Enemy_DestinationReached>();
             enemyNavPursue = GetComponent<Enemy_NavPursue>();
             enemyDetection = GetComponent<Enemy_Detection>();
-            navMashAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
+            navMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
             dismemberment = GetComponent<Enemy_Dismemberment>();
             myAnimator = GetComponent<Animator>();
             playerNetworkInfo = GetComponent<PlayerNetworkInfo>();
@@ -113,13 +113,13 @@ namespace DranoVel
             if (playerNetworkInfo.teamID == 1) {
                 // Random.Range on ints excludes the upper bound, so every spawn point can be
                 // picked. An empty array throws. Any teamID other than 1 uses the team B points.
-                spanwPos = RoomController.Static.teamASpawnPoints[Random.Range(0, RoomController.Static.teamASpawnPoints.Length)];
-                EnemyReset(spanwPos.position);
+                spawnPos = RoomController.Static.teamASpawnPoints[Random.Range(0, RoomController.Static.teamASpawnPoints.Length)];
+                EnemyReset(spawnPos.position);
             }
             else
             { 
-                spanwPos = RoomController.Static.teamBSpawnPoints[Random.Range(0, RoomController.Static.teamBSpawnPoints.Length)];
-                EnemyReset(spanwPos.position);
+                spawnPos = RoomController.Static.teamBSpawnPoints[Random.Range(0, RoomController.Static.teamBSpawnPoints.Length)];
+                EnemyReset(spawnPos.position);
             }
 
             enemyMaster.CallEventEnemyReset();
@@ -135,8 +135,8 @@ namespace DranoVel
                 enemyDestinationReached.enabled = true;
                 enemyNavPursue.enabled = true;
                 enemyDetection.enabled = true;
-                navMashAgent.enabled = true;
-                navMashAgent.Warp(pos);
+                navMeshAgent.enabled = true;
+                navMeshAgent.Warp(pos);
                 dismemberment.MemberObject();
             }
             else
@@ -160,8 +160,8 @@ namespace DranoVel
                 enemyDestinationReached.enabled = true;
                 enemyNavPursue.enabled = true;
                 enemyDetection.enabled = true;
-                navMashAgent.enabled = true;
-                navMashAgent.Warp(pos);
+                navMeshAgent.enabled = true;
+                navMeshAgent.Warp(pos);
                 dismemberment.MemberObject();
             }
             else
