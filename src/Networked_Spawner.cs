@@ -89,43 +89,43 @@ public class Networked_Spawner : Photon.MonoBehaviour {
             {
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(1, 0);
+                CreateMob(1, 0);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(2, 3);
+                CreateMob(2, 3);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(1, 1);
+                CreateMob(1, 1);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(2, 4);
+                CreateMob(2, 4);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(1, 2);
+                CreateMob(1, 2);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(2, 5);
+                CreateMob(2, 5);
             }
             else
             {
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(2, 3);
+                CreateMob(2, 3);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(1, 0);
+                CreateMob(1, 0);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(2, 4);
+                CreateMob(2, 4);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(1, 1);
+                CreateMob(1, 1);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(2, 5);
+                CreateMob(2, 5);
                 spawnSayac = Random.Range(1f, 2f);
                 yield return new WaitForSeconds(spawnSayac);
-                CreateMod(1, 2);
+                CreateMob(1, 2);
             }
         }
         else //BAZILARI CONNECT TO PHOTON SUREYE RPC I ALAMADI ISIMLERI YANIYOR ONUN IMCUN YAPTIK
@@ -162,7 +162,7 @@ public class Networked_Spawner : Photon.MonoBehaviour {
     {
     }
    
-void CreateMod(int teamID, int playerID)
+void CreateMob(int teamID, int playerID)
 {
 // Reallocated on every call, so only the entry for this playerID is filled in.
 olusanNames = new string[6];
@@ -217,7 +217,7 @@ else //ONLINE MOBU YARATMA TEAMB
         olusanNamesA = new string[3];
         olusanNamesB = new string[3];
         int id = team * 3;
-        CreateMod(team + 1, id);
+        CreateMob(team + 1, id);
         // The scoreboard's ghost rows read the opponent and its name from its team's lists.
         (team == 0 ? teamAplayersCurrent : teamBplayersCurrent)[0] = playersCurrent[id];
         (team == 0 ? olusanNamesA : olusanNamesB)[0] = olusanNames[id];
