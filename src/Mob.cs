@@ -31,7 +31,7 @@ public class Mob : Photon.MonoBehaviour
     }
 
     private int m_TimestampCount;
-    float d;
+    float distanceToLatest;
 
     public SoldierAnimation soldierAnimation;
 
@@ -288,7 +288,7 @@ public class Mob : Photon.MonoBehaviour
 	private void InterpolatePosition()
 	{
         //Calculate pos
-		d = Vector3.Distance(thisT.position, m_BufferedState [0].pos);
+		distanceToLatest = Vector3.Distance(thisT.position, m_BufferedState [0].pos);
         double currentTime = PhotonNetwork.time;
         double interpolationTime = currentTime - interpolationBackTime;
 

@@ -59,7 +59,7 @@ namespace DranoVel
 		_audioSource.PlayOneShot(attack);
 		}
 
-		void PlayHit (int leftOver, int killerID, int killerTeamID, int weaponIndex, int multiplier)
+		void PlayHit (int damage, int killerID, int killerTeamID, int weaponIndex, int multiplier)
 		{	
 			// A hit arriving while any clip plays is dropped, which keeps rapid hits from layering
 			// sounds.
