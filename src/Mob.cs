@@ -289,8 +289,7 @@ public class Mob : Photon.MonoBehaviour
 	{
         //Calculate pos
 		distanceToLatest = Vector3.Distance(thisT.position, m_BufferedState [0].pos);
-        double currentTime = PhotonNetwork.time;
-        double interpolationTime = currentTime - interpolationBackTime;
+        double interpolationTime = PhotonNetwork.time - interpolationBackTime;
 
         // When the newest state is older than the target time, there is nothing to blend and it
         // snaps to that state.
@@ -319,8 +318,7 @@ public class Mob : Photon.MonoBehaviour
         }
         else
         {
-            State latest = m_BufferedState[0];
-            thisT.position = latest.pos;
+            thisT.position = m_BufferedState[0].pos;
         }
 	}
    
