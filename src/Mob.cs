@@ -31,7 +31,7 @@ public class Mob : Photon.MonoBehaviour
     }
 
     private int m_TimestampCount;
-    float d;
+    float distanceToLatest;
 
     public SoldierAnimation soldierAnimation;
 
@@ -47,7 +47,7 @@ public class Mob : Photon.MonoBehaviour
     private Enemy_NavPause enemyNavPause;
     private Enemy_Reset enemyReset;
     private Enemy_Sounds enemySound;
-    private UnityEngine.AI.NavMeshAgent navMashAgent;
+    private UnityEngine.AI.NavMeshAgent navMeshAgent;
     private Enemy_Dismemberment dismemberment;
     private Animator myAnimator;
     private PlayerNetworkInfo playerNetworkInfo;
@@ -64,7 +64,7 @@ public class Mob : Photon.MonoBehaviour
         enemyDestinationReached = GetComponent<Enemy_DestinationReached>();
         enemyNavPursue = GetComponent<Enemy_NavPursue>();
         enemyDetection = GetComponent<Enemy_Detection>();
-        navMashAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
+        navMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent>();
         dismemberment = GetComponent<Enemy_Dismemberment>();
         myAnimator = GetComponent<Animator>();
         playerNetworkInfo = GetComponent<PlayerNetworkInfo>();
@@ -115,7 +115,7 @@ public class Mob : Photon.MonoBehaviour
             enemyAttack.enabled = true;
             myAnimator.enabled = true;
             dismemberment.MemberObject();
-            navMashAgent.enabled = true;
+            navMeshAgent.enabled = true;
 
             RoomController.Static.networkedSpawner.MasterDegisti();
             StartCoroutine(GetInfoFromServer());
@@ -288,9 +288,8 @@ public class Mob : Photon.MonoBehaviour
 	private void InterpolatePosition()
 	{
         //Calculate pos
-		d = Vector3.Distance(thisT.position, m_BufferedState [0].pos);
-        double currentTime = PhotonNetwork.time;
-        double interpolationTime = currentTime - interpolationBackTime;
+		distanceToLatest = Vector3.Distance(thisT.position, m_BufferedState [0].pos);
+        double interpolationTime = PhotonNetwork.time - interpolationBackTime;
 
         // When the newest state is older than the target time, there is nothing to blend and it
         // snaps to that state.
@@ -319,8 +318,7 @@ public class Mob : Photon.MonoBehaviour
         }
         else
         {
-            State latest = m_BufferedState[0];
-            thisT.position = latest.pos;
+            thisT.position = m_BufferedState[0].pos;
         }
 	}
    
