@@ -123,7 +123,7 @@ public static class PhotonNetwork
 	{
 		GameObject prefab = Resources.Load<GameObject>(prefabName);
 		if (prefab == null) { Debug.LogError("Failed to Instantiate prefab: " + prefabName + ". Verify the Prefab is in a Resources folder."); return null; }
-		return (GameObject)UnityEngine.Object.Instantiate(prefab, position, rotation);
+		return UnityEngine.Object.Instantiate(prefab, position, rotation);
 	}
 
 	public static RoomInfo[] GetRoomList()
