@@ -98,8 +98,7 @@ public static class MatchScenes
 		go.AddComponent<NavMeshAgent>().speed = 4f;
 		go.AddComponent<Animator>();
 		Go("Spine", go.transform).transform.localPosition = new Vector3(0, 1.2f, 0);
-		Enemy_Sounds sounds = go.AddComponent<Enemy_Sounds>();
-		sounds._audioSource = go.AddComponent<AudioSource>();
+		go.AddComponent<Enemy_Sounds>()._audioSource = go.AddComponent<AudioSource>();
 		go.AddComponent<Enemy_Health>();
 		Enemy_Attack attack = go.AddComponent<Enemy_Attack>();
 		attack.rangerClass = ranged;

@@ -46,8 +46,7 @@ public static class MenuScene
 		managers.gameObject.AddComponent<QuestController>();
 		managers.gameObject.AddComponent<GPS_AKI>();
 		managers.gameObject.AddComponent<RankCounter>();
-		ObnozoDataBase db = managers.gameObject.AddComponent<ObnozoDataBase>();
-		db.PHP_path = Environment.GetEnvironmentVariable("WEBDB_URL") ?? "http://127.0.0.1:8080/";
+		managers.gameObject.AddComponent<ObnozoDataBase>().PHP_path = Environment.GetEnvironmentVariable("WEBDB_URL") ?? "http://127.0.0.1:8080/";
 		Add<AdmobManager>("AdmobManager", null);
 
 		Transform ui = Go("UI Root", null).transform;

@@ -81,8 +81,7 @@ namespace UnityEngine
 			if (source == null) { Object copy = (Object)original.MemberwiseClone(); copy.id = nextId++; copy.name = original.name + "(Clone)"; return copy; }
 			GameObject clone = Cloner.Clone(source);
 			if (original is GameObject) return clone;
-			int index = source.components.IndexOf((Component)original);
-			return clone.components[index];
+			return clone.components[source.components.IndexOf((Component)original)];
 		}
 
 		public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
