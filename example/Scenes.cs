@@ -41,7 +41,7 @@ public static class Scenes
 /// hidden fields) stay null.</summary>
 public static class Placeholders
 {
-	static readonly Assembly engine = typeof(GameObject).Assembly;
+	static readonly Assembly stubs = typeof(GameObject).Assembly;
 
 	/// <summary>Where a component's placeholders go when not under its own object (a builder
 	/// puts a screen's widgets inside that screen).</summary>
@@ -53,14 +53,14 @@ public static class Placeholders
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 			{
 				Transform parent;
-				if (mb.GetType().Assembly != engine) FillFields(mb, ParentFor.TryGetValue(mb, out parent) ? parent : go.transform);
+				if (mb.GetType().Assembly != stubs) FillFields(mb, ParentFor.TryGetValue(mb, out parent) ? parent : go.transform);
 			}
 		ParentFor.Clear();
 	}
 
 	static void FillFields(object target, Transform owner)
 	{
-		for (Type t = target.GetType(); t != null && t.Assembly != engine; t = t.BaseType)
+		for (Type t = target.GetType(); t != null && t.Assembly != stubs; t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
 				if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(HideInInspector), false)) continue;
@@ -75,7 +75,7 @@ public static class Placeholders
 		if (type == typeof(string)) return "";
 		if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
 		if (type.IsGenericType && typeof(IList).IsAssignableFrom(type)) return Activator.CreateInstance(type);
-		if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && type.Assembly == engine && !type.IsAbstract && type != typeof(Transform) && type != typeof(PhotonView)))
+		if (type == typeof(GameObject) || (typeof(Component).IsAssignableFrom(type) && type.Assembly == stubs && !type.IsAbstract && type != typeof(Transform) && type != typeof(PhotonView)))
 		{
 			GameObject go = new GameObject(name);
 			go.placeholder = true;
@@ -91,7 +91,7 @@ public static class Placeholders
 			asset.name = name;
 			return asset;
 		}
-		if (type.IsClass && type.IsSerializable && type.Assembly != engine)
+		if (type.IsClass && type.IsSerializable && type.Assembly != stubs)
 		{
 			object data = Activator.CreateInstance(type, true);
 			FillFields(data, owner);
