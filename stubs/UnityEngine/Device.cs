@@ -1,5 +1,5 @@
-// Stand-in for the device: screen size, network state and Android plugin calls (no device here:
-// they do nothing).
+// Stand-in for the device: screen size, cursor, input (no key is ever down), network state and
+// Android plugin calls (no device here: they do nothing).
 namespace UnityEngine
 {
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }

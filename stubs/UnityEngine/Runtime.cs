@@ -1,4 +1,4 @@
-// Stand-in for Unity's runtime services: Time, Debug, Application, Screen, Cursor, Input and
+// Stand-in for Unity's runtime services: Time, Debug, Application and
 // the attributes scripts carry.
 using System;
 
