@@ -54,7 +54,7 @@ public static class MatchScenes
 	{
 		GameObject go = Go("Player", null);
 		go.tag = "Player";
-		go.layer = Physics.IgnoreRaycastLayer;
+		go.layer = 2; // "Ignore Raycast"
 		go.AddComponent<PhotonView>();
 		go.AddComponent<PlayerNetworkInfo>();
 		go.AddComponent<FPSController>();

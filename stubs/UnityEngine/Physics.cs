@@ -72,7 +72,7 @@ namespace UnityEngine
 			return Raycast(start, d, out hit, d.magnitude);
 		}
 
-		public const int IgnoreRaycastLayer = 2;
+		public const int IgnoreRaycastLayer = 1 << 2;
 
 		// Like Unity's default mask, rays pass through the "Ignore Raycast" layer.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
@@ -82,7 +82,7 @@ namespace UnityEngine
 			float best = float.MaxValue;
 			foreach (Collider c in All())
 			{
-				if (c.gameObject.layer == IgnoreRaycastLayer) continue;
+				if (((1 << c.gameObject.layer) & IgnoreRaycastLayer) != 0) continue;
 				float t;
 				if (!Intersect(c, origin, dir, out t) || t > maxDistance || t >= best) continue;
 				best = t;
