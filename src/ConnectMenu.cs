@@ -583,20 +583,20 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		SoundController.Static.PlayClickSound();
 		PhotonNetwork.offlineMode = true;
-		ExitGames.Client.Photon.Hashtable tr0 = new ExitGames.Client.Photon.Hashtable();
-		tr0["MapName"] = "Tutor";
-		tr0["GameMode"] = "TDM";
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+		roomProperties["MapName"] = "Tutor";
+		roomProperties["GameMode"] = "TDM";
 		// Round durations are stored as float, and joiners cast them back with (float), so the
 		// type must stay float.
-		tr0["RoundDuration"] = 1200f;
-		RoomOptions tr1 = new RoomOptions();
-		tr1.CleanupCacheOnLeave = true;
-		tr1.IsOpen = true;
-		tr1.IsVisible = true;
-		tr1.CustomRoomProperties = tr0;
-		string aqw = "Oda" + UnityEngine.Random.Range(0, 1000000);
+		roomProperties["RoundDuration"] = 1200f;
+		RoomOptions roomOptions = new RoomOptions();
+		roomOptions.CleanupCacheOnLeave = true;
+		roomOptions.IsOpen = true;
+		roomOptions.IsVisible = true;
+		roomOptions.CustomRoomProperties = roomProperties;
+		string newRoomName = "Oda" + UnityEngine.Random.Range(0, 1000000);
 		yield return new WaitForSeconds(1.0f);
-		PhotonNetwork.CreateRoom(aqw, tr1, TypedLobby.Default);
+		PhotonNetwork.CreateRoom(newRoomName, roomOptions, TypedLobby.Default);
 	}
 	
 	public void VS_Mode()
@@ -624,22 +624,22 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		SoundController.Static.PlayClickSound();
 		PhotonNetwork.offlineMode = true;
-		ExitGames.Client.Photon.Hashtable tr0 = new ExitGames.Client.Photon.Hashtable();
-		tr0["MapName"] = "Ice Town";
-		tr0["GameMode"] = "TDM";
-		tr0["RoundDuration"] = 120f;
-		RoomOptions tr1 = new RoomOptions();
-		tr1.CleanupCacheOnLeave = true;
-		tr1.IsOpen = true;
-		tr1.IsVisible = true;
-		tr1.CustomRoomProperties = tr0;
-		string aqw = "Oda" + UnityEngine.Random.Range(0, 1000000);
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+		roomProperties["MapName"] = "Ice Town";
+		roomProperties["GameMode"] = "TDM";
+		roomProperties["RoundDuration"] = 120f;
+		RoomOptions roomOptions = new RoomOptions();
+		roomOptions.CleanupCacheOnLeave = true;
+		roomOptions.IsOpen = true;
+		roomOptions.IsVisible = true;
+		roomOptions.CustomRoomProperties = roomProperties;
+		string newRoomName = "Oda" + UnityEngine.Random.Range(0, 1000000);
 		// The random wait of 2 to 5 seconds, followed by a further 2.5 s, stretches the search
 		// screen before the local room is created.
 		yield return new WaitForSeconds(UnityEngine.Random.Range(2f, 5f));
 		LigSistemi.Static.SearchingBitir();
 		yield return new WaitForSeconds(2.5f);		
-		PhotonNetwork.CreateRoom(aqw, tr1, TypedLobby.Default);
+		PhotonNetwork.CreateRoom(newRoomName, roomOptions, TypedLobby.Default);
 	}
 	public void SinglePlayer()
 	{
@@ -652,21 +652,21 @@ public class ConnectMenu : Photon.MonoBehaviour
 		PlayerPrefs.SetInt("ghostMode",0);
 		PlayerPrefs.SetInt("SingleMode",1);
 		SoundController.Static.PlayClickSound();
-		ExitGames.Client.Photon.Hashtable tr0 = new ExitGames.Client.Photon.Hashtable();
-		tr0["MapName"] = "Single0";
-		tr0["GameMode"] = "TDM";
-		tr0["RoundDuration"] = 600f;
-		RoomOptions tr1 = new RoomOptions();
-		tr1.CleanupCacheOnLeave = true;
-		tr1.IsOpen = true;
-		tr1.IsVisible = true;
-		tr1.CustomRoomProperties = tr0;
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+		roomProperties["MapName"] = "Single0";
+		roomProperties["GameMode"] = "TDM";
+		roomProperties["RoundDuration"] = 600f;
+		RoomOptions roomOptions = new RoomOptions();
+		roomOptions.CleanupCacheOnLeave = true;
+		roomOptions.IsOpen = true;
+		roomOptions.IsVisible = true;
+		roomOptions.CustomRoomProperties = roomProperties;
 		// The online connection is dropped first, and offline mode is switched on only after a
 		// frame. The offline room is then created locally.
 		PhotonNetwork.Disconnect();
 		yield return new WaitForEndOfFrame();
 		PhotonNetwork.offlineMode = true;
-		PhotonNetwork.CreateRoom("Oda" + UnityEngine.Random.Range(0, 1000000), tr1, TypedLobby.Default);
+		PhotonNetwork.CreateRoom("Oda" + UnityEngine.Random.Range(0, 1000000), roomOptions, TypedLobby.Default);
 	}
 	
 	public void YoutubeVideoAc()
@@ -2752,37 +2752,37 @@ public class ConnectMenu : Photon.MonoBehaviour
 		PhotonNetwork.playerName = playerName;
 		if (PhotonNetwork.connected)
 		{
-			ExitGames.Client.Photon.Hashtable tr0 = new ExitGames.Client.Photon.Hashtable();
-			tr0["MapName"] = newMapName;
-			tr0["GameMode"] = newGameMode;
-			tr0["RoundDuration"] = roundDuration;
+			ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+			roomProperties["MapName"] = newMapName;
+			roomProperties["GameMode"] = newGameMode;
+			roomProperties["RoundDuration"] = roundDuration;
 			// A kill limit of zero or less, used as -1 for TDM, is left out of the room entirely.
 			// Joiners read the missing key as -1.
 			if (newKillLimit > 0)
 			{
-				tr0["KillLimit"] = newKillLimit;
+				roomProperties["KillLimit"] = newKillLimit;
 			}
 			
 			
 			// Sized to match the custom properties set above: three keys always, and a fourth only
 			// when a kill limit is stored. These are the keys the lobby exposes in the room list,
 			// so readers of KillLimit must expect it to be missing.
-			string[] tr1 = new string[newKillLimit > 0 ? 4 : 3];
-			tr1[0] = "MapName";
-			tr1[1] = "GameMode";
-			tr1[2] = "RoundDuration";
+			string[] lobbyProperties = new string[newKillLimit > 0 ? 4 : 3];
+			lobbyProperties[0] = "MapName";
+			lobbyProperties[1] = "GameMode";
+			lobbyProperties[2] = "RoundDuration";
 			if (newKillLimit > 0)
 			{
-				tr1[3] = "KillLimit";
+				lobbyProperties[3] = "KillLimit";
 			}
 			
-			RoomOptions tr2 = new RoomOptions();
-			tr2.CleanupCacheOnLeave = true;
-			tr2.IsOpen = true;
-			tr2.IsVisible = true;
-			tr2.MaxPlayers = Convert.ToByte(newMaxPlayers);
-			tr2.CustomRoomProperties = tr0;
-			tr2.CustomRoomPropertiesForLobby = tr1;
+			RoomOptions roomOptions = new RoomOptions();
+			roomOptions.CleanupCacheOnLeave = true;
+			roomOptions.IsOpen = true;
+			roomOptions.IsVisible = true;
+			roomOptions.MaxPlayers = Convert.ToByte(newMaxPlayers);
+			roomOptions.CustomRoomProperties = roomProperties;
+			roomOptions.CustomRoomPropertiesForLobby = lobbyProperties;
 			// Quick-create paths pass null, which gets a random name from 0 to 99999 here. Two
 			// players who draw the same name end up in the same room, because JoinOrCreateRoom
 			// joins one that already exists.
@@ -2791,7 +2791,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 				newRoomName = "Room " + UnityEngine.Random.Range(0, 100000);
 			}
 			
-			PhotonNetwork.JoinOrCreateRoom(newRoomName, tr2, TypedLobby.Default);
+			PhotonNetwork.JoinOrCreateRoom(newRoomName, roomOptions, TypedLobby.Default);
 		}
 		else
 		{
