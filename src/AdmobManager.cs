@@ -65,8 +65,8 @@ public class AdmobManager : MonoBehaviour
 	{
 		// Shows the interstitial through the Android plugin class, not the interstitial field.
 		// This fails on non-Android platforms.
-		AndroidJavaClass ajj = new AndroidJavaClass("com.crazy.craft.Ads");
-		ajj.CallStatic("showInterstitial", new object[]{
+		AndroidJavaClass adsClass = new AndroidJavaClass("com.crazy.craft.Ads");
+		adsClass.CallStatic("showInterstitial", new object[]{
 			"interResult"});
 	}
 
@@ -167,14 +167,14 @@ public class AdmobManager : MonoBehaviour
 		// The banner is a standard-size banner anchored to the top of the screen.
 		bannerView = new BannerView(this.adUnitId_Banner, AdSize.Banner, AdPosition.Top);
 
-		bannerView.OnAdLoaded += BannerYUklendi;
+		bannerView.OnAdLoaded += BannerYuklendi;
 		bannerView.OnAdFailedToLoad += BannerFailed;
 		AdRequest request = new AdRequest.Builder().Build();
 
 		bannerView.LoadAd(request);
 		yield return new WaitForSeconds(0.1f);
 	}
-	void BannerYUklendi(object sender, System.EventArgs args)
+	void BannerYuklendi(object sender, System.EventArgs args)
 	{
 		Debug.Log("BannerYUklendi CALLBACK");
 		// Every loaded banner starts hidden, just like the native ad.
@@ -223,7 +223,7 @@ public class AdmobManager : MonoBehaviour
 		
 		// Only the loaded handler is reattached here, so the refreshed banner has no failure
 		// logging.
-		bannerView.OnAdLoaded += BannerYUklendi;
+		bannerView.OnAdLoaded += BannerYuklendi;
 		AdRequest request = new AdRequest.Builder().Build();
 		
 		bannerView.LoadAd(request);

@@ -388,18 +388,18 @@ public class ConnectMenu : Photon.MonoBehaviour
 		playerLimitLabel.text = playerLimits[selectedPlayerLimit] + "";
 		killLimitText.text = killLimits[selectedKillLimit] + ""; 
 		
-		int a;
-		a = 1000; 
+		int longSide;
+		longSide = 1000; 
 		// Rescales so that the longer screen side is 1000 pixels while the aspect ratio is kept.
 		// For example, 1920x1080 becomes 1000x562.
 		if (Screen.width == Screen.height)
-			Screen.SetResolution(a, a, true);
+			Screen.SetResolution(longSide, longSide, true);
 		else if (Screen.width > Screen.height) {
 			float Size = (float)Screen.height / (float)Screen.width;
-			Screen.SetResolution (a, (int)(a * Size), true);
+			Screen.SetResolution (longSide, (int)(longSide * Size), true);
 		} else {
 			float Size = (float)Screen.width / (float)Screen.height;
-			Screen.SetResolution ((int)(a * Size), a, true);
+			Screen.SetResolution ((int)(longSide * Size), longSide, true);
 		}
 		
 		Application.targetFrameRate = 60;
@@ -1087,8 +1087,8 @@ public class ConnectMenu : Photon.MonoBehaviour
 	/// </summary>
 	private void ServerSettingLoad()
 	{
-		int SercerValue = PlayerPrefs.GetInt("Server",0);
-		switch (SercerValue)
+		int serverValue = PlayerPrefs.GetInt("Server",0);
+		switch (serverValue)
 		{
 		case 0:	
 			PhotonNetwork.PhotonServerSettings.PreferredRegion = CloudRegionCode.eu;
@@ -2613,10 +2613,10 @@ public class ConnectMenu : Photon.MonoBehaviour
 			GUI.enabled = true;
 			
 			Rect previewRect = new Rect(15, 285, 300, 150);
-			Texture t = availableMaps[selectedMap].mapPreview ? 
+			Texture preview = availableMaps[selectedMap].mapPreview ? 
 				availableMaps[selectedMap].mapPreview : 
 					defaultMapPreview;
-			GUI.DrawTexture(previewRect,t);
+			GUI.DrawTexture(previewRect,preview);
 			
 			if (GUI.Button(new Rect(browseWindowSize.x - 90, browseWindowSize.y - 40, 75, 25), "Create"))
 			{

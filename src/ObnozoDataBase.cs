@@ -268,25 +268,25 @@ public class ObnozoDataBase : MonoBehaviour
 
 	private void LoadGunLevels(string _gunLevelList)
 	{
-		int lengthOfString = 0;
+		int indexOfString = 0;
 
 		//Toplamda kac adet silah oldugu aliniyor; kayit daha az silah tutuyorsa kalanlar oldugu gibi kalir
 		silahSayisi = SilahSecim.Static.gunPrices.Length;
 
-		for(int i=0; i <silahSayisi && lengthOfString + 1 < _gunLevelList.Length;i++)
+		for(int i=0; i <silahSayisi && indexOfString + 1 < _gunLevelList.Length;i++)
 		{
 			gunLevelString = string.Empty;
 
 			//gelen stringte indexOfString degiskenine gore silah seviyesi aliniyor
-			gunLevelString += _gunLevelList [lengthOfString];
+			gunLevelString += _gunLevelList [indexOfString];
 
 			// 1 2 3 4 5 6 7 8 adet silah oldugunu dusunelim
 			//1 - 15 05 25 10 20 09 18 30
-			lengthOfString++;
+			indexOfString++;
 
-			gunLevelString += _gunLevelList [lengthOfString];
+			gunLevelString += _gunLevelList [indexOfString];
 
-			lengthOfString++;
+			indexOfString++;
 
 			//String olan deger integer forma cevriliyor
 			gunLevelInt = int.Parse (gunLevelString);
@@ -858,12 +858,12 @@ public class ObnozoDataBase : MonoBehaviour
 		PlayerPrefs.SetInt("score", score);
 	}
 
-	private Rect RectForAllResolations(Rect _rect)
+	private Rect RectForAllResolutions(Rect _rect)
 	{
 		return new Rect(_rect.x * Screen.width * 0.01f, _rect.y * Screen.height * 0.01f, _rect.width * Screen.width * 0.01f, _rect.height * Screen.height * 0.01f);
 	}
 
-	private int FontSizeForAllResolations(float _size)
+	private int FontSizeForAllResolutions(float _size)
 	{
 		return Mathf.RoundToInt(_size * Screen.width / 1920f);
 	}
