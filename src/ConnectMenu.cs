@@ -2947,7 +2947,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		if (index > 1)
 		{
 			Transform spawn = SpawnManager.Static.WelcomeCamera;
-			RoomController rc = ((GameObject)Instantiate(roomControllerPrefab,spawn.position, spawn.rotation)).GetComponent<RoomController>();
+			RoomController rc = Instantiate(roomControllerPrefab,spawn.position, spawn.rotation).GetComponent<RoomController>();
 			
 			
 			Transform ladders = SpawnManager.Static.Ladders;
