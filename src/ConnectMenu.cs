@@ -2243,8 +2243,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if (UnityEngine.Random.Range(0, 4) == 0)
 		{
-			string tempName = "玩家 " + UnityEngine.Random.Range(11111, 99999).ToString();
-			PlayerPrefs.SetString("rakipName0",tempName);
+			PlayerPrefs.SetString("rakipName0","玩家 " + UnityEngine.Random.Range(11111, 99999).ToString());
 		}
 		else
 		{
@@ -2257,8 +2256,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if (UnityEngine.Random.Range(0, 4) == 0)
 		{
-			string tempName = "玩家 " + UnityEngine.Random.Range(11111, 99999).ToString();
-			PlayerPrefs.SetString("rakipName1",tempName);
+			PlayerPrefs.SetString("rakipName1","玩家 " + UnityEngine.Random.Range(11111, 99999).ToString());
 		}
 		else
 		{
@@ -2271,8 +2269,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if (UnityEngine.Random.Range(0, 4) == 0)
 		{
-			string tempName = "玩家 " + UnityEngine.Random.Range(11111, 99999).ToString();
-			PlayerPrefs.SetString("rakipName2",tempName);
+			PlayerPrefs.SetString("rakipName2","玩家 " + UnityEngine.Random.Range(11111, 99999).ToString());
 		}
 		else
 		{
@@ -2285,8 +2282,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if (UnityEngine.Random.Range(0, 4) == 0)
 		{
-			string tempName = "玩家 " + UnityEngine.Random.Range(11111, 99999).ToString();
-			PlayerPrefs.SetString("rakipName3",tempName);
+			PlayerPrefs.SetString("rakipName3","玩家 " + UnityEngine.Random.Range(11111, 99999).ToString());
 		}
 		else
 		{

@@ -122,8 +122,7 @@ public static class ObnoZoPlayerPrefs00 {
 	
 	public static void SetFloat(string key, float value)
 	{
-		string Hazstr = System.Convert.ToString(value);
-		SetString(key,Hazstr);
+		SetString(key,System.Convert.ToString(value));
 	}
 	
 	public static void SetInt(string key, int value)

@@ -401,8 +401,6 @@ public class ObnozoDataBase : MonoBehaviour
 		Scores.Clear();
 		isLoading = true;
 
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "AddMoney");
 		form.AddField("username", _username);
@@ -446,7 +444,7 @@ public class ObnozoDataBase : MonoBehaviour
 		form.AddField ("lose",_lose);
 		form.AddField ("draw",_draw);
 
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 		yield return www;
 
 		Debug.Log ("Gonderilen playerName :" + _playerName);
@@ -476,14 +474,12 @@ public class ObnozoDataBase : MonoBehaviour
 
 		isLoading = true;
 
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "GetPlayerScore");
 		form.AddField("username", _username);
 		form.AddField("usernameUnity", _usernameUnity);
 		form.AddField("passwordUnity", _passwordUnity);
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 		yield return www;
 
 		Debug.Log(www.text);
@@ -533,14 +529,12 @@ public class ObnozoDataBase : MonoBehaviour
 
 		isLoading = true;
 
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "GetPlayerScore");
 		form.AddField("username", _username);
 		form.AddField("usernameUnity", _usernameUnity);
 		form.AddField("passwordUnity", _passwordUnity);
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 		yield return www;
 
 		Debug.Log(www.text);
@@ -601,14 +595,12 @@ public class ObnozoDataBase : MonoBehaviour
 
 		isLoading = true;
 
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "CheckGift");
 		form.AddField("username", FacebookManager.Instance.userFacebookID);
 		form.AddField("usernameUnity", _usernameUnity);
 		form.AddField("passwordUnity", _passwordUnity);
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 		yield return www;
 
 		Debug.Log(www.text);
@@ -625,15 +617,13 @@ public class ObnozoDataBase : MonoBehaviour
 
 	IEnumerator GiveGift(int giftAmount)
 	{
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "GiftReset");
 		form.AddField("username", FacebookManager.Instance.userFacebookID);
 		form.AddField("usernameUnity", _usernameUnity);
 		form.AddField("passwordUnity", _passwordUnity);
 		form.AddField ("gift", 0);
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 
 		//Kayit etmesini bekle
 		yield return www;
@@ -668,14 +658,12 @@ public class ObnozoDataBase : MonoBehaviour
 
 		isLoading = true;
 
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "CheckCheat");
 		form.AddField("username", FacebookManager.Instance.userFacebookID);
 		form.AddField("usernameUnity", _usernameUnity);
 		form.AddField("passwordUnity", _passwordUnity);
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 		yield return www;
 
 		Debug.Log(www.text);
@@ -704,15 +692,13 @@ public class ObnozoDataBase : MonoBehaviour
 
 	IEnumerator StartCheatKabul()
 	{
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "CheatKabul");
 		form.AddField("username", FacebookManager.Instance.userFacebookID);
 		form.AddField("usernameUnity", _usernameUnity);
 		form.AddField("passwordUnity", _passwordUnity);
 		form.AddField ("cheat", 0);
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 
 		//Kayit etmesini bekle
 		yield return www;
@@ -742,8 +728,6 @@ public class ObnozoDataBase : MonoBehaviour
 
 		isLoading = true;
 
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "AddMoney");
 		form.AddField("username", _username);
@@ -767,7 +751,7 @@ public class ObnozoDataBase : MonoBehaviour
 		form.AddField ("lose",0);
 		form.AddField ("draw",0);
 
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 		yield return www;
 
 		Debug.Log(www.text);
@@ -782,13 +766,11 @@ public class ObnozoDataBase : MonoBehaviour
 		Scores.Clear();
 		isLoading = true;
 
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "AddScore");
 		form.AddField("username", _username);
 		form.AddField("score", score);
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 		yield return www;
 
 		Debug.Log(www.text);
@@ -812,13 +794,11 @@ public class ObnozoDataBase : MonoBehaviour
 		Scores.Clear();
 		isLoading = true;
 
-		string url = PHP_path;
-
 		WWWForm form = new WWWForm();
 		form.AddField("action", "GetScores");
 		form.AddField("usernameUnity", _usernameUnity);
 		form.AddField("passwordUnity", _passwordUnity);
-		WWW www = new WWW(url, form);
+		WWW www = new WWW(PHP_path, form);
 		yield return www;
 
 		Debug.Log(www.text);
