@@ -388,18 +388,18 @@ public class ConnectMenu : Photon.MonoBehaviour
 		playerLimitLabel.text = playerLimits[selectedPlayerLimit] + "";
 		killLimitText.text = killLimits[selectedKillLimit] + ""; 
 		
-		int a;
-		a = 1000; 
+		int longSide;
+		longSide = 1000; 
 		// Rescales so that the longer screen side is 1000 pixels while the aspect ratio is kept.
 		// For example, 1920x1080 becomes 1000x562.
 		if (Screen.width == Screen.height)
-			Screen.SetResolution(a, a, true);
+			Screen.SetResolution(longSide, longSide, true);
 		else if (Screen.width > Screen.height) {
 			float Size = (float)Screen.height / (float)Screen.width;
-			Screen.SetResolution (a, (int)(a * Size), true);
+			Screen.SetResolution (longSide, (int)(longSide * Size), true);
 		} else {
 			float Size = (float)Screen.width / (float)Screen.height;
-			Screen.SetResolution ((int)(a * Size), a, true);
+			Screen.SetResolution ((int)(longSide * Size), longSide, true);
 		}
 		
 		Application.targetFrameRate = 60;
@@ -583,20 +583,20 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		SoundController.Static.PlayClickSound();
 		PhotonNetwork.offlineMode = true;
-		ExitGames.Client.Photon.Hashtable tr0 = new ExitGames.Client.Photon.Hashtable();
-		tr0["MapName"] = "Tutor";
-		tr0["GameMode"] = "TDM";
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+		roomProperties["MapName"] = "Tutor";
+		roomProperties["GameMode"] = "TDM";
 		// Round durations are stored as float, and joiners cast them back with (float), so the
 		// type must stay float.
-		tr0["RoundDuration"] = 1200f;
-		RoomOptions tr1 = new RoomOptions();
-		tr1.CleanupCacheOnLeave = true;
-		tr1.IsOpen = true;
-		tr1.IsVisible = true;
-		tr1.CustomRoomProperties = tr0;
-		string aqw = "Oda" + UnityEngine.Random.Range(0, 1000000);
+		roomProperties["RoundDuration"] = 1200f;
+		RoomOptions roomOptions = new RoomOptions();
+		roomOptions.CleanupCacheOnLeave = true;
+		roomOptions.IsOpen = true;
+		roomOptions.IsVisible = true;
+		roomOptions.CustomRoomProperties = roomProperties;
+		string newRoomName = "Oda" + UnityEngine.Random.Range(0, 1000000);
 		yield return new WaitForSeconds(1.0f);
-		PhotonNetwork.CreateRoom(aqw, tr1, TypedLobby.Default);
+		PhotonNetwork.CreateRoom(newRoomName, roomOptions, TypedLobby.Default);
 	}
 	
 	public void VS_Mode()
@@ -624,22 +624,22 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		SoundController.Static.PlayClickSound();
 		PhotonNetwork.offlineMode = true;
-		ExitGames.Client.Photon.Hashtable tr0 = new ExitGames.Client.Photon.Hashtable();
-		tr0["MapName"] = "Ice Town";
-		tr0["GameMode"] = "TDM";
-		tr0["RoundDuration"] = 120f;
-		RoomOptions tr1 = new RoomOptions();
-		tr1.CleanupCacheOnLeave = true;
-		tr1.IsOpen = true;
-		tr1.IsVisible = true;
-		tr1.CustomRoomProperties = tr0;
-		string aqw = "Oda" + UnityEngine.Random.Range(0, 1000000);
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+		roomProperties["MapName"] = "Ice Town";
+		roomProperties["GameMode"] = "TDM";
+		roomProperties["RoundDuration"] = 120f;
+		RoomOptions roomOptions = new RoomOptions();
+		roomOptions.CleanupCacheOnLeave = true;
+		roomOptions.IsOpen = true;
+		roomOptions.IsVisible = true;
+		roomOptions.CustomRoomProperties = roomProperties;
+		string newRoomName = "Oda" + UnityEngine.Random.Range(0, 1000000);
 		// The random wait of 2 to 5 seconds, followed by a further 2.5 s, stretches the search
 		// screen before the local room is created.
 		yield return new WaitForSeconds(UnityEngine.Random.Range(2f, 5f));
 		LigSistemi.Static.SearchingBitir();
 		yield return new WaitForSeconds(2.5f);		
-		PhotonNetwork.CreateRoom(aqw, tr1, TypedLobby.Default);
+		PhotonNetwork.CreateRoom(newRoomName, roomOptions, TypedLobby.Default);
 	}
 	public void SinglePlayer()
 	{
@@ -652,21 +652,21 @@ public class ConnectMenu : Photon.MonoBehaviour
 		PlayerPrefs.SetInt("ghostMode",0);
 		PlayerPrefs.SetInt("SingleMode",1);
 		SoundController.Static.PlayClickSound();
-		ExitGames.Client.Photon.Hashtable tr0 = new ExitGames.Client.Photon.Hashtable();
-		tr0["MapName"] = "Single0";
-		tr0["GameMode"] = "TDM";
-		tr0["RoundDuration"] = 600f;
-		RoomOptions tr1 = new RoomOptions();
-		tr1.CleanupCacheOnLeave = true;
-		tr1.IsOpen = true;
-		tr1.IsVisible = true;
-		tr1.CustomRoomProperties = tr0;
+		ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+		roomProperties["MapName"] = "Single0";
+		roomProperties["GameMode"] = "TDM";
+		roomProperties["RoundDuration"] = 600f;
+		RoomOptions roomOptions = new RoomOptions();
+		roomOptions.CleanupCacheOnLeave = true;
+		roomOptions.IsOpen = true;
+		roomOptions.IsVisible = true;
+		roomOptions.CustomRoomProperties = roomProperties;
 		// The online connection is dropped first, and offline mode is switched on only after a
 		// frame. The offline room is then created locally.
 		PhotonNetwork.Disconnect();
 		yield return new WaitForEndOfFrame();
 		PhotonNetwork.offlineMode = true;
-		PhotonNetwork.CreateRoom("Oda" + UnityEngine.Random.Range(0, 1000000), tr1, TypedLobby.Default);
+		PhotonNetwork.CreateRoom("Oda" + UnityEngine.Random.Range(0, 1000000), roomOptions, TypedLobby.Default);
 	}
 	
 	public void YoutubeVideoAc()
@@ -1087,8 +1087,8 @@ public class ConnectMenu : Photon.MonoBehaviour
 	/// </summary>
 	private void ServerSettingLoad()
 	{
-		int SercerValue = PlayerPrefs.GetInt("Server",0);
-		switch (SercerValue)
+		int serverValue = PlayerPrefs.GetInt("Server",0);
+		switch (serverValue)
 		{
 		case 0:	
 			PhotonNetwork.PhotonServerSettings.PreferredRegion = CloudRegionCode.eu;
@@ -2243,8 +2243,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if (UnityEngine.Random.Range(0, 4) == 0)
 		{
-			string tempName = "玩家 " + UnityEngine.Random.Range(11111, 99999).ToString();
-			PlayerPrefs.SetString("rakipName0",tempName);
+			PlayerPrefs.SetString("rakipName0","玩家 " + UnityEngine.Random.Range(11111, 99999).ToString());
 		}
 		else
 		{
@@ -2257,8 +2256,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if (UnityEngine.Random.Range(0, 4) == 0)
 		{
-			string tempName = "玩家 " + UnityEngine.Random.Range(11111, 99999).ToString();
-			PlayerPrefs.SetString("rakipName1",tempName);
+			PlayerPrefs.SetString("rakipName1","玩家 " + UnityEngine.Random.Range(11111, 99999).ToString());
 		}
 		else
 		{
@@ -2271,8 +2269,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if (UnityEngine.Random.Range(0, 4) == 0)
 		{
-			string tempName = "玩家 " + UnityEngine.Random.Range(11111, 99999).ToString();
-			PlayerPrefs.SetString("rakipName2",tempName);
+			PlayerPrefs.SetString("rakipName2","玩家 " + UnityEngine.Random.Range(11111, 99999).ToString());
 		}
 		else
 		{
@@ -2285,8 +2282,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		
 		if (UnityEngine.Random.Range(0, 4) == 0)
 		{
-			string tempName = "玩家 " + UnityEngine.Random.Range(11111, 99999).ToString();
-			PlayerPrefs.SetString("rakipName3",tempName);
+			PlayerPrefs.SetString("rakipName3","玩家 " + UnityEngine.Random.Range(11111, 99999).ToString());
 		}
 		else
 		{
@@ -2613,10 +2609,10 @@ public class ConnectMenu : Photon.MonoBehaviour
 			GUI.enabled = true;
 			
 			Rect previewRect = new Rect(15, 285, 300, 150);
-			Texture t = availableMaps[selectedMap].mapPreview ? 
+			Texture preview = availableMaps[selectedMap].mapPreview ? 
 				availableMaps[selectedMap].mapPreview : 
 					defaultMapPreview;
-			GUI.DrawTexture(previewRect,t);
+			GUI.DrawTexture(previewRect,preview);
 			
 			if (GUI.Button(new Rect(browseWindowSize.x - 90, browseWindowSize.y - 40, 75, 25), "Create"))
 			{
@@ -2752,37 +2748,37 @@ public class ConnectMenu : Photon.MonoBehaviour
 		PhotonNetwork.playerName = playerName;
 		if (PhotonNetwork.connected)
 		{
-			ExitGames.Client.Photon.Hashtable tr0 = new ExitGames.Client.Photon.Hashtable();
-			tr0["MapName"] = newMapName;
-			tr0["GameMode"] = newGameMode;
-			tr0["RoundDuration"] = roundDuration;
+			ExitGames.Client.Photon.Hashtable roomProperties = new ExitGames.Client.Photon.Hashtable();
+			roomProperties["MapName"] = newMapName;
+			roomProperties["GameMode"] = newGameMode;
+			roomProperties["RoundDuration"] = roundDuration;
 			// A kill limit of zero or less, used as -1 for TDM, is left out of the room entirely.
 			// Joiners read the missing key as -1.
 			if (newKillLimit > 0)
 			{
-				tr0["KillLimit"] = newKillLimit;
+				roomProperties["KillLimit"] = newKillLimit;
 			}
 			
 			
 			// Sized to match the custom properties set above: three keys always, and a fourth only
 			// when a kill limit is stored. These are the keys the lobby exposes in the room list,
 			// so readers of KillLimit must expect it to be missing.
-			string[] tr1 = new string[newKillLimit > 0 ? 4 : 3];
-			tr1[0] = "MapName";
-			tr1[1] = "GameMode";
-			tr1[2] = "RoundDuration";
+			string[] lobbyProperties = new string[newKillLimit > 0 ? 4 : 3];
+			lobbyProperties[0] = "MapName";
+			lobbyProperties[1] = "GameMode";
+			lobbyProperties[2] = "RoundDuration";
 			if (newKillLimit > 0)
 			{
-				tr1[3] = "KillLimit";
+				lobbyProperties[3] = "KillLimit";
 			}
 			
-			RoomOptions tr2 = new RoomOptions();
-			tr2.CleanupCacheOnLeave = true;
-			tr2.IsOpen = true;
-			tr2.IsVisible = true;
-			tr2.MaxPlayers = Convert.ToByte(newMaxPlayers);
-			tr2.CustomRoomProperties = tr0;
-			tr2.CustomRoomPropertiesForLobby = tr1;
+			RoomOptions roomOptions = new RoomOptions();
+			roomOptions.CleanupCacheOnLeave = true;
+			roomOptions.IsOpen = true;
+			roomOptions.IsVisible = true;
+			roomOptions.MaxPlayers = Convert.ToByte(newMaxPlayers);
+			roomOptions.CustomRoomProperties = roomProperties;
+			roomOptions.CustomRoomPropertiesForLobby = lobbyProperties;
 			// Quick-create paths pass null, which gets a random name from 0 to 99999 here. Two
 			// players who draw the same name end up in the same room, because JoinOrCreateRoom
 			// joins one that already exists.
@@ -2791,7 +2787,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 				newRoomName = "Room " + UnityEngine.Random.Range(0, 100000);
 			}
 			
-			PhotonNetwork.JoinOrCreateRoom(newRoomName, tr2, TypedLobby.Default);
+			PhotonNetwork.JoinOrCreateRoom(newRoomName, roomOptions, TypedLobby.Default);
 		}
 		else
 		{
@@ -2947,7 +2943,7 @@ public class ConnectMenu : Photon.MonoBehaviour
 		if (index > 1)
 		{
 			Transform spawn = SpawnManager.Static.WelcomeCamera;
-			RoomController rc = ((GameObject)Instantiate(roomControllerPrefab,spawn.position, spawn.rotation)).GetComponent<RoomController>();
+			RoomController rc = Instantiate(roomControllerPrefab,spawn.position, spawn.rotation).GetComponent<RoomController>();
 			
 			
 			Transform ladders = SpawnManager.Static.Ladders;
