@@ -1,6 +1,7 @@
 using UnityEngine;
 
-// Types that NGUI_Control.4.cs names only as the types of fields it never uses.
+// Game components that the HUD (NGUI_Control) names only as the types of fields it never uses;
+// they need no members.
 public class Health : MonoBehaviour { }
 public class WeaponManager : MonoBehaviour { }
 public class MatchmakingLevelSelectMenu : MonoBehaviour { }
