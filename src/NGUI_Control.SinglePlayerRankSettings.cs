@@ -452,7 +452,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.playerLevel = PlayerPrefs.GetInt("PlayerLVL", 1);
 		this.playerLevelTextSingle.text = "等级 " + this.playerLevel;
 		this.maxlvlEXP = this.playerLevel * this.xpArtis + this.originXp;
-		this.sliderValue = this.gelenXp / (float)this.maxlvlEXP;
+		this.sliderValue = this.gelenXp / this.maxlvlEXP;
 		this.levelSliderSingle.value = this.sliderValue;
 		this.expLevelSingle.text = string.Concat(new object[]
 		{
@@ -538,7 +538,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.playerLevel = PlayerPrefs.GetInt("PlayerLVL", 1);
 		this.playerLevelText.text = "等级 " + this.playerLevel;
 		this.maxlvlEXP = this.playerLevel * this.xpArtis + this.originXp;
-		this.sliderValue = this.gelenXp / (float)this.maxlvlEXP;
+		this.sliderValue = this.gelenXp / this.maxlvlEXP;
 		this.levelSlider.value = this.sliderValue;
 		this.expLevel.text = string.Concat(new object[]
 		{

@@ -431,7 +431,7 @@ public partial class NGUI_Control : MonoBehaviour
 		// timer keeps growing across the self-restarts, so the Lerp factor rises toward 1. Once
 		// timer reaches 1, Mathf.Lerp clamps it and baslangic lands exactly on bitis.
 		baslangic = Mathf.Lerp(baslangic, bitis, timer);
-		levelSlider.value = baslangic / (float)maxlvlEXP;
+		levelSlider.value = baslangic / maxlvlEXP;
 		// Flipping the effect each 0.05 s step makes it blink while the bar fills.
 		expEffect.SetActive(!expEffect.activeInHierarchy);
 		expLevel.text = string.Concat((int)baslangic, "/", maxlvlEXP);
@@ -443,9 +443,9 @@ public partial class NGUI_Control : MonoBehaviour
 			UnityEngine.PlayerPrefs.SetInt("PlayerLVL", playerLevel);
 			// Only the overflow past this level's cap carries over. With bitis 1250 and maxlvlEXP
 			// 1000, gelenXp is 250.
-			gelenXp = bitis % (float)maxlvlEXP;
+			gelenXp = bitis % maxlvlEXP;
 			UnityEngine.PlayerPrefs.SetFloat("PlayerXP", gelenXp);
-			playerLevelText.text = string.Concat((object)"等级 ", (object)UnityEngine.PlayerPrefs.GetInt("PlayerLVL", 1));
+			playerLevelText.text = string.Concat("等级 ", UnityEngine.PlayerPrefs.GetInt("PlayerLVL", 1));
 			baslangic = 0f;
 			bitis = gelenXp;
 			// The cap grows linearly with level. With playerLevel 3, xpArtis 100 and originXp 500,
@@ -480,7 +480,7 @@ public partial class NGUI_Control : MonoBehaviour
 		timer += Time.deltaTime;
 		baslangic = Mathf.Lerp(baslangic, bitis, timer);
 		expLevel.text = string.Concat((int)baslangic, "/", maxlvlEXP);
-		levelSlider.value = baslangic / (float)maxlvlEXP;
+		levelSlider.value = baslangic / maxlvlEXP;
 		expEffect.SetActive(!expEffect.activeInHierarchy);
 		if (levelSlider.value >= 0.99f)
 		{
@@ -488,9 +488,9 @@ public partial class NGUI_Control : MonoBehaviour
 			UnityEngine.PlayerPrefs.SetInt("PlayerLVL", playerLevel);
 			// In the double-XP fill, the carry-over is the previous gelenXp plus toplananXp,
 			// wrapped by the old cap.
-			gelenXp = (gelenXp + (float)toplananXp) % (float)maxlvlEXP;
+			gelenXp = (gelenXp + (float)toplananXp) % maxlvlEXP;
 			UnityEngine.PlayerPrefs.SetFloat("PlayerXP", gelenXp);
-			playerLevelText.text = string.Concat((object)"等级 ", (object)UnityEngine.PlayerPrefs.GetInt("PlayerLVL", 1));
+			playerLevelText.text = string.Concat("等级 ", UnityEngine.PlayerPrefs.GetInt("PlayerLVL", 1));
 			baslangic = 0f;
 			bitis = gelenXp;
 			maxlvlEXP = playerLevel * xpArtis + originXp;
