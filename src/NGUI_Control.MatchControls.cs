@@ -251,8 +251,7 @@ public partial class NGUI_Control : MonoBehaviour
             if (PhotonNetwork.isMasterClient)
             {
                 ExitGames.Client.Photon.Hashtable ht = new ExitGames.Client.Photon.Hashtable();
-                int roundEndTime = rc.roundEndTime;
-                ht.Add("ZamanDegeri", roundEndTime);
+                ht.Add("ZamanDegeri", rc.roundEndTime);
                 PhotonNetwork.room.SetCustomProperties(ht, null, false);
             }
             yield return new WaitForSeconds(1f);

@@ -328,8 +328,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			{
 				this.rankStarsParticles[starcount].SetActive(true);
 				yield return new WaitForSeconds(0.05f);
-				int num = starcount;
-				starcount = num + 1;
+				starcount++;
 			}
 			// The gained star then flies in and is saved.
 			base.StartCoroutine(this.UpgradeDowngradeRank());
@@ -1175,8 +1174,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			}
 			this.sp_EarnedStars[starIEnumerator].SetActive(true);
 			yield return new WaitForSeconds(0.75f);
-			int num = starIEnumerator;
-			starIEnumerator = num + 1;
+			starIEnumerator++;
 		}
 		yield break;
 	}

@@ -761,10 +761,9 @@ public partial class NGUI_Control : MonoBehaviour
 
     void AnalyticLevelReport(int level)
     {
-        var eventname = "LevelFinished";
         var eventvalues = new Dictionary<string, object>();
         eventvalues.Add("Level", level);
-        UnityEngine.Analytics.Analytics.CustomEvent(eventname, eventvalues);
+        UnityEngine.Analytics.Analytics.CustomEvent("LevelFinished", eventvalues);
     }
     
     /// <summary>
