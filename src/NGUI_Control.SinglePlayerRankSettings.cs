@@ -34,7 +34,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	public GameObject rotateTutor;
 	bool tutor;
 	bool silahDegistirildi;
-	bool healthTaked;
+	bool healthTaken;
 
 	public GameObject gorevTamamOdulBar;
 	public UISlider gorevSlider;
@@ -664,7 +664,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.sensitivity_value = PlayerPrefs.GetFloat("sensitivity_value", 1.5f);
 		GameSettings.mouseSensitivity = this.sensitivity_value;
 		this.sensitivitySlader.value = this.sensitivity_value / 3f;
-		this.CrossColodLoad();
+		this.CrossColorLoad();
 	}
 
 	public void Setting_Close()
@@ -700,7 +700,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// Saves the colour index set by the crosshair buttons. The index runs 0 to 5 in the order
 	/// white, yellow, magenta, blue, red, green, and that order must match the switch in
-	/// CrossColodLoad.
+	/// CrossColorLoad.
 	/// </summary>
 	private void CrossColorSave()
 	{
@@ -710,7 +710,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// A saved value outside 0 to 5 matches no case, so the crosshair keeps its current colour.
 	/// </summary>
-	private void CrossColodLoad()
+	private void CrossColorLoad()
 	{
 		this.crossColor = PlayerPrefs.GetInt("crossColor", 0);
 		switch (this.crossColor)
@@ -959,12 +959,12 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 
 	private IEnumerator HealthTutorBaslat()
 	{
-		if (this.healthTaked)
+		if (this.healthTaken)
 		{
 			this.HealthTutorBitir();
 		}
 		yield return new WaitForSeconds(3f);
-		if (!this.healthTaked)
+		if (!this.healthTaken)
 		{
 			this.healthTutorFinger.transform.localScale = new Vector3(1f, 1f, 1f);
 			this.healthTutorFinger.SetActive(true);
@@ -1217,7 +1217,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 
 	public void SkipScoreBoard()
 	{
-		this._SkipBoard = base.StartCoroutine(this.SkipScoreBoardCorotine());
+		this._SkipBoard = base.StartCoroutine(this.SkipScoreBoardCoroutine());
 	}
 
 	/// <summary>
@@ -1251,7 +1251,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		base.StartCoroutine(this.MoveTutorFinished());
 	}
 
-	private IEnumerator SkipScoreBoardCorotine()
+	private IEnumerator SkipScoreBoardCoroutine()
 	{
 		for (;;)
 		{
@@ -1362,7 +1362,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 
 	public void OdulVerOyunIci(int gelenOdul)
 	{
-		base.StartCoroutine(this.OdullVerInGame(gelenOdul));
+		base.StartCoroutine(this.OdulVerInGame(gelenOdul));
 		ParticleManager.Static.PlayKillCashParticles();
 	}
 
@@ -1370,7 +1370,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// The new coin balance is saved before the animation starts. Stopping the coroutine early
 	/// still keeps the reward.
 	/// </summary>
-	private IEnumerator OdullVerInGame(int kazanilanOdul)
+	private IEnumerator OdulVerInGame(int kazanilanOdul)
 	{
 		this.preToplamCoinInGame = PlayerPrefs.GetInt("TotalCoin", 0);
 		this.targetToplamCoinInGame = this.preToplamCoinInGame + kazanilanOdul;

@@ -533,7 +533,7 @@ public partial class NGUI_Control : MonoBehaviour
 
     public float aciTest;
     float atan2;
-    Coroutine IndicatorSpriteReferance;
+    Coroutine IndicatorSpriteReference;
     int maxArmor = 150;
 
     void Start()
@@ -727,12 +727,12 @@ public partial class NGUI_Control : MonoBehaviour
 
         // Restarts the fade on every hit, so the indicator stays fully visible while hits keep
         // coming.
-        if(IndicatorSpriteReferance != null)
+        if(IndicatorSpriteReference != null)
         {
-            StopCoroutine(IndicatorSpriteReferance);
+            StopCoroutine(IndicatorSpriteReference);
         }
             
-        IndicatorSpriteReferance = StartCoroutine(IndicatorSprite());
+        IndicatorSpriteReference = StartCoroutine(IndicatorSprite());
     }
 
     /// <summary>
