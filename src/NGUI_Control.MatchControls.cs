@@ -32,10 +32,10 @@ public partial class NGUI_Control : MonoBehaviour
     {
         SoundController.Static.BackgroundMusic_Singleplayer(false);
         SelectWeaponOnInventory();
-        // Stop any running native slider and both forced-respawn coroutines before spawning.
+        // Stop any running native screen and both forced-respawn coroutines before spawning.
         // Otherwise they could fire again after the player is already back in play.
         if (nativeCoroutineActive)
-            StopCoroutine(_NativeSlider);
+            StopCoroutine(_NativeEkran);
         
         rc.resetledi = false;
         scoreboardPanelFFA.SetActive(false);
@@ -948,7 +948,7 @@ public partial class NGUI_Control : MonoBehaviour
         yield break;
     }
 
-    private IEnumerator UpgradeDowngradeRank()
+    private IEnumerator UpgradeRank()
     {
         // Tween the outgoing star, wait 1.7s for it to land, then add it. When the count passes
         // istenenRankStar the player moves up one rank type and restarts at one star. rankType is
@@ -985,7 +985,7 @@ public partial class NGUI_Control : MonoBehaviour
         yield break;
     }
 
-    private IEnumerator UpgradeDowngradeRankDown()
+    private IEnumerator DowngradeRank()
     {
         // Losing a star below zero drops one rank type, clamped at 0. The new rank's star count is
         // then looked up from the bands below and saved as its RankStar. At rank type 0 the saved

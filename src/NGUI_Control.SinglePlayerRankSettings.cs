@@ -331,7 +331,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 				starcount++;
 			}
 			// The gained star then flies in and is saved.
-			base.StartCoroutine(this.UpgradeDowngradeRank());
+			base.StartCoroutine(this.UpgradeRank());
 			break;
 		}
 		yield break;
@@ -362,7 +362,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			this.rankGO.GetComponent<TweenScale>().duration = 0.2f;
 			this.rankGO.GetComponent<TweenScale>().tweenFactor = 1f;
 			// The lost star is then taken off and saved.
-			base.StartCoroutine(this.UpgradeDowngradeRankDown());
+			base.StartCoroutine(this.DowngradeRank());
 			break;
 		}
 		yield break;
@@ -581,7 +581,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		SoundController.Static.PlayClickSound();
 		this.NativeShow();
 		// The after-match screen's replay flow; SpawnPlayerNGUI_REPLAY stops it by this handle.
-		this._NativeSlider = base.StartCoroutine(this.NativeEkran());
+		this._NativeEkran = base.StartCoroutine(this.NativeEkran());
 		base.StartCoroutine(this.NativeSlider());
 		this.ChooseWeaponToRent();
 	}
@@ -1159,12 +1159,12 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			base.StartCoroutine(this.SinglePlayerBitti());
 		}
 		yield return new WaitForSeconds(2f);
-		int starIEnumerator = 0;
-		while (starIEnumerator < this.starSayi)
+		int starIndex = 0;
+		while (starIndex < this.starSayi)
 		{
-			// starIEnumerator only runs from 0 to 4, so this branch is never reached with the
+			// starIndex only runs from 0 to 4, so this branch is never reached with the
 			// current limit of 5 stars.
-			if (starIEnumerator == 5)
+			if (starIndex == 5)
 			{
 				SoundController.Static.PlayAllStarsCollected();
 			}
@@ -1172,9 +1172,9 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			{
 				SoundController.Static.PlayStarFinish();
 			}
-			this.sp_EarnedStars[starIEnumerator].SetActive(true);
+			this.sp_EarnedStars[starIndex].SetActive(true);
 			yield return new WaitForSeconds(0.75f);
-			starIEnumerator++;
+			starIndex++;
 		}
 		yield break;
 	}

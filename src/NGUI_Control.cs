@@ -170,7 +170,7 @@ public partial class NGUI_Control : MonoBehaviour
     public GameObject native_SpawnButton;
     public UILabel respawnTimeText_Native;
 
-    Coroutine _NativeSlider;
+    Coroutine _NativeEkran;
     bool nativeCoroutineActive;
     bool zorunluSpawnAktif;
     #endregion
