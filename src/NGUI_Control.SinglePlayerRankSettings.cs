@@ -1221,10 +1221,6 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// This re-applies the scoreboard state every frame until the coroutine stored in _SkipBoard is
-	/// stopped.
-	/// </summary>
-	/// <summary>
 	/// Shows the team scoreboard in place of the result screen.
 	/// </summary>
 	private void TDMScoreBoardActive()
@@ -1251,6 +1247,10 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		base.StartCoroutine(this.MoveTutorFinished());
 	}
 
+	/// <summary>
+	/// This re-applies the scoreboard state every frame until the coroutine stored in _SkipBoard is
+	/// stopped.
+	/// </summary>
 	private IEnumerator SkipScoreBoardCoroutine()
 	{
 		for (;;)
