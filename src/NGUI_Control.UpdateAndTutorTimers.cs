@@ -180,7 +180,7 @@ public partial class NGUI_Control : MonoBehaviour
 				if (PlayerPrefs.GetInt("TutorChange") == 0 && !this.tutorWaiting)
 				{
 					// tutorWaiting blocks every later step until the prompt coroutine or its
-					// completion clears it. The shown code never resets it.
+					// completion clears it. No code resets it.
 					this.tutorWaiting = true;
 					this.changeTutorInfoLabel.text = "Switch to SECOND weapon";
 					base.StartCoroutine(this.StartChangeWeaponTutor());
