@@ -272,9 +272,9 @@ public partial class NGUI_Control : MonoBehaviour
 			{
 				hpEffect.SetActive(false);
 				HP = 1000;
-				Hashtable hashtable2 = new Hashtable();
-				hashtable2.Add("PlayerHP", HP);
-				PhotonNetwork.player.SetCustomProperties(hashtable2);
+				Hashtable capped = new Hashtable();
+				capped.Add("PlayerHP", HP);
+				PhotonNetwork.player.SetCustomProperties(capped);
 				hpEffect.SetActive(false);
 				ParticleManager.Static.recoveryGO.SetActive(false);
 				yield break;
@@ -306,9 +306,9 @@ public partial class NGUI_Control : MonoBehaviour
 			}
 			else
 			{
-				Hashtable hashtable2 = new Hashtable();
-				hashtable2.Add("PlayerHP", HP);
-				PhotonNetwork.player.SetCustomProperties(hashtable2);
+				Hashtable hashtable = new Hashtable();
+				hashtable.Add("PlayerHP", HP);
+				PhotonNetwork.player.SetCustomProperties(hashtable);
 				yield return new WaitForSeconds(0.7f);
 				hpVampireEffect.SetActive(false);
 			}
@@ -335,9 +335,9 @@ public partial class NGUI_Control : MonoBehaviour
 			}
 			else
 			{
-				Hashtable hashtable2 = new Hashtable();
-				hashtable2.Add("PlayerArmor", ARMOR);
-				PhotonNetwork.player.SetCustomProperties(hashtable2);
+				Hashtable hashtable = new Hashtable();
+				hashtable.Add("PlayerArmor", ARMOR);
+				PhotonNetwork.player.SetCustomProperties(hashtable);
 				yield return new WaitForSeconds(0.7f);
 				armorVampireEffect.SetActive(false);
 			}
