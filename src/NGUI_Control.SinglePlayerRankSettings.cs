@@ -34,7 +34,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	public GameObject rotateTutor;
 	bool tutor;
 	bool silahDegistirildi;
-	bool healthTaked;
+	bool healthTaken;
 
 	public GameObject gorevTamamOdulBar;
 	public UISlider gorevSlider;
@@ -328,11 +328,10 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			{
 				this.rankStarsParticles[starcount].SetActive(true);
 				yield return new WaitForSeconds(0.05f);
-				int num = starcount;
-				starcount = num + 1;
+				starcount++;
 			}
 			// The gained star then flies in and is saved.
-			base.StartCoroutine(this.UpgradeDowngradeRank());
+			base.StartCoroutine(this.UpgradeRank());
 			break;
 		}
 		yield break;
@@ -363,7 +362,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			this.rankGO.GetComponent<TweenScale>().duration = 0.2f;
 			this.rankGO.GetComponent<TweenScale>().tweenFactor = 1f;
 			// The lost star is then taken off and saved.
-			base.StartCoroutine(this.UpgradeDowngradeRankDown());
+			base.StartCoroutine(this.DowngradeRank());
 			break;
 		}
 		yield break;
@@ -452,7 +451,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.playerLevel = PlayerPrefs.GetInt("PlayerLVL", 1);
 		this.playerLevelTextSingle.text = "等级 " + this.playerLevel;
 		this.maxlvlEXP = this.playerLevel * this.xpArtis + this.originXp;
-		this.sliderValue = this.gelenXp / (float)this.maxlvlEXP;
+		this.sliderValue = this.gelenXp / this.maxlvlEXP;
 		this.levelSliderSingle.value = this.sliderValue;
 		this.expLevelSingle.text = string.Concat(new object[]
 		{
@@ -538,7 +537,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.playerLevel = PlayerPrefs.GetInt("PlayerLVL", 1);
 		this.playerLevelText.text = "等级 " + this.playerLevel;
 		this.maxlvlEXP = this.playerLevel * this.xpArtis + this.originXp;
-		this.sliderValue = this.gelenXp / (float)this.maxlvlEXP;
+		this.sliderValue = this.gelenXp / this.maxlvlEXP;
 		this.levelSlider.value = this.sliderValue;
 		this.expLevel.text = string.Concat(new object[]
 		{
@@ -582,7 +581,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		SoundController.Static.PlayClickSound();
 		this.NativeShow();
 		// The after-match screen's replay flow; SpawnPlayerNGUI_REPLAY stops it by this handle.
-		this._NativeSlider = base.StartCoroutine(this.NativeEkran());
+		this._NativeEkran = base.StartCoroutine(this.NativeEkran());
 		base.StartCoroutine(this.NativeSlider());
 		this.ChooseWeaponToRent();
 	}
@@ -665,7 +664,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		this.sensitivity_value = PlayerPrefs.GetFloat("sensitivity_value", 1.5f);
 		GameSettings.mouseSensitivity = this.sensitivity_value;
 		this.sensitivitySlader.value = this.sensitivity_value / 3f;
-		this.CrossColodLoad();
+		this.CrossColorLoad();
 	}
 
 	public void Setting_Close()
@@ -701,7 +700,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// Saves the colour index set by the crosshair buttons. The index runs 0 to 5 in the order
 	/// white, yellow, magenta, blue, red, green, and that order must match the switch in
-	/// CrossColodLoad.
+	/// CrossColorLoad.
 	/// </summary>
 	private void CrossColorSave()
 	{
@@ -711,7 +710,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// A saved value outside 0 to 5 matches no case, so the crosshair keeps its current colour.
 	/// </summary>
-	private void CrossColodLoad()
+	private void CrossColorLoad()
 	{
 		this.crossColor = PlayerPrefs.GetInt("crossColor", 0);
 		switch (this.crossColor)
@@ -960,12 +959,12 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 
 	private IEnumerator HealthTutorBaslat()
 	{
-		if (this.healthTaked)
+		if (this.healthTaken)
 		{
 			this.HealthTutorBitir();
 		}
 		yield return new WaitForSeconds(3f);
-		if (!this.healthTaked)
+		if (!this.healthTaken)
 		{
 			this.healthTutorFinger.transform.localScale = new Vector3(1f, 1f, 1f);
 			this.healthTutorFinger.SetActive(true);
@@ -1160,12 +1159,12 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			base.StartCoroutine(this.SinglePlayerBitti());
 		}
 		yield return new WaitForSeconds(2f);
-		int starIEnumerator = 0;
-		while (starIEnumerator < this.starSayi)
+		int starIndex = 0;
+		while (starIndex < this.starSayi)
 		{
-			// starIEnumerator only runs from 0 to 4, so this branch is never reached with the
+			// starIndex only runs from 0 to 4, so this branch is never reached with the
 			// current limit of 5 stars.
-			if (starIEnumerator == 5)
+			if (starIndex == 5)
 			{
 				SoundController.Static.PlayAllStarsCollected();
 			}
@@ -1173,10 +1172,9 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 			{
 				SoundController.Static.PlayStarFinish();
 			}
-			this.sp_EarnedStars[starIEnumerator].SetActive(true);
+			this.sp_EarnedStars[starIndex].SetActive(true);
 			yield return new WaitForSeconds(0.75f);
-			int num = starIEnumerator;
-			starIEnumerator = num + 1;
+			starIndex++;
 		}
 		yield break;
 	}
@@ -1219,13 +1217,9 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 
 	public void SkipScoreBoard()
 	{
-		this._SkipBoard = base.StartCoroutine(this.SkipScoreBoardCorotine());
+		this._SkipBoard = base.StartCoroutine(this.SkipScoreBoardCoroutine());
 	}
 
-	/// <summary>
-	/// This re-applies the scoreboard state every frame until the coroutine stored in _SkipBoard is
-	/// stopped.
-	/// </summary>
 	/// <summary>
 	/// Shows the team scoreboard in place of the result screen.
 	/// </summary>
@@ -1253,7 +1247,11 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 		base.StartCoroutine(this.MoveTutorFinished());
 	}
 
-	private IEnumerator SkipScoreBoardCorotine()
+	/// <summary>
+	/// This re-applies the scoreboard state every frame until the coroutine stored in _SkipBoard is
+	/// stopped.
+	/// </summary>
+	private IEnumerator SkipScoreBoardCoroutine()
 	{
 		for (;;)
 		{
@@ -1364,7 +1362,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 
 	public void OdulVerOyunIci(int gelenOdul)
 	{
-		base.StartCoroutine(this.OdullVerInGame(gelenOdul));
+		base.StartCoroutine(this.OdulVerInGame(gelenOdul));
 		ParticleManager.Static.PlayKillCashParticles();
 	}
 
@@ -1372,7 +1370,7 @@ public partial class NGUI_Control : UnityEngine.MonoBehaviour
 	/// The new coin balance is saved before the animation starts. Stopping the coroutine early
 	/// still keeps the reward.
 	/// </summary>
-	private IEnumerator OdullVerInGame(int kazanilanOdul)
+	private IEnumerator OdulVerInGame(int kazanilanOdul)
 	{
 		this.preToplamCoinInGame = PlayerPrefs.GetInt("TotalCoin", 0);
 		this.targetToplamCoinInGame = this.preToplamCoinInGame + kazanilanOdul;
