@@ -1525,21 +1525,21 @@ public class ConnectMenu : Photon.MonoBehaviour
 					}
 					// No open room matched, so a new TDM room is created on the selected or random
 					// map, with the kill limit taken from the current game mode.
-					string neweNewMapName = mapsNames[selectedMap + randomMapInt - 1];
-					int neweNewMaxPlayers = playerLimits[selectedPlayerLimit];
-					string neweNewGameMode = "TDM";
-					float neweNewRoundDuration = (float)roundDurations[0];
-					int neweNewKillLimit = (gameModes[selectedGameMode] == "FFA")
+					string createdMapName = mapsNames[selectedMap + randomMapInt - 1];
+					int createdMaxPlayers = playerLimits[selectedPlayerLimit];
+					string createdGameMode = "TDM";
+					float createdRoundDuration = (float)roundDurations[0];
+					int createdKillLimit = (gameModes[selectedGameMode] == "FFA")
 						? 50
 							: -1;
 					
 					StartCoroutine(JoinCreateRoom(
 						null,
-						neweNewMapName,
-						neweNewMaxPlayers,
-						neweNewGameMode,
-						neweNewRoundDuration,
-						neweNewKillLimit));
+						createdMapName,
+						createdMaxPlayers,
+						createdGameMode,
+						createdRoundDuration,
+						createdKillLimit));
 					yield break;
 				}
 				else
@@ -1571,42 +1571,42 @@ public class ConnectMenu : Photon.MonoBehaviour
 						}
 					}
 					
-					string neweNewMapName = mapsNames[selectedMap + randomMapInt - 1];
-					int neweNewMaxPlayers = playerLimits[selectedPlayerLimit];
-					string neweNewGameMode = "TDM";
-					float neweNewRoundDuration = (float)roundDurations[0];
-					int neweNewKillLimit = (gameModes[selectedGameMode] == "FFA")
+					string createdMapName = mapsNames[selectedMap + randomMapInt - 1];
+					int createdMaxPlayers = playerLimits[selectedPlayerLimit];
+					string createdGameMode = "TDM";
+					float createdRoundDuration = (float)roundDurations[0];
+					int createdKillLimit = (gameModes[selectedGameMode] == "FFA")
 						? 50
 							: -1;
 					
 					StartCoroutine(JoinCreateRoom(
 						null,
-						neweNewMapName,
-						neweNewMaxPlayers,
-						neweNewGameMode,
-						neweNewRoundDuration,
-						neweNewKillLimit));					
+						createdMapName,
+						createdMaxPlayers,
+						createdGameMode,
+						createdRoundDuration,
+						createdKillLimit));					
 					yield break;
 				}
 			}
 		}
 		else
 		{
-			string neweNewMapName = mapsNames[selectedMap + randomMapInt - 1];
-			int neweNewMaxPlayers = playerLimits[selectedPlayerLimit];
-			string neweNewGameMode = "TDM";
-			float neweNewRoundDuration = (float)roundDurations[0];
-			int neweNewKillLimit = (gameModes[selectedGameMode] == "FFA")
+			string createdMapName = mapsNames[selectedMap + randomMapInt - 1];
+			int createdMaxPlayers = playerLimits[selectedPlayerLimit];
+			string createdGameMode = "TDM";
+			float createdRoundDuration = (float)roundDurations[0];
+			int createdKillLimit = (gameModes[selectedGameMode] == "FFA")
 				? 50
 					: -1;
 			
 			StartCoroutine(JoinCreateRoom(
 				null,
-				neweNewMapName,
-				neweNewMaxPlayers,
-				neweNewGameMode,
-				neweNewRoundDuration,
-				neweNewKillLimit));
+				createdMapName,
+				createdMaxPlayers,
+				createdGameMode,
+				createdRoundDuration,
+				createdKillLimit));
 		}
 	}
 	
@@ -1709,39 +1709,39 @@ public class ConnectMenu : Photon.MonoBehaviour
 				}
 				else if (i == availableRooms.Length - 1 && !quickPlayOdaBuldu)
 				{
-					string oldNewMapName = mapsNames[selectedMap];
-					int oldNewMaxPlayers = playerLimits[selectedPlayerLimit];
-					string oldNewGameMode = "FFA";
-					float oldNewRoundDuration = (float)roundDurations[0];
-					int oldNewKillLimit = (gameModes[selectedGameMode] == "FFA")
+					string createdMapName = mapsNames[selectedMap];
+					int createdMaxPlayers = playerLimits[selectedPlayerLimit];
+					string createdGameMode = "FFA";
+					float createdRoundDuration = (float)roundDurations[0];
+					int createdKillLimit = (gameModes[selectedGameMode] == "FFA")
 						? 50
 							: -1;
 					StartCoroutine(JoinCreateRoom(
 						null,
-						oldNewMapName,
-						oldNewMaxPlayers,
-						oldNewGameMode,
-						oldNewRoundDuration,
-						oldNewKillLimit));
+						createdMapName,
+						createdMaxPlayers,
+						createdGameMode,
+						createdRoundDuration,
+						createdKillLimit));
 				}
 			}
 		}
 		else
 		{
-			string oldNewMapName = mapsNames[selectedMap];
-			int oldNewMaxPlayers = playerLimits[selectedPlayerLimit];
-			string oldNewGameMode = "FFA";
-			float oldNewRoundDuration = (float)roundDurations[0];
-			int oldNewKillLimit = (gameModes[selectedGameMode] == "FFA")
+			string createdMapName = mapsNames[selectedMap];
+			int createdMaxPlayers = playerLimits[selectedPlayerLimit];
+			string createdGameMode = "FFA";
+			float createdRoundDuration = (float)roundDurations[0];
+			int createdKillLimit = (gameModes[selectedGameMode] == "FFA")
 				? 50
 					: -1;
 			StartCoroutine(JoinCreateRoom(
 				null,
-				oldNewMapName,
-				oldNewMaxPlayers,
-				oldNewGameMode,
-				oldNewRoundDuration,
-				oldNewKillLimit));
+				createdMapName,
+				createdMaxPlayers,
+				createdGameMode,
+				createdRoundDuration,
+				createdKillLimit));
 		}	
 	}
 	
